@@ -1,0 +1,50 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Zennotia.ManagedCv
+{
+    /// <summary>
+    /// Wrapper for the decision tree classifier.
+    /// </summary>
+    public class DTree : StatModel
+    {
+#region Properties
+        /// <summary>
+        /// Return the root of the decision tree.
+        /// </summary>
+        public unsafe nint get_root()
+        {
+            nint nuint;
+            // Wraps the native root node address without copying; it becomes invalid once the tree
+            // is released.
+            nint intPtr = new IntPtr(Module1.getRoot((CvDTree*)m_pStatModel));
+            nuint = intPtr;
+            return nuint;
+        }
+
+        /// <summary>
+        /// Return the pruned tree index.
+        /// </summary>
+        public unsafe int get_pruned_tree_idx()
+        {
+            // Reads the index directly from the native tree.
+            int num = Module1.getPrunedTreeIdx((CvDTree*)m_pStatModel);
+            return num;
+        }
+
+        /// <summary>
+        /// Return the decision tree train data.
+        /// </summary>
+        public unsafe nint get_data()
+        {
+            nint nuint;
+            // Returns the training data address the native tree holds, and the caller does not own
+            // it.
+            nint intPtr = new IntPtr(Module1.getTreeTrainData((CvDTree*)m_pStatModel));
+            nuint = intPtr;
+            return nuint;
+        }
+#endregion
+    }
+
+}

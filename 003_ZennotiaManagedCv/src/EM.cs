@@ -1,0 +1,85 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Zennotia.ManagedCv
+{
+
+    /// <summary>
+    /// Implements a Expectation Maximization.
+    /// </summary>
+    public class EM : StatModel
+    {
+#region Properties
+        /// <summary>
+        /// Return the number of clusters.
+        /// </summary>
+        public unsafe int get_nclusters()
+        {
+            // Reads the cluster count directly from the native expectation maximization model.
+            int num = Module1.getNclusters((CvEM*)m_pStatModel);
+            return num;
+        }
+
+        /// <summary>
+        /// Return the means matrix.
+        /// </summary>
+        public unsafe nint get_means()
+        {
+            nint nuint;
+            // Wraps the native matrix address without copying; the pointer stays valid only while
+            // this model is alive and undisposed.
+            nint intPtr = new IntPtr(Module1.getMeans((CvEM*)m_pStatModel));
+            nuint = intPtr;
+            return nuint;
+        }
+
+        /// <summary>
+        /// Return the covs matrix.
+        /// </summary>
+        public unsafe nint get_covs()
+        {
+            nint nuint;
+            // The returned address points into memory the native model owns, so callers must not
+            // free it.
+            nint intPtr = new IntPtr(Module1.getCovs((CvEM*)m_pStatModel));
+            nuint = intPtr;
+            return nuint;
+        }
+
+        /// <summary>
+        /// Return the weights matrix.
+        /// </summary>
+        public unsafe nint get_weights()
+        {
+            nint nuint;
+            // The address is only as valid as the native model behind it.
+            nint intPtr = new IntPtr(Module1.getWeights((CvEM*)m_pStatModel));
+            nuint = intPtr;
+            return nuint;
+        }
+
+        /// <summary>
+        /// Return the probs matrix. 
+        /// </summary>
+        public unsafe nint get_probs()
+        {
+            nint nuint;
+            // Returns the raw native address, which may be zero when the native side holds no
+            // matrix.
+            nint intPtr = new IntPtr(Module1.getProbs((CvEM*)m_pStatModel));
+            nuint = intPtr;
+            return nuint;
+        }
+
+        /// <summary>
+        /// Return the log likelihood.
+        /// </summary>
+        public unsafe double get_log_likelihood()
+        {
+            // Reads the double straight from the native model.
+            double num = Module1.getLogLikelihood((CvEM*)m_pStatModel);
+            return num;
+        }
+        #endregion
+    }
+}

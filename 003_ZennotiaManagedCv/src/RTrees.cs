@@ -1,0 +1,62 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Zennotia.ManagedCv
+{
+    /// <summary>
+    /// Wrapper for a random tree.
+    /// </summary>
+    public class RTrees : StatModel
+    {
+
+#region Properties
+        /// <summary>
+        /// Reurns the active variables mask.
+        /// </summary>
+        public unsafe nint get_active_var_mask()
+        {
+            nint nuint;
+            // The mask address belongs to the native forest and must not be freed by the caller.
+            nint intPtr = new IntPtr(Module1.getActiveVarMask((CvRTrees*)m_pStatModel));
+            nuint = intPtr;
+            return nuint;
+        }
+
+        /// <summary>
+        /// Returns the random number generator.
+        /// </summary>
+        public unsafe nint get_rng()
+        {
+            nint nuint;
+            // Exposes the forest's own generator by address, so using it changes the forest's
+            // random state.
+            nint intPtr = new IntPtr(Module1.getRNG((CvRTrees*)m_pStatModel));
+            nuint = intPtr;
+            return nuint;
+        }
+
+        /// <summary>
+        ///  Returns the tree count.
+        /// </summary>
+        public unsafe int get_tree_count()
+        {
+            // Reads the tree count directly from the native forest.
+            int num = Module1.getTreeCount((CvRTrees*)m_pStatModel);
+            return num;
+        }
+
+        /// <summary>
+        /// Returns a tree.
+        /// </summary>
+        public unsafe nint get_tree(int i)
+        {
+            nint nuint;
+            // The index goes to native code unchecked; callers should keep it in the range 0 to
+            // get_tree_count() - 1.
+            nint intPtr = new IntPtr(Module1.getTree((CvRTrees*)m_pStatModel, i));
+            nuint = intPtr;
+            return nuint;
+        }
+#endregion
+    }
+}

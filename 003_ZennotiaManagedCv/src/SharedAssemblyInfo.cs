@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+[assembly: CompilationRelaxations(8)]
+[assembly: RuntimeCompatibility(WrapNonExceptionThrows = true)]

@@ -1,0 +1,56 @@
+using System.Reflection;
+
+namespace Zennotia.ManagedCv
+{
+    /// <summary>
+    /// Reads and writes three-channel 8-bit unsigned pixels in the native buffer; row and col are
+    /// never checked against the size.
+    /// </summary>
+    public abstract unsafe class ManagedArrPixelAccessorBaseBgr8U : IManagedArrPixelAccessor<Bgr<byte>>
+    {
+        private sbyte* m_pScan0;
+        private int m_nStride;
+
+        /// <summary>
+        /// Offsets 16 and 4 follow the 32-bit layout of the matrix header, giving the data pointer
+        /// and the row step in bytes.
+        /// </summary>
+        public ManagedArrPixelAccessorBaseBgr8U(ManagedMat mat)
+        {
+            m_pScan0 = *(sbyte**)((byte*)mat.ToCvMatPointer() + 16);
+            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+        }
+
+        /// <summary>
+        /// Offsets 68 and 72 give the image data pointer and the padded row width; both are cached,
+        /// not re-read per access.
+        /// </summary>
+        public ManagedArrPixelAccessorBaseBgr8U(ManagedImage image)
+        {
+            m_pScan0 = *(sbyte**)((byte*)image.ToIplImagePointer() + 68);
+            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+        }
+
+        /// <summary>
+        /// For 3-byte pixels, row 2, col 5 and stride 64 give byte 2 * 64 + 5 * 3 = 143.
+        /// </summary>
+        public virtual Bgr<byte> this[int row, int col]
+        {
+            get { return *(Bgr<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Bgr<byte>)); }
+            set { *(Bgr<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Bgr<byte>)) = value; }
+        }
+    }
+
+    //三通道8位无符号整型图像像素访问器
+    [DefaultMember("Item")]
+    public class ManagedArrPixelAccessorBgr8U : ManagedArrPixelAccessorBaseBgr8U
+    {
+        public ManagedArrPixelAccessorBgr8U(ManagedMat mat) : base(mat)
+        {
+        }
+
+        public ManagedArrPixelAccessorBgr8U(ManagedImage image) : base(image)
+        {
+        }
+    }
+}
