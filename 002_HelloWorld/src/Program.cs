@@ -1,4 +1,5 @@
 using System;
+using PixelAccessor = Zennotia.ManagedCv.IManagedArrPixelAccessor<Zennotia.ManagedCv.Bgr<byte>>;
 using System.Runtime.InteropServices;
 using Zennotia.ManagedCv;
 
@@ -15,6 +16,9 @@ namespace HelloWorld
             {
                 string imagePath = @"C:\Users\Public\Pictures\Sample Pictures";
                 imagePath = System.IO.Path.Combine(imagePath, "Penguins.jpg");
+                // An image path given on the command line replaces the sample picture.
+                if (args.Length > 0)
+                    imagePath = args[0];
                 using (ManagedImage image = ManagedCvInvoke.LoadImageW(imagePath))
                 {
                     var accessor = new ManagedArrPixelAccessorBgr8U(image);

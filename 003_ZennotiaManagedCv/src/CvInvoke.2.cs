@@ -142,10 +142,8 @@ namespace Zennotia.ManagedCv
 
         public static int GraphGetVtxCount(IntPtr graph)
         {
-            // Reads an int at byte offset 60 of the graph structure, so this depends on the native
-            // Win32 layout; on a build where pointer sizes or field order differ, the offset would
-            // read some other field.
-            return *(int*)((byte*)graph.ToPointer() + 60);
+            // active_count counts live vertices only, so removed slots are not counted.
+            return ((CvGraph*)graph.ToPointer())->active_count;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -163,19 +161,18 @@ namespace Zennotia.ManagedCv
         }
 
         /// <summary>
-        /// Steps a line iterator one point in place, writing straight into its fields by byte
-        /// offset. The offsets assume the Win32 field layout, so the iterator must come from the
-        /// native line iterator initializer.
+        /// Steps a line iterator one point in place, writing straight into its fields. The
+        /// iterator must come from the native line iterator initializer.
         /// </summary>
         public static void NEXT_LINE_POINT(IntPtr line_iterator)
         {
             CvLineIterator* iterator = (CvLineIterator*)line_iterator.ToPointer();
-            // The mask is all ones when the error term at offset 4 is negative and zero otherwise,
+            // The mask is all ones when the error term is negative and zero otherwise,
             // which picks between the two step variants without a branch.
-            int mask = (*(int*)((byte*)iterator + 4) < 0) ? -1 : 0;
+            int mask = (iterator->err < 0) ? -1 : 0;
 
-            *(int*)((byte*)iterator + 4) += (*(int*)((byte*)iterator + 12)) + ((*(int*)((byte*)iterator + 8)) & mask);
-            *(int*)((byte*)iterator + 0) += (*(int*)((byte*)iterator + 20)) + ((*(int*)((byte*)iterator + 16)) & mask);
+            iterator->err += iterator->minus_delta + (iterator->plus_delta & mask);
+            iterator->ptr += iterator->minus_step + (iterator->plus_step & mask);
         }
 
         public static IntPtr Alloc(uint size)
@@ -202,7 +199,7 @@ namespace Zennotia.ManagedCv
         public static void Free(IntPtr ptr)
         {
             cvFree_(*(void**)ptr.ToPointer());
-            *(int*)(ptr.ToPointer()) = 0;
+            *(void**)ptr.ToPointer() = null;
         }
 
         public static IntPtr CreateImageHeader(Size2D32s size, PixelDepth depth, int channels)

@@ -867,7 +867,7 @@ namespace Zennotia.ManagedCv
         {
               // Zero for every hook restores the library's default allocators. Blocks allocated
               // under a custom manager should be freed before this is called.
-              Module1.cvSetMemoryManager(0, 0, 0);
+              Module1.cvSetMemoryManager(null, null, null);
         }
 
 
@@ -1101,7 +1101,7 @@ namespace Zennotia.ManagedCv
         {
               // Passing 0 for the attribute output means no attribute list is returned. The
               // decoded object is then owned by the caller.
-              return new IntPtr(Module1.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), 0));
+              return new IntPtr(Module1.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), null));
         }
     }
 }

@@ -3,7 +3,6 @@
 	using System.Reflection.Emit;
 	using Zennotia.ManagedCv;
 	using System.Security;
-	using Microsoft.VisualC;
 
 	namespace Zennotia.ManagedCv {
 
@@ -865,7 +864,7 @@
 			}
 
 			/// <summary>
-			/// Uses fixed values 88, 1 and 2 and a zero offset. first_contour must point to
+			/// Uses sizeof(CvContour), 1 and 2 and a zero offset. first_contour must point to
 			/// writable storage for one sequence pointer, which receives the first contour, and the
 			/// return value comes straight from the native call.
 			/// </summary>
@@ -873,7 +872,7 @@
 			{
 				int result;
 				CvPoint offset = CvInvokeImpl.cvPoint(0, 0);
-				result = CvInvokeImpl.cvFindContours(image.ToPointer(), (CvMemStorage*)storage.ToPointer(), (CvSeq**)first_contour.ToPointer(), 88, 1, 2, offset);
+				result = CvInvokeImpl.cvFindContours(image.ToPointer(), (CvMemStorage*)storage.ToPointer(), (CvSeq**)first_contour.ToPointer(), sizeof(CvContour), 1, 2, offset);
 				return result;
 			}
 		}

@@ -46,7 +46,7 @@ namespace Zennotia.ManagedCv
         }
 
         /// <summary>
-        /// The header size is fixed at 88 bytes here, while the other overloads take it from the
+        /// The header size is fixed at sizeof(CvContour) here, while the other overloads take it from the
         /// caller. A caller that needs a larger contour header must use an overload that accepts
         /// header_size. The returned handle is a _CvContourScanner* that FindNextContour,
         /// SubstituteContour and EndFindContours expect.
@@ -56,7 +56,7 @@ namespace Zennotia.ManagedCv
             IntPtr returnValue;
             _CvContourScanner* result;
             CvPoint offset = Module1.cvPoint(0, 0);
-            result = Module1.cvStartFindContours(image.ToPointer(), (CvMemStorage*)(storage.ToPointer()), 88, (Int32)ContourRetrMode.List, (Int32)ContourApproxMethod.ApproxSimple, offset);
+            result = Module1.cvStartFindContours(image.ToPointer(), (CvMemStorage*)(storage.ToPointer()), sizeof(CvContour), (Int32)ContourRetrMode.List, (Int32)ContourApproxMethod.ApproxSimple, offset);
             returnValue = (IntPtr)((void*)result);
             return returnValue;
         }

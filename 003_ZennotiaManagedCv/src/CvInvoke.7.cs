@@ -95,29 +95,29 @@ namespace Zennotia.ManagedCv
         {
             // Passing a null mask searches the whole image; block size 3, Harris off (0) and k =
             // 0.04 are the fixed defaults shared by the shorter overloads.
-            cxcore.cvGoodFeaturesToTrack(image.ToPointer(), eig_image.ToPointer(), temp_image.ToPointer(), (cxcore.CvPoint2D32f*)corners.ToPointer(), (int*)corner_count.ToPointer(), quality_level, min_distance, (void*)0, 3, 0, 0.04);
+            cxcore.cvGoodFeaturesToTrack(image.ToPointer(), eig_image.ToPointer(), temp_image.ToPointer(), (CvPoint2D32f*)corners.ToPointer(), (int*)corner_count.ToPointer(), quality_level, min_distance, (void*)0, 3, 0, 0.04);
         }
 
         public static void GoodFeaturesToTrack(IntPtr image, IntPtr eig_image, IntPtr temp_image, IntPtr corners, IntPtr corner_count, double quality_level, double min_distance, IntPtr mask)
         {
-            cxcore.cvGoodFeaturesToTrack(image.ToPointer(), eig_image.ToPointer(), temp_image.ToPointer(), (cxcore.CvPoint2D32f*)corners.ToPointer(), (int*)corner_count.ToPointer(), quality_level, min_distance, mask.ToPointer(), 3, 0, 0.04);
+            cxcore.cvGoodFeaturesToTrack(image.ToPointer(), eig_image.ToPointer(), temp_image.ToPointer(), (CvPoint2D32f*)corners.ToPointer(), (int*)corner_count.ToPointer(), quality_level, min_distance, mask.ToPointer(), 3, 0, 0.04);
         }
 
         public static void GoodFeaturesToTrack(IntPtr image, IntPtr eig_image, IntPtr temp_image, IntPtr corners, IntPtr corner_count, double quality_level, double min_distance, IntPtr mask, int block_size)
         {
-            cxcore.cvGoodFeaturesToTrack(image.ToPointer(), eig_image.ToPointer(), temp_image.ToPointer(), (cxcore.CvPoint2D32f*)corners.ToPointer(), (int*)corner_count.ToPointer(), quality_level, min_distance, mask.ToPointer(), block_size, 0, 0.04);
+            cxcore.cvGoodFeaturesToTrack(image.ToPointer(), eig_image.ToPointer(), temp_image.ToPointer(), (CvPoint2D32f*)corners.ToPointer(), (int*)corner_count.ToPointer(), quality_level, min_distance, mask.ToPointer(), block_size, 0, 0.04);
         }
 
         public static void GoodFeaturesToTrack(IntPtr image, IntPtr eig_image, IntPtr temp_image, IntPtr corners, IntPtr corner_count, double quality_level, double min_distance, IntPtr mask, int block_size, bool use_harris)
         {
             // The bool is mapped to 1 or 0 because the native function takes an int flag; k only
             // matters when use_harris is true.
-            cxcore.cvGoodFeaturesToTrack(image.ToPointer(), eig_image.ToPointer(), temp_image.ToPointer(), (cxcore.CvPoint2D32f*)corners.ToPointer(), (int*)corner_count.ToPointer(), quality_level, min_distance, mask.ToPointer(), block_size, use_harris ? 1 : 0, 0.04);
+            cxcore.cvGoodFeaturesToTrack(image.ToPointer(), eig_image.ToPointer(), temp_image.ToPointer(), (CvPoint2D32f*)corners.ToPointer(), (int*)corner_count.ToPointer(), quality_level, min_distance, mask.ToPointer(), block_size, use_harris ? 1 : 0, 0.04);
         }
 
         public static void GoodFeaturesToTrack(IntPtr image, IntPtr eig_image, IntPtr temp_image, IntPtr corners, IntPtr corner_count, double quality_level, double min_distance, IntPtr mask, int block_size, bool use_harris, double k)
         {
-            cxcore.cvGoodFeaturesToTrack(image.ToPointer(), eig_image.ToPointer(), temp_image.ToPointer(), (cxcore.CvPoint2D32f*)corners.ToPointer(), (int*)corner_count.ToPointer(), quality_level, min_distance, mask.ToPointer(), block_size, use_harris ? 1 : 0, k);
+            cxcore.cvGoodFeaturesToTrack(image.ToPointer(), eig_image.ToPointer(), temp_image.ToPointer(), (CvPoint2D32f*)corners.ToPointer(), (int*)corner_count.ToPointer(), quality_level, min_distance, mask.ToPointer(), block_size, use_harris ? 1 : 0, k);
         }
 
         #endregion
@@ -191,7 +191,7 @@ namespace Zennotia.ManagedCv
         {
             // The matrix rows are the points; desc must stay alive as long as the tree is used,
             // and the handle must be freed with ReleaseFeatureTree.
-            return new IntPtr(cvkdtree.cvCreateKDTree((cxcore.CvMat*)desc.ToPointer()));
+            return new IntPtr(cvkdtree.cvCreateKDTree((CvMat*)desc.ToPointer()));
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace Zennotia.ManagedCv
         {
             // Defaults are naive = 50, rho = 0.7 and tau = 0.1, the same values the longer
             // overloads fall back to.
-            return new IntPtr(cvkdtree.cvCreateSpillTree((cxcore.CvMat*)raw_data.ToPointer(), 50, 0.7, 0.1));
+            return new IntPtr(cvkdtree.cvCreateSpillTree((CvMat*)raw_data.ToPointer(), 50, 0.7, 0.1));
         }
 
         /// <summary>
@@ -214,7 +214,7 @@ namespace Zennotia.ManagedCv
         /// <returns>algorithm handle</returns>
         public static IntPtr CreateSpillTree(IntPtr raw_data, int naive)
         {
-            return new IntPtr(cvkdtree.cvCreateSpillTree((cxcore.CvMat*)raw_data.ToPointer(), naive, 0.7, 0.1));
+            return new IntPtr(cvkdtree.cvCreateSpillTree((CvMat*)raw_data.ToPointer(), naive, 0.7, 0.1));
         }
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace Zennotia.ManagedCv
         /// <returns>algorithm handle</returns>
         public static IntPtr CreateSpillTree(IntPtr raw_data, int naive, double rho)
         {
-            return new IntPtr(cvkdtree.cvCreateSpillTree((cxcore.CvMat*)raw_data.ToPointer(), naive, rho, 0.1));
+            return new IntPtr(cvkdtree.cvCreateSpillTree((CvMat*)raw_data.ToPointer(), naive, rho, 0.1));
         }
 
         /// <summary>
@@ -239,7 +239,7 @@ namespace Zennotia.ManagedCv
         /// <returns>algorithm handle</returns>
         public static IntPtr CreateSpillTree(IntPtr raw_data, int naive, double rho, double tau)
         {
-            return new IntPtr(cvkdtree.cvCreateSpillTree((cxcore.CvMat*)raw_data.ToPointer(), naive, rho, tau));
+            return new IntPtr(cvkdtree.cvCreateSpillTree((CvMat*)raw_data.ToPointer(), naive, rho, tau));
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace Zennotia.ManagedCv
         {
             // Unlike ReleaseLSH and ReleaseHaarClassifierCascade, this takes the tree handle
             // directly (a single pointer), as returned by CreateKDTree or CreateSpillTree.
-            cvkdtree.cvReleaseFeatureTree((cxcore.CvFeatureTree*)tr.ToPointer());
+            cvkdtree.cvReleaseFeatureTree((CvFeatureTree*)tr.ToPointer());
         }
 
 
@@ -265,7 +265,7 @@ namespace Zennotia.ManagedCv
         public static void FindFeatures(IntPtr tr, IntPtr query_points, IntPtr indices, IntPtr dist, int k)
         {
             // emax is fixed at 20 here; it only affects spill-trees and is ignored for kd-trees.
-            cvkdtree.cvFindFeatures((cxcore.CvFeatureTree*)tr.ToPointer(), (cxcore.CvMat*)query_points.ToPointer(), (cxcore.CvMat*)indices.ToPointer(), (cxcore.CvMat*)dist.ToPointer(), k, 20);
+            cvkdtree.cvFindFeatures((CvFeatureTree*)tr.ToPointer(), (CvMat*)query_points.ToPointer(), (CvMat*)indices.ToPointer(), (CvMat*)dist.ToPointer(), k, 20);
         }
 
         /// <summary>
@@ -279,7 +279,7 @@ namespace Zennotia.ManagedCv
         /// <param name="emax">For Spill-Trees only! Maximum leaf nodes to check for performing defeatist search.</param>
         public static void FindFeatures(IntPtr tr, IntPtr query_points, IntPtr indices, IntPtr dist, int k, int emax)
         {
-            cvkdtree.cvFindFeatures((cxcore.CvFeatureTree*)tr.ToPointer(), (cxcore.CvMat*)query_points.ToPointer(), (cxcore.CvMat*)indices.ToPointer(), (cxcore.CvMat*)dist.ToPointer(), k, emax);
+            cvkdtree.cvFindFeatures((CvFeatureTree*)tr.ToPointer(), (CvMat*)query_points.ToPointer(), (CvMat*)indices.ToPointer(), (CvMat*)dist.ToPointer(), k, emax);
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace Zennotia.ManagedCv
             // out_indices must hold at least as many entries as the tree has points, not just as
             // many as are expected to fall in the box, and should be filled with -1 beforehand;
             // the return value is how many leading entries are valid.
-            return cvkdtree.cvFindFeaturesBoxed((cxcore.CvFeatureTree*)tr.ToPointer(), (cxcore.CvMat*)bounds_min.ToPointer(), (cxcore.CvMat*)bounds_max.ToPointer(), (cxcore.CvMat*)out_indices.ToPointer());
+            return cvkdtree.cvFindFeaturesBoxed((CvFeatureTree*)tr.ToPointer(), (CvMat*)bounds_min.ToPointer(), (CvMat*)bounds_max.ToPointer(), (CvMat*)out_indices.ToPointer());
         }
         #endregion
 
@@ -306,32 +306,32 @@ namespace Zennotia.ManagedCv
             // Defaults shared by the shorter overloads: L = 10 hash tables, k = 10 hash functions
             // each, type 6, radius r = 4 and seed -1. This overload passes 4 as an int literal
             // where the others use 4.0; both convert to the same double.
-            return new IntPtr(lshfeatures.cvCreateLSH((cxcore.CvLSHOperations*)ops.ToPointer(), (int)d, 10, 10, 6, 4, -1));
+            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), (int)d, 10, 10, 6, 4, -1));
         }
 
         public static IntPtr CreateLSH(IntPtr ops, int d, int L)
         {
-            return new IntPtr(lshfeatures.cvCreateLSH((cxcore.CvLSHOperations*)ops.ToPointer(), (int)d, L, 10, 6, 4, -1));
+            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), (int)d, L, 10, 6, 4, -1));
         }
 
         public static IntPtr CreateLSH(IntPtr ops, int d, int L, int k)
         {
-            return new IntPtr(lshfeatures.cvCreateLSH((cxcore.CvLSHOperations*)ops.ToPointer(), (int)d, L, k, 6, 4.0, -1));
+            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), (int)d, L, k, 6, 4.0, -1));
         }
 
         public static IntPtr CreateLSH(IntPtr ops, int d, int L, int k, MatFlag type)
         {
-            return new IntPtr(lshfeatures.cvCreateLSH((cxcore.CvLSHOperations*)ops.ToPointer(), (int)d, L, k, (int)type, 4.0, -1));
+            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), (int)d, L, k, (int)type, 4.0, -1));
         }
 
         public static IntPtr CreateLSH(IntPtr ops, int d, int L, int k, MatFlag type, double r)
         {
-            return new IntPtr(lshfeatures.cvCreateLSH((cxcore.CvLSHOperations*)ops.ToPointer(), (int)d, L, k, (int)type, r, -1));
+            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), (int)d, L, k, (int)type, r, -1));
         }
 
         public static IntPtr CreateLSH(IntPtr ops, int d, int L, int k, MatFlag type, double r, long seed)
         {
-            return new IntPtr(lshfeatures.cvCreateLSH((cxcore.CvLSHOperations*)ops.ToPointer(), (int)d, L, k, (int)type, r, seed));
+            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), (int)d, L, k, (int)type, r, seed));
         }
 
         public static IntPtr CreateMemoryLSH(int d, int n)
@@ -371,38 +371,38 @@ namespace Zennotia.ManagedCv
             // The argument is cast to CvLSH**, so lsh must be the address of a location holding
             // the LSH pointer, not the handle returned by CreateLSH or CreateMemoryLSH; passing
             // the handle itself would treat the structure's first bytes as a pointer.
-            lshfeatures.cvReleaseLSH((cxcore.CvLSH**)lsh.ToPointer());
+            lshfeatures.cvReleaseLSH((CvLSH**)lsh.ToPointer());
         }
 
         public static uint HSize(IntPtr lsh)
         {
             // Returns the count of vectors currently stored in lsh, as an unsigned value.
-            return lshfeatures.LSHSize((cxcore.CvLSH*)lsh.ToPointer());
+            return lshfeatures.LSHSize((CvLSH*)lsh.ToPointer());
         }
 
         public static void LSHAdd(IntPtr lsh, IntPtr data)
         {
             // Passing a null indices matrix means the indices assigned to the added rows are not
             // returned to the caller.
-            lshfeatures.cvLSHAdd((cxcore.CvLSH*)lsh.ToPointer(), (cxcore.CvMat*)data.ToPointer(), (cxcore.CvMat*)0);
+            lshfeatures.cvLSHAdd((CvLSH*)lsh.ToPointer(), (CvMat*)data.ToPointer(), (CvMat*)0);
         }
 
         public static void LSHAdd(IntPtr lsh, IntPtr data, IntPtr indices)
         {
-            lshfeatures.cvLSHAdd((cxcore.CvLSH*)lsh.ToPointer(), (cxcore.CvMat*)data.ToPointer(), (cxcore.CvMat*)indices.ToPointer());
+            lshfeatures.cvLSHAdd((CvLSH*)lsh.ToPointer(), (CvMat*)data.ToPointer(), (CvMat*)indices.ToPointer());
         }
 
         public static void LSHRemove(IntPtr lsh, IntPtr indices)
         {
             // indices must hold values previously produced by LSHAdd for this same structure.
-            lshfeatures.cvLSHRemove((cxcore.CvLSH*)lsh.ToPointer(), (cxcore.CvMat*)indices.ToPointer());
+            lshfeatures.cvLSHRemove((CvLSH*)lsh.ToPointer(), (CvMat*)indices.ToPointer());
         }
 
         public static void LSHQuery(IntPtr lsh, IntPtr query_points, IntPtr indices, IntPtr dist, int k, int emax)
         {
             // indices and dist need one row per query point and k columns, as with FindFeatures;
             // emax bounds how many candidate entries are checked per query.
-            lshfeatures.cvLSHQuery((cxcore.CvLSH*)lsh.ToPointer(), (cxcore.CvMat*)query_points.ToPointer(), (cxcore.CvMat*)indices.ToPointer(), (cxcore.CvMat*)dist.ToPointer(), (int)k, (int)emax);
+            lshfeatures.cvLSHQuery((CvLSH*)lsh.ToPointer(), (CvMat*)query_points.ToPointer(), (CvMat*)indices.ToPointer(), (CvMat*)dist.ToPointer(), (int)k, (int)emax);
         }
 
         #endregion
@@ -414,9 +414,9 @@ namespace Zennotia.ManagedCv
             // Fixed detector settings: maximum size 45, response threshold 30, projected and
             // binarized line thresholds 10 and 8, and suppression size 5; there is no overload to
             // change them.
-            cxcore.CvStarDetectorParams param = cxcore.cvStarDetectorParams(45, 30, 10, 8, 5);
+            CvStarDetectorParams param = cxcore.cvStarDetectorParams(45, 30, 10, 8, 5);
             // The returned sequence is allocated in storage and is released with it.
-            return new IntPtr((void*)cxcore.cvGetStarKeypoints(img.ToPointer(), (cxcore.CvMemStorage*)storage.ToPointer(), param));
+            return new IntPtr((void*)cxcore.cvGetStarKeypoints(img.ToPointer(), (CvMemStorage*)storage.ToPointer(), param));
         }
 
         #endregion
@@ -427,42 +427,42 @@ namespace Zennotia.ManagedCv
         {
             // The argument is cast to CvHaarClassifierCascade**, so cascade must be the address of
             // a variable holding the cascade pointer, not the cascade pointer itself.
-            objdetect.cvReleaseHaarClassifierCascade((objdetect.CvHaarClassifierCascade**)cascade.ToPointer());
+            objdetect.cvReleaseHaarClassifierCascade((CvHaarClassifierCascade**)cascade.ToPointer());
         }
 
         public static IntPtr HaarDetectObjects(IntPtr image, IntPtr cascade, IntPtr storage)
         {
             // A 0 x 0 minimum size means no lower bound on the detected object size beyond the
             // cascade's own window.
-            cxcore.CvSize size = cxcore.cvSize(0, 0);
+            CvSize size = cxcore.cvSize(0, 0);
             // Defaults: scale factor 1.1 (each pass grows the search window by 10%), min_neighbors
             // 3 (a detection needs at least 3 overlapping hits to be kept) and flags 0.
-            return new IntPtr(objdetect.cvHaarDetectObjects(image.ToPointer(), (objdetect.CvHaarClassifierCascade*)cascade.ToPointer(), (cxcore.CvMemStorage*)storage.ToPointer(), (double)1.1, 3, 0, size));
+            return new IntPtr(objdetect.cvHaarDetectObjects(image.ToPointer(), (CvHaarClassifierCascade*)cascade.ToPointer(), (CvMemStorage*)storage.ToPointer(), (double)1.1, 3, 0, size));
         }
 
         public static IntPtr HaarDetectObjects(IntPtr image, IntPtr cascade, IntPtr storage, double scale_factor)
         {
-            cxcore.CvSize size = cxcore.cvSize(0, 0);
-            return new IntPtr(objdetect.cvHaarDetectObjects(image.ToPointer(), (objdetect.CvHaarClassifierCascade*)cascade.ToPointer(), (cxcore.CvMemStorage*)storage.ToPointer(), scale_factor, 3, 0, size));
+            CvSize size = cxcore.cvSize(0, 0);
+            return new IntPtr(objdetect.cvHaarDetectObjects(image.ToPointer(), (CvHaarClassifierCascade*)cascade.ToPointer(), (CvMemStorage*)storage.ToPointer(), scale_factor, 3, 0, size));
         }
 
         public static IntPtr HaarDetectObjects(IntPtr image, IntPtr cascade, IntPtr storage, double scale_factor, int min_neighbors)
         {
-            cxcore.CvSize size = cxcore.cvSize(0, 0);
-            return new IntPtr(objdetect.cvHaarDetectObjects(image.ToPointer(), (objdetect.CvHaarClassifierCascade*)cascade.ToPointer(), (cxcore.CvMemStorage*)storage.ToPointer(), scale_factor, min_neighbors, 0, size));
+            CvSize size = cxcore.cvSize(0, 0);
+            return new IntPtr(objdetect.cvHaarDetectObjects(image.ToPointer(), (CvHaarClassifierCascade*)cascade.ToPointer(), (CvMemStorage*)storage.ToPointer(), scale_factor, min_neighbors, 0, size));
         }
 
         public static IntPtr HaarDetectObjects(IntPtr image, IntPtr cascade, IntPtr storage, double scale_factor, int min_neighbors, HaarFlag flags)
         {
-            cxcore.CvSize size = cxcore.cvSize(0, 0);
-            return new IntPtr(objdetect.cvHaarDetectObjects(image.ToPointer(), (objdetect.CvHaarClassifierCascade*)cascade.ToPointer(), (cxcore.CvMemStorage*)storage.ToPointer(), scale_factor, min_neighbors, (int)flags, size));
+            CvSize size = cxcore.cvSize(0, 0);
+            return new IntPtr(objdetect.cvHaarDetectObjects(image.ToPointer(), (CvHaarClassifierCascade*)cascade.ToPointer(), (CvMemStorage*)storage.ToPointer(), scale_factor, min_neighbors, (int)flags, size));
         }
 
         public static void SetImagesForHaarClassifierCascade(IntPtr cascade, IntPtr sum, IntPtr sqsum, IntPtr tilted_sum, double scale)
         {
             // sum, sqsum and tilted_sum are integral images of the picture to be scanned and must
             // stay alive while the cascade is evaluated against them.
-            objdetect.cvSetImagesForHaarClassifierCascade((objdetect.CvHaarClassifierCascade*)cascade.ToPointer(), sum.ToPointer(), sqsum.ToPointer(), tilted_sum.ToPointer(), scale);
+            objdetect.cvSetImagesForHaarClassifierCascade((CvHaarClassifierCascade*)cascade.ToPointer(), sum.ToPointer(), sqsum.ToPointer(), tilted_sum.ToPointer(), scale);
         }
 
         #endregion
@@ -471,99 +471,99 @@ namespace Zennotia.ManagedCv
 
         public static void Undistort2(IntPtr src, IntPtr dst, IntPtr camera_matrix, IntPtr distortion_coeffs)
         {
-            calib3d.cvUndistort2(src.ToPointer(), dst.ToPointer(), (cxcore.CvMat*)camera_matrix.ToPointer(), (cxcore.CvMat*)distortion_coeffs.ToPointer());
+            calib3d.cvUndistort2(src.ToPointer(), dst.ToPointer(), (CvMat*)camera_matrix.ToPointer(), (CvMat*)distortion_coeffs.ToPointer());
         }
 
         public static void InitUndistortMap(IntPtr camera_matrix, IntPtr distortion_coeffs, IntPtr mapx, IntPtr mapy)
         {
             // mapx and mapy must have the destination image size; the maps are then used with a
             // remap call so the expensive undistortion setup is done once per camera.
-            calib3d.cvInitUndistortMap((cxcore.CvMat*)camera_matrix.ToPointer(), (cxcore.CvMat*)distortion_coeffs.ToPointer(), mapx.ToPointer(), mapy.ToPointer());
+            calib3d.cvInitUndistortMap((CvMat*)camera_matrix.ToPointer(), (CvMat*)distortion_coeffs.ToPointer(), mapx.ToPointer(), mapy.ToPointer());
         }
 
         public static void InitUndistortRectifyMap(IntPtr camera_matrix, IntPtr dist_coeffs, IntPtr R, IntPtr new_camera_matrix, IntPtr mapx, IntPtr mapy)
         {
-            calib3d.cvInitUndistortRectifyMap((cxcore.CvMat*)camera_matrix.ToPointer(), (cxcore.CvMat*)dist_coeffs.ToPointer(), (cxcore.CvMat*)R.ToPointer(), (cxcore.CvMat*)new_camera_matrix.ToPointer(), mapx.ToPointer(), mapy.ToPointer());
+            calib3d.cvInitUndistortRectifyMap((CvMat*)camera_matrix.ToPointer(), (CvMat*)dist_coeffs.ToPointer(), (CvMat*)R.ToPointer(), (CvMat*)new_camera_matrix.ToPointer(), mapx.ToPointer(), mapy.ToPointer());
         }
 
         public static void UndistortPoints(IntPtr src, IntPtr dst, IntPtr camera_matrix, IntPtr dist_coeffs)
         {
             // Null R and P leave the points normalised, without rotation or a new projection; src
             // and dst hold 2-channel point coordinates.
-            calib3d.cvUndistortPoints((cxcore.CvMat*)src.ToPointer(), (cxcore.CvMat*)dst.ToPointer(), (cxcore.CvMat*)camera_matrix.ToPointer(), (cxcore.CvMat*)dist_coeffs.ToPointer(), (cxcore.CvMat*)0, (cxcore.CvMat*)0);
+            calib3d.cvUndistortPoints((CvMat*)src.ToPointer(), (CvMat*)dst.ToPointer(), (CvMat*)camera_matrix.ToPointer(), (CvMat*)dist_coeffs.ToPointer(), (CvMat*)0, (CvMat*)0);
         }
 
         public static void UndistortPoints(IntPtr src, IntPtr dst, IntPtr camera_matrix, IntPtr dist_coeffs, IntPtr R)
         {
-            calib3d.cvUndistortPoints((cxcore.CvMat*)src.ToPointer(), (cxcore.CvMat*)dst.ToPointer(), (cxcore.CvMat*)camera_matrix.ToPointer(), (cxcore.CvMat*)dist_coeffs.ToPointer(), (cxcore.CvMat*)R.ToPointer(), (cxcore.CvMat*)0);
+            calib3d.cvUndistortPoints((CvMat*)src.ToPointer(), (CvMat*)dst.ToPointer(), (CvMat*)camera_matrix.ToPointer(), (CvMat*)dist_coeffs.ToPointer(), (CvMat*)R.ToPointer(), (CvMat*)0);
         }
 
         public static void UndistortPoints(IntPtr src, IntPtr dst, IntPtr camera_matrix, IntPtr dist_coeffs, IntPtr R, IntPtr P)
         {
-            calib3d.cvUndistortPoints((cxcore.CvMat*)src.ToPointer(), (cxcore.CvMat*)dst.ToPointer(), (cxcore.CvMat*)camera_matrix.ToPointer(), (cxcore.CvMat*)dist_coeffs.ToPointer(), (cxcore.CvMat*)R.ToPointer(), (cxcore.CvMat*)P.ToPointer());
+            calib3d.cvUndistortPoints((CvMat*)src.ToPointer(), (CvMat*)dst.ToPointer(), (CvMat*)camera_matrix.ToPointer(), (CvMat*)dist_coeffs.ToPointer(), (CvMat*)R.ToPointer(), (CvMat*)P.ToPointer());
         }
 
         public static int Rodrigues2(IntPtr src, IntPtr dst)
         {
             // A null jacobian skips computing the derivatives. src may be a 3x1 rotation vector or
             // a 3x3 rotation matrix, and dst receives the other form.
-            return calib3d.cvRodrigues2((cxcore.CvMat*)src.ToPointer(), (cxcore.CvMat*)dst.ToPointer(), (cxcore.CvMat*)0);
+            return calib3d.cvRodrigues2((CvMat*)src.ToPointer(), (CvMat*)dst.ToPointer(), (CvMat*)0);
         }
 
         public static int Rodrigues2(IntPtr src, IntPtr dst, IntPtr jacobian)
         {
-            return calib3d.cvRodrigues2((cxcore.CvMat*)src.ToPointer(), (cxcore.CvMat*)dst.ToPointer(), (cxcore.CvMat*)jacobian.ToPointer());
+            return calib3d.cvRodrigues2((CvMat*)src.ToPointer(), (CvMat*)dst.ToPointer(), (CvMat*)jacobian.ToPointer());
         }
 
         public static int FindHomography(IntPtr src_points, IntPtr dst_points, IntPtr homography)
         {
             // Method 0 fits using every point pair with no outlier rejection, so the RANSAC
             // threshold 0 is not used; a null mask means inliers are not reported.
-            return calib3d.cvFindHomography((cxcore.CvMat*)src_points.ToPointer(), (cxcore.CvMat*)dst_points.ToPointer(), (cxcore.CvMat*)homography.ToPointer(), 0, 0, (cxcore.CvMat*)0);
+            return calib3d.cvFindHomography((CvMat*)src_points.ToPointer(), (CvMat*)dst_points.ToPointer(), (CvMat*)homography.ToPointer(), 0, 0, (CvMat*)0);
         }
 
         public static int FindHomography(IntPtr src_points, IntPtr dst_points, IntPtr homography, FindHomographyMethod method)
         {
-            return calib3d.cvFindHomography((cxcore.CvMat*)src_points.ToPointer(), (cxcore.CvMat*)dst_points.ToPointer(), (cxcore.CvMat*)homography.ToPointer(), (int)method, 0, (cxcore.CvMat*)0);
+            return calib3d.cvFindHomography((CvMat*)src_points.ToPointer(), (CvMat*)dst_points.ToPointer(), (CvMat*)homography.ToPointer(), (int)method, 0, (CvMat*)0);
         }
 
         public static int FindHomography(IntPtr src_points, IntPtr dst_points, IntPtr homography, FindHomographyMethod method, double ransacReprojThreshold)
         {
-            return calib3d.cvFindHomography((cxcore.CvMat*)src_points.ToPointer(), (cxcore.CvMat*)dst_points.ToPointer(), (cxcore.CvMat*)homography.ToPointer(), (int)method, ransacReprojThreshold, (cxcore.CvMat*)0);
+            return calib3d.cvFindHomography((CvMat*)src_points.ToPointer(), (CvMat*)dst_points.ToPointer(), (CvMat*)homography.ToPointer(), (int)method, ransacReprojThreshold, (CvMat*)0);
         }
 
         public static int FindHomography(IntPtr src_points, IntPtr dst_points, IntPtr homography, FindHomographyMethod method, double ransacReprojThreshold, IntPtr mask)
         {
             // mask receives one value per point pair, marking those kept as inliers by the robust
             // methods.
-            return calib3d.cvFindHomography((cxcore.CvMat*)src_points.ToPointer(), (cxcore.CvMat*)dst_points.ToPointer(), (cxcore.CvMat*)homography.ToPointer(), (int)method, ransacReprojThreshold, (cxcore.CvMat*)mask.ToPointer());
+            return calib3d.cvFindHomography((CvMat*)src_points.ToPointer(), (CvMat*)dst_points.ToPointer(), (CvMat*)homography.ToPointer(), (int)method, ransacReprojThreshold, (CvMat*)mask.ToPointer());
         }
 
         public static void RQDecomp3x3(IntPtr matrixM, IntPtr matrixR, IntPtr matrixQ)
         {
             // Null pointers for Qx, Qy, Qz and the Euler angles mean those extra outputs are
             // skipped; matrixM is 3x3 and R is upper-triangular with Q orthogonal.
-            calib3d.cvRQDecomp3x3((cxcore.CvMat*)matrixM.ToPointer(), (cxcore.CvMat*)matrixR.ToPointer(), (cxcore.CvMat*)matrixQ.ToPointer(), (cxcore.CvMat*)0, (cxcore.CvMat*)0, (cxcore.CvMat*)0, (cxcore.CvPoint3D64f*)0);
+            calib3d.cvRQDecomp3x3((CvMat*)matrixM.ToPointer(), (CvMat*)matrixR.ToPointer(), (CvMat*)matrixQ.ToPointer(), (CvMat*)0, (CvMat*)0, (CvMat*)0, (CvPoint3D64f*)0);
         }
 
         public static void RQDecomp3x3(IntPtr matrixM, IntPtr matrixR, IntPtr matrixQ, IntPtr matrixQx)
         {
-            calib3d.cvRQDecomp3x3((cxcore.CvMat*)matrixM.ToPointer(), (cxcore.CvMat*)matrixR.ToPointer(), (cxcore.CvMat*)matrixQ.ToPointer(), (cxcore.CvMat*)matrixQx.ToPointer(), (cxcore.CvMat*)0, (cxcore.CvMat*)0, (cxcore.CvPoint3D64f*)0);
+            calib3d.cvRQDecomp3x3((CvMat*)matrixM.ToPointer(), (CvMat*)matrixR.ToPointer(), (CvMat*)matrixQ.ToPointer(), (CvMat*)matrixQx.ToPointer(), (CvMat*)0, (CvMat*)0, (CvPoint3D64f*)0);
         }
 
         public static void RQDecomp3x3(IntPtr matrixM, IntPtr matrixR, IntPtr matrixQ, IntPtr matrixQx, IntPtr matrixQy)
         {
-            calib3d.cvRQDecomp3x3((cxcore.CvMat*)matrixM.ToPointer(), (cxcore.CvMat*)matrixR.ToPointer(), (cxcore.CvMat*)matrixQ.ToPointer(), (cxcore.CvMat*)matrixQx.ToPointer(), (cxcore.CvMat*)matrixQy.ToPointer(), (cxcore.CvMat*)0, (cxcore.CvPoint3D64f*)0);
+            calib3d.cvRQDecomp3x3((CvMat*)matrixM.ToPointer(), (CvMat*)matrixR.ToPointer(), (CvMat*)matrixQ.ToPointer(), (CvMat*)matrixQx.ToPointer(), (CvMat*)matrixQy.ToPointer(), (CvMat*)0, (CvPoint3D64f*)0);
         }
 
         public static void RQDecomp3x3(IntPtr matrixM, IntPtr matrixR, IntPtr matrixQ, IntPtr matrixQx, IntPtr matrixQy, IntPtr matrixQz)
         {
-            calib3d.cvRQDecomp3x3((cxcore.CvMat*)matrixM.ToPointer(), (cxcore.CvMat*)matrixR.ToPointer(), (cxcore.CvMat*)matrixQ.ToPointer(), (cxcore.CvMat*)matrixQx.ToPointer(), (cxcore.CvMat*)matrixQy.ToPointer(), (cxcore.CvMat*)matrixQz.ToPointer(), (cxcore.CvPoint3D64f*)0);
+            calib3d.cvRQDecomp3x3((CvMat*)matrixM.ToPointer(), (CvMat*)matrixR.ToPointer(), (CvMat*)matrixQ.ToPointer(), (CvMat*)matrixQx.ToPointer(), (CvMat*)matrixQy.ToPointer(), (CvMat*)matrixQz.ToPointer(), (CvPoint3D64f*)0);
         }
 
         public static void RQDecomp3x3(IntPtr matrixM, IntPtr matrixR, IntPtr matrixQ, IntPtr matrixQx, IntPtr matrixQy, IntPtr matrixQz, IntPtr eulerAngles)
         {
-            calib3d.cvRQDecomp3x3((cxcore.CvMat*)matrixM.ToPointer(), (cxcore.CvMat*)matrixR.ToPointer(), (cxcore.CvMat*)matrixQ.ToPointer(), (cxcore.CvMat*)matrixQx.ToPointer(), (cxcore.CvMat*)matrixQy.ToPointer(), (cxcore.CvMat*)matrixQz.ToPointer(), (cxcore.CvPoint3D64f*)eulerAngles.ToPointer());
+            calib3d.cvRQDecomp3x3((CvMat*)matrixM.ToPointer(), (CvMat*)matrixR.ToPointer(), (CvMat*)matrixQ.ToPointer(), (CvMat*)matrixQx.ToPointer(), (CvMat*)matrixQy.ToPointer(), (CvMat*)matrixQz.ToPointer(), (CvPoint3D64f*)eulerAngles.ToPointer());
         }
 
         public static void DecomposeProjectionMatrix(IntPtr projMatr, IntPtr calibMatr, IntPtr rotMatr, IntPtr posVect)
@@ -571,27 +571,27 @@ namespace Zennotia.ManagedCv
             // Null pointers for the per-axis rotation matrices and the Euler angles skip those
             // outputs; projMatr is 3x4 and posVect receives a 4-element homogeneous camera
             // position.
-            calib3d.cvDecomposeProjectionMatrix((cxcore.CvMat*)projMatr.ToPointer(), (cxcore.CvMat*)calibMatr.ToPointer(), (cxcore.CvMat*)rotMatr.ToPointer(), (cxcore.CvMat*)posVect.ToPointer(), (cxcore.CvMat*)0, (cxcore.CvMat*)0, (cxcore.CvMat*)0, (cxcore.CvPoint3D64f*)0);
+            calib3d.cvDecomposeProjectionMatrix((CvMat*)projMatr.ToPointer(), (CvMat*)calibMatr.ToPointer(), (CvMat*)rotMatr.ToPointer(), (CvMat*)posVect.ToPointer(), (CvMat*)0, (CvMat*)0, (CvMat*)0, (CvPoint3D64f*)0);
         }
 
         public static void DecomposeProjectionMatrix(IntPtr projMatr, IntPtr calibMatr, IntPtr rotMatr, IntPtr posVect, IntPtr rotMatrX)
         {
-            calib3d.cvDecomposeProjectionMatrix((cxcore.CvMat*)projMatr.ToPointer(), (cxcore.CvMat*)calibMatr.ToPointer(), (cxcore.CvMat*)rotMatr.ToPointer(), (cxcore.CvMat*)posVect.ToPointer(), (cxcore.CvMat*)rotMatrX.ToPointer(), (cxcore.CvMat*)0, (cxcore.CvMat*)0, (cxcore.CvPoint3D64f*)0);
+            calib3d.cvDecomposeProjectionMatrix((CvMat*)projMatr.ToPointer(), (CvMat*)calibMatr.ToPointer(), (CvMat*)rotMatr.ToPointer(), (CvMat*)posVect.ToPointer(), (CvMat*)rotMatrX.ToPointer(), (CvMat*)0, (CvMat*)0, (CvPoint3D64f*)0);
         }
 
         public static void DecomposeProjectionMatrix(IntPtr projMatr, IntPtr calibMatr, IntPtr rotMatr, IntPtr posVect, IntPtr rotMatrX, IntPtr rotMatrY)
         {
-            calib3d.cvDecomposeProjectionMatrix((cxcore.CvMat*)projMatr.ToPointer(), (cxcore.CvMat*)calibMatr.ToPointer(), (cxcore.CvMat*)rotMatr.ToPointer(), (cxcore.CvMat*)posVect.ToPointer(), (cxcore.CvMat*)rotMatrX.ToPointer(), (cxcore.CvMat*)rotMatrY.ToPointer(), (cxcore.CvMat*)0, (cxcore.CvPoint3D64f*)0);
+            calib3d.cvDecomposeProjectionMatrix((CvMat*)projMatr.ToPointer(), (CvMat*)calibMatr.ToPointer(), (CvMat*)rotMatr.ToPointer(), (CvMat*)posVect.ToPointer(), (CvMat*)rotMatrX.ToPointer(), (CvMat*)rotMatrY.ToPointer(), (CvMat*)0, (CvPoint3D64f*)0);
         }
 
         public static void DecomposeProjectionMatrix(IntPtr projMatr, IntPtr calibMatr, IntPtr rotMatr, IntPtr posVect, IntPtr rotMatrX, IntPtr rotMatrY, IntPtr rotMatrZ)
         {
-            calib3d.cvDecomposeProjectionMatrix((cxcore.CvMat*)projMatr.ToPointer(), (cxcore.CvMat*)calibMatr.ToPointer(), (cxcore.CvMat*)rotMatr.ToPointer(), (cxcore.CvMat*)posVect.ToPointer(), (cxcore.CvMat*)rotMatrX.ToPointer(), (cxcore.CvMat*)rotMatrY.ToPointer(), (cxcore.CvMat*)rotMatrZ.ToPointer(), (cxcore.CvPoint3D64f*)0);
+            calib3d.cvDecomposeProjectionMatrix((CvMat*)projMatr.ToPointer(), (CvMat*)calibMatr.ToPointer(), (CvMat*)rotMatr.ToPointer(), (CvMat*)posVect.ToPointer(), (CvMat*)rotMatrX.ToPointer(), (CvMat*)rotMatrY.ToPointer(), (CvMat*)rotMatrZ.ToPointer(), (CvPoint3D64f*)0);
         }
 
         public static void DecomposeProjectionMatrix(IntPtr projMatr, IntPtr calibMatr, IntPtr rotMatr, IntPtr posVect, IntPtr rotMatrX, IntPtr rotMatrY, IntPtr rotMatrZ, IntPtr eulerAngles)
         {
-            calib3d.cvDecomposeProjectionMatrix((cxcore.CvMat*)projMatr.ToPointer(), (cxcore.CvMat*)calibMatr.ToPointer(), (cxcore.CvMat*)rotMatr.ToPointer(), (cxcore.CvMat*)posVect.ToPointer(), (cxcore.CvMat*)rotMatrX.ToPointer(), (cxcore.CvMat*)rotMatrY.ToPointer(), (cxcore.CvMat*)rotMatrZ.ToPointer(), (cxcore.CvPoint3D64f*)eulerAngles.ToPointer());
+            calib3d.cvDecomposeProjectionMatrix((CvMat*)projMatr.ToPointer(), (CvMat*)calibMatr.ToPointer(), (CvMat*)rotMatr.ToPointer(), (CvMat*)posVect.ToPointer(), (CvMat*)rotMatrX.ToPointer(), (CvMat*)rotMatrY.ToPointer(), (CvMat*)rotMatrZ.ToPointer(), (CvPoint3D64f*)eulerAngles.ToPointer());
         }
 
         #endregion

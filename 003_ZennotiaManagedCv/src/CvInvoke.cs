@@ -26,13 +26,13 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool IS_IMAGE_HDR(IntPtr img)
         {
-            // The header is recognised only by its first int equalling 0x70. Null is rejected
+            // The header is recognised only by its first int equalling sizeof(IplImage). Null is rejected
             // before the read, but any other pointer is dereferenced, so it must point to at least
             // four readable bytes.
             unsafe
             {
                  void *xptr = img.ToPointer();
-                 return (xptr != null) && (*(int*)xptr) == 0x70;
+                 return (xptr != null) && (*(int*)xptr) == sizeof(IplImage);
             }
         }
         
@@ -44,12 +44,12 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool IS_IMAGE(IntPtr img)
         {
-            // This is the header test plus a check that the int at offset 0x44 is non-zero, so a
+            // This is the header test plus a check that imageData is non-null, so a
             // header that passes IS_IMAGE_HDR can still fail here.
             unsafe
             {
                 void *xptr = img.ToPointer();
-                return (xptr != null) && (*(int*)xptr) == 0x70 && (*(int*)((byte*)xptr + 0x44)) != 0;
+                return (xptr != null) && (*(int*)xptr) == sizeof(IplImage) && ((IplImage*)xptr)->imageData != null;
             }
         }
 
@@ -180,10 +180,10 @@ namespace Zennotia.ManagedCv
         /// <returns>The number of channels.</returns>
         public static int MAT_CN(MatFlag flags)
         {
-            // The mask 504 keeps bits 3 through 8, which hold the channel count minus one. This is
-            // the inverse of MAKETYPE: for flags 21, (21 & 504) = 16, 16 >> 3 = 2, and 2 + 1 = 3
+            // The mask 4088 keeps bits 3 through 11, which hold the channel count minus one. This is
+            // the inverse of MAKETYPE: for flags 21, (21 & 4088) = 16, 16 >> 3 = 2, and 2 + 1 = 3
             // channels.
-            return ((((int) flags & 504) >> 3) + 1);
+            return ((((int) flags & 4088) >> 3) + 1);
         }
 
         /// <summary>
@@ -193,10 +193,10 @@ namespace Zennotia.ManagedCv
         /// <returns>The type number for the specified type name.</returns>
         public static MatFlag MAT_TYPE(MatFlag flags)
         {
-            // The mask 511 keeps the low nine bits, which hold depth plus channels. Every bit from
-            // 9 upward is dropped, so two headers that differ only in higher flags report the same
+            // The mask 4095 keeps the low twelve bits, which hold depth plus channels. Every bit from
+            // 12 upward is dropped, so two headers that differ only in higher flags report the same
             // type.
-            return flags & (MatFlag) 511;
+            return flags & (MatFlag) 4095;
         }
 
         /// <summary>
@@ -257,12 +257,12 @@ namespace Zennotia.ManagedCv
         public static bool IS_MAT_HDR(IntPtr mat)
         {
             // The upper 16 bits of the first int must equal 0x42420000, and the low 16 bits, which
-            // carry type and flags, are masked out. The ints at offsets 24 and 20 must both be
+            // carry type and flags, are masked out. cols and rows must both be
             // positive. Null is rejected before any read.
             unsafe
             {
                 void* mptr = mat.ToPointer();
-                return mptr != null && ((*(int*)(mptr))&(unchecked((int)0xFFFF0000))) == 0x42420000 && ((*(int*)((byte*)mptr + 24))) > 0 && ((*(int*)((byte*)mptr + 20))) > 0;
+                return mptr != null && ((*(int*)(mptr))&(unchecked((int)0xFFFF0000))) == 0x42420000 && ((CvMat*)mptr)->cols > 0 && ((CvMat*)mptr)->rows > 0;
             }
         }
 
@@ -274,14 +274,14 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool IS_MAT(IntPtr mat)
         {
-            // The checks are the same as IS_MAT_HDR, with the further rule that the int at offset
-            // 16 is non-zero. The && chain short-circuits, so the later reads happen only after
+            // The checks are the same as IS_MAT_HDR, with the further rule that the data pointer
+            // is non-null. The && chain short-circuits, so the later reads happen only after
             // the signature matches.
             unsafe
             {
                 void* mptr = mat.ToPointer();
-                return mptr != null && ((*(int*)(mptr)) & (unchecked((int)0xFFFF0000))) == 0x42420000 && ((*(int*)((byte*)mptr + 24))) > 0 &&
-                       ((*(int*)((byte*)mptr + 20))) > 0 && (*(int*)((byte*)mptr + 16)) != 0;
+                return mptr != null && ((*(int*)(mptr)) & (unchecked((int)0xFFFF0000))) == 0x42420000 && ((CvMat*)mptr)->cols > 0 &&
+                       ((CvMat*)mptr)->rows > 0 && ((CvMat*)mptr)->data_ptr != null;
             }
         }
 
@@ -293,13 +293,13 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool IS_MASK_ARR(IntPtr mat)
         {
-            // The mask 510 covers bits 1 through 8. Bit 0 is left out, so depths 0 and 1 both pass
+            // The mask 4094 covers bits 1 through 11. Bit 0 is left out, so depths 0 and 1 both pass
             // when there is a single channel. There is no null check, so the pointer must be
             // valid.
             unsafe
             {
                 CvMat* m = (CvMat*) mat.ToPointer();
-                return ((*(int*)(m)) & 510) == 0;
+                return ((*(int*)(m)) & 4094) == 0;
             }
         }
 
@@ -312,14 +312,14 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool ARE_TYPES_EQ(IntPtr mat1, IntPtr mat2)
         {
-            // XOR leaves a bit set only where the two flag words differ, and the mask 511 then
+            // XOR leaves a bit set only where the two flag words differ, and the mask 4095 then
             // restricts the comparison to depth and channel bits. Neither pointer is checked for
             // null.
             unsafe
             {
                 CvMat* m1 = (CvMat*) mat1.ToPointer();
                 CvMat* m2 = (CvMat*) mat2.ToPointer();
-                return ((((*(int*)(m1)) ^ (*(int*)(m2))) & 511) == 0);
+                return ((((*(int*)(m1)) ^ (*(int*)(m2))) & 4095) == 0);
             }
         }
 
@@ -332,13 +332,13 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool ARE_CNS_EQ(IntPtr mat1, IntPtr mat2)
         {
-            // The mask 504 compares only the channel bits. For example, flags 21 and 18 differ
+            // The mask 4088 compares only the channel bits. For example, flags 21 and 18 differ
             // just in their depth bits, so they count as having equal channels.
             unsafe
             {
                 CvMat* m1 = (CvMat*) mat1.ToPointer();
                 CvMat* m2 = (CvMat*) mat2.ToPointer();
-                return ((((*(int*)(m1)) ^ (*(int*)(m2))) & 504) == 0);
+                return ((((*(int*)(m1)) ^ (*(int*)(m2))) & 4088) == 0);
             }
         }
 
@@ -370,13 +370,13 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool ARE_SIZES_EQ(IntPtr mat1, IntPtr mat2)
         {
-            // Both ints at offsets 20 and 24 must match. These are the same two fields that
+            // Both rows and cols must match. These are the same two fields that
             // IS_MAT_HDR requires to be positive.
             unsafe
             {
                 CvMat* m1 = (CvMat*) mat1.ToPointer();
                 CvMat* m2 = (CvMat*) mat2.ToPointer();
-                return (((*(int*)((byte*)m1 + 20))) == ((*(int*)((byte*)m2 + 20))) && ((*(int*)((byte*)m1 + 24))) == ((*(int*)((byte*)m2 + 24))));
+                return m1->rows == m2->rows && m1->cols == m2->cols;
             }
         }
 
@@ -393,7 +393,7 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 var m = (CvMat*) mat.ToPointer();
-                return ((((((*(int*)((byte*)m + 20)))|((*(int*)((byte*)m + 24)))) == 1)));
+                return (m->rows | m->cols) == 1;
             }
         }
 
@@ -407,7 +407,7 @@ namespace Zennotia.ManagedCv
             // The constant is a packed table with one 4-bit entry per depth. The depth (type & 7)
             // times 4 gives the shift, and the mask 15 takes that entry. Channel bits are ignored,
             // so 1-channel and 3-channel codes of the same depth give the same result.
-            return (0x48442211 >> (((int) type & 7) << 2)) & 15;
+            return (0x28442211 >> (((int) type & 7) << 2)) & 15;
         }
         
         /// <summary>
@@ -417,11 +417,8 @@ namespace Zennotia.ManagedCv
         /// <returns>Size of the matrix element in bytes including the number of channels.</returns>
         public static int ELEM_SIZE(MatFlag type)
         {
-            // The channel count, found as in MAT_CN, is shifted left by a per-depth exponent. That
-            // exponent is taken from a packed table of 2-bit entries, selected by the depth times
-            // 2 and masked with 3. The result is therefore channels times 2 raised to that
-            // exponent.
-            return ((((int) type & 504) >> 3) + 1) << ((0xBA50 >> (((int) type & 7) << 1)) & 3);
+            // The channel count, found as in MAT_CN, times the per-depth size of ELEM_SIZE1.
+            return MAT_CN(type) * ELEM_SIZE1(type);
         }
         
         /// <summary>
@@ -434,14 +431,13 @@ namespace Zennotia.ManagedCv
         /// <returns>A pointer to the matrix element specified by passed row, column index.</returns>
         public static IntPtr MAT_ELEM_PTR_FAST(IntPtr mat, int row, int col, int pix_size)
         {
-            // The address is built from three parts: the int at offset 16 as the base, the int at
-            // offset 4 times row as the row offset, and pix_size times col as the column offset.
+            // The address is built from three parts: the data pointer as the base, the step
+            // times row as the row offset, and pix_size times col as the column offset.
             // No bounds are checked, so row and col must lie inside the matrix.
             unsafe
             {
                 CvMat* m = (CvMat*) mat.ToPointer();
-                return new IntPtr((*(int*)((byte*)m + 16)))
-                       + (*(int*)((byte*)m + 4)) * row + (pix_size * col);
+                return new IntPtr(m->data_ptr + (long)m->step * row + pix_size * col);
             }
         }
 
@@ -470,12 +466,12 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool IS_MATND(IntPtr mat)
         {
-            // This is the header signature test plus a check that the int at offset 0x10 is
-            // non-zero.
+            // This is the header signature test plus a check that the data pointer is
+            // non-null.
             unsafe
             {
                 void* mptr = mat.ToPointer();
-                return (mptr != null && ((*(int*)(mptr)) & (unchecked((int)0xFFFF0000))) == 0x42430000 && (*(int*)((byte*)mptr + 0x10)) != 0);
+                return (mptr != null && ((*(int*)(mptr)) & (unchecked((int)0xFFFF0000))) == 0x42430000 && ((CvMatND*)mptr)->data.ptr != null);
             }
         }
 
@@ -520,13 +516,13 @@ namespace Zennotia.ManagedCv
         /// <returns>A pointer to the value of the matrix element.</returns>
         public static IntPtr NODE_VAL(IntPtr mat, IntPtr node)
         {
-            // The value's offset inside the node is read from the int at offset 28 of the matrix
+            // The value's offset inside the node is read from valoffset of the matrix
             // header and added to the node address.
             unsafe
             {
                 var m = (CvSparseMat*) mat.ToPointer();
                 void* xptr = node.ToPointer();
-                return new IntPtr((byte*)xptr + ((*(int*)((byte*)m + 28))));
+                return new IntPtr((byte*)xptr + m->valoffset);
             }
         }
         
@@ -538,13 +534,13 @@ namespace Zennotia.ManagedCv
         /// <returns>A pointer to the index of the matrix element.</returns>
         public static IntPtr NODE_IDX(IntPtr mat, IntPtr node)
         {
-            // The index's offset inside the node is read from the int at offset 32 of the matrix
+            // The index's offset inside the node is read from idxoffset of the matrix
             // header and added to the node address.
             unsafe
             {
                 var m = (CvSparseMat*) mat.ToPointer();
                 void* xptr = node.ToPointer();
-                return new IntPtr((byte*)xptr + ((*(int*)((byte*)m + 32))));
+                return new IntPtr((byte*)xptr + m->idxoffset);
             }
         }
         
@@ -556,12 +552,12 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool IS_HIST(IntPtr hist)
         {
-            // The signature in the upper 16 bits must be 0x42450000, and the int at offset 4 must
-            // be non-zero. Null is rejected first.
+            // The signature in the upper 16 bits must be 0x42450000, and the bins pointer must
+            // be non-null. Null is rejected first.
             unsafe
             {
                 CvHistogram* h = (CvHistogram*) hist.ToPointer();
-                return (h != null && ((*(int*)(h)) & (unchecked((int)0xFFFF0000))) == 0x42450000 && (*(int*)((byte*)h + 4)) != 0);
+                return (h != null && ((*(int*)(h)) & (unchecked((int)0xFFFF0000))) == 0x42450000 && h->bins != null);
             }
         }
 
@@ -673,11 +669,11 @@ namespace Zennotia.ManagedCv
         /// <returns>A value that indicates the sequence element type.</returns>
         public static SeqFlag SEQ_ELTYPE(IntPtr seq)
         {
-            // The mask 511 keeps the low nine bits of the flags, the same range MAT_TYPE keeps.
+            // The mask 4095 keeps the low twelve bits of the flags, the same range MAT_TYPE keeps.
             unsafe
             {
                 var s = (CvSeq*) seq.ToPointer();
-                return (SeqFlag) ((*(int*)(s)) & 511);
+                return (SeqFlag) ((*(int*)(s)) & 4095);
             }
         }
 
@@ -691,9 +687,9 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 var s = (CvSeq*) seq.ToPointer();
-                // The mask 3584 keeps bits 9 through 11. The result stays in place and is not
-                // shifted, so comparisons use values such as 512, 1024, 1536 and 2048.
-                return (SeqFlag) ((*(int*)(s)) & 3584);
+                // The mask 12288 keeps bits 12 and 13. The result stays in place and is not
+                // shifted, so comparisons use values such as 4096 and 8192.
+                return (SeqFlag) ((*(int*)(s)) & 12288);
             }
         }
 
@@ -709,7 +705,7 @@ namespace Zennotia.ManagedCv
             {
                 var s = (CvSeq*) seq.ToPointer();
                 // Both conditions must hold: the element type is 4 and the kind bits are 0.
-                return ((*(int*)(s)) & 511) == 4 && ((*(int*)(s)) & 3584) == 0;
+                return ((*(int*)(s)) & 4095) == 4 && ((*(int*)(s)) & 12288) == 0;
             }
         }
 
@@ -724,8 +720,8 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 var s = (CvSeq*) seq.ToPointer();
-                // The kind value 512 identifies a curve. The element type is not checked.
-                return (((*(int*)(s)) & 3584) == 512);
+                // The kind value 4096 identifies a curve. The element type is not checked.
+                return (((*(int*)(s)) & 12288) == 4096);
             }
         }
 
@@ -740,9 +736,9 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 var s = (CvSeq*) seq.ToPointer();
-                // Only bit 12 (value 4096) is tested. IS_SEQ_POLYGON, IS_SEQ_CONTOUR and
+                // Only bit 14 (value 16384) is tested. IS_SEQ_POLYGON, IS_SEQ_CONTOUR and
                 // IS_GRAPH_ORIENTED test the same bit.
-                return ((*(int*)(s)) & 4096) != 0;
+                return ((*(int*)(s)) & 16384) != 0;
             }
         }
 
@@ -757,8 +753,8 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 var s = (CvSeq*) seq.ToPointer();
-                // Only bit 14 (value 16384) is tested.
-                return (((*(int*)(s))) & 16384) != 0;
+                // The convex flag no longer exists (it is 0), so no sequence is flagged convex.
+                return false;
             }
         }
 
@@ -792,9 +788,8 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 var s = (CvSeq*) seq.ToPointer();
-                // The check passes if either bit 13 (8192) or the convex bit 14 (16384) is set, so
-                // every convex sequence also counts as simple.
-                return ((*(int*)(s)) & 8192) != 0 || ((*(int*)(s)) & 16384) != 0;
+                // The simple flag no longer exists (it is 0), so every sequence counts as simple.
+                return true;
             }
         }
 
@@ -810,7 +805,7 @@ namespace Zennotia.ManagedCv
             {
                 var s = (CvSeq*) seq.ToPointer();
                 // The element type must be exactly 12 or 13. The kind bits are not examined.
-                return ((*(int*)(s)) & 511) == 12 || ((*(int*)(s)) & 511) == 13;
+                return ((*(int*)(s)) & 4095) == 12 || ((*(int*)(s)) & 4095) == 13;
             }
         }
 
@@ -826,9 +821,9 @@ namespace Zennotia.ManagedCv
             {
                 var s = (CvSeq*) seq.ToPointer();
                 // This is true either for the index case, where the type is 4 and the kind is 0 as
-                // in IS_SEQ_INDEX, or for element type 7 of any kind.
-                return (((*(int*)(s)) & 511) == 4 && ((*(int*)(s)) & 3584) == 0) ||
-                       ((*(int*)(s)) & 511) == 7;
+                // in IS_SEQ_INDEX, or for element type 56 (pointer to point) of any kind.
+                return (((*(int*)(s)) & 4095) == 4 && ((*(int*)(s)) & 12288) == 0) ||
+                       ((*(int*)(s)) & 4095) == 56;
             }
         }
 
@@ -847,10 +842,10 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 var s = (CvSeq*) seq.ToPointer();
-                // This requires both the curve kind (512) and an element type of 12 or 13.
-                return ((*(int*)(s)) & 3584) == 512 &&
-                       (((*(int*)(s)) & 511) == 12 ||
-                        ((*(int*)(s)) & 511) == 13);
+                // This requires both the curve kind (4096) and an element type of 12 or 13.
+                return ((*(int*)(s)) & 12288) == 4096 &&
+                       (((*(int*)(s)) & 4095) == 12 ||
+                        ((*(int*)(s)) & 4095) == 13);
             }
         }
 
@@ -865,11 +860,11 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 var s = (CvSeq*) seq.ToPointer();
-                // This is the IS_SEQ_POLYLINE test with the closed bit 4096 also required.
-                return ((*(int*)(s)) & 3584) == 512 &&
-                       (((*(int*)(s)) & 511) == 12 ||
-                        ((*(int*)(s)) & 511) == 13) &&
-                       ((*(int*)(s)) & 4096) != 0;
+                // This is the IS_SEQ_POLYLINE test with the closed bit 16384 also required.
+                return ((*(int*)(s)) & 12288) == 4096 &&
+                       (((*(int*)(s)) & 4095) == 12 ||
+                        ((*(int*)(s)) & 4095) == 13) &&
+                       ((*(int*)(s)) & 16384) != 0;
             }
         }
 
@@ -884,8 +879,8 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 var s = (CvSeq*) seq.ToPointer();
-                // This requires the curve kind together with the int at offset 0x1C equal to 1.
-                return ((*(int*)(s)) & 3584) == 512 && (*(int*)((byte*)s + 0x1C)) == 1;
+                // This requires the curve kind together with elem_size equal to 1.
+                return ((*(int*)(s)) & 12288) == 4096 && s->elem_size == 1;
             }
         }
 
@@ -897,16 +892,16 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool IS_SEQ_CONTOUR(IntPtr seq)
         {
-            // The closed bit 4096 is required first. The && binds before the outer ||, so the
-            // closed bit applies to both alternatives: a point-type curve, or a curve whose int at
-            // offset 0x1C is 1.
+            // The closed bit 16384 is required first. The && binds before the outer ||, so the
+            // closed bit applies to both alternatives: a point-type curve, or a curve whose
+            // elem_size is 1.
             unsafe
             {
                 var s = (CvSeq*) seq.ToPointer();
-                return ((*(int*)(s))&(4096)) != 0 && 
-                    ((((*(int*)(s)) & 3584) == 512 && (((*(int*)(s)) & 511) == 12
-                     || ((*(int*)(s)) & 511) == 13 ))
-                     || (((*(int*)(s)) & 3584) == 512 && ((*(int*)((byte*)s + 0x1C))) == 1));
+                return ((*(int*)(s))&(16384)) != 0 && 
+                    ((((*(int*)(s)) & 12288) == 4096 && (((*(int*)(s)) & 4095) == 12
+                     || ((*(int*)(s)) & 4095) == 13 ))
+                     || (((*(int*)(s)) & 12288) == 4096 && s->elem_size == 1));
             }
         }
 
@@ -922,9 +917,9 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 var s = (CvSeq*) seq.ToPointer();
-                // This requires the same chain test as IS_SEQ_CHAIN, with the closed bit 4096 also
+                // This requires the same chain test as IS_SEQ_CHAIN, with the closed bit 16384 also
                 // required.
-                return (((*(int*)(s)) & 3584) == 512 && (((*(int*)((byte*)s + 28))) == 1) && (((*(int*)(s))&(4096)) != 0));
+                return (((*(int*)(s)) & 12288) == 4096 && s->elem_size == 1 && (((*(int*)(s))&(16384)) != 0));
             }
         }
 
@@ -939,8 +934,8 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 var s = (CvSeq*) seq.ToPointer();
-                // The element type must be 0 and the kind must be 1024.
-                return (((*(int*)(s)) & 511) == 0 && ((*(int*)(s))&3584) == 1024);
+                // The element type must be 0 and the kind must be 8192.
+                return (((*(int*)(s)) & 4095) == 0 && ((*(int*)(s))&12288) == 8192);
             }
         }
 
@@ -955,9 +950,9 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 var s = (CvSeq*) seq.ToPointer();
-                // This uses the set signature 0x42980000 with the kind 1536. Null is rejected
+                // This uses the set signature 0x42980000 with the kind 4096. Null is rejected
                 // first.
-                return (s != null && (((*(int*)(s)) & (unchecked((int)0xFFFF0000))) == 0x42980000 && ((*(int*)(s))&(3584)) == 1536));
+                return (s != null && (((*(int*)(s)) & (unchecked((int)0xFFFF0000))) == 0x42980000 && ((*(int*)(s))&(12288)) == 4096));
             }
         }
 
@@ -975,8 +970,8 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 var s = (CvSeq*) seq.ToPointer();
-                // Only bit 12 (value 4096) is tested, the same bit used for closed sequences.
-                return ((*(int*)(s))&(4096)) != 0;
+                // Only bit 14 (value 16384) is tested, the same bit used for closed sequences.
+                return ((*(int*)(s))&(16384)) != 0;
             }
         }
 
@@ -991,9 +986,9 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 var s = (CvSeq*) seq.ToPointer();
-                // This uses the set signature 0x42980000 with the kind 2048. Null is rejected
+                // This uses the set signature 0x42980000 with the kind 8192. Null is rejected
                 // first.
-                return (s != null && (((*(int*)(s))&(unchecked((int)0xFFFF0000))) == 0x42980000 && ((*(int*)(s))&(3584)) == 2048));
+                return (s != null && (((*(int*)(s))&(unchecked((int)0xFFFF0000))) == 0x42980000 && ((*(int*)(s))&(12288)) == 8192));
             }
         }
 
@@ -1007,11 +1002,11 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 var r = (CvSeqReader*)reader.ToPointer();
-                *(int*)((byte*)r + 12) = *(int*)((byte*)r + 12) + elem_size;
-                // The int at offset 12 is advanced before the check. Once it reaches the int at
-                // offset 20, cvChangeSeqBlock moves to the next block. The comparison is done as
-                // uint, so addresses with the top bit set still compare in the right order.
-                if ((uint)(*(int*)((byte*) r + 12)) >= (uint)((*(int*)((byte*)r + 20)))) NativeMethods.cvChangeSeqBlock(r, 1);
+                r->ptr += elem_size;
+                // ptr is advanced before the check. Once it reaches block_max, cvChangeSeqBlock
+                // moves to the next block. Pointer comparison is unsigned, so addresses with the
+                // top bit set still compare in the right order.
+                if (r->ptr >= r->block_max) NativeMethods.cvChangeSeqBlock(r, 1);
             }
         }
 
@@ -1025,11 +1020,11 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 var r = (CvSeqReader*)reader.ToPointer();
-                *(int*)((byte*)r + 12) = *(int*)((byte*)r + 12) - (elem_size);
-                // The int at offset 12 is moved back by elem_size. If it falls below the int at
-                // offset 16, the reader steps to the previous block with cvChangeSeqBlock(r, -1).
+                r->ptr -= elem_size;
+                // ptr is moved back by elem_size. If it falls below block_min, the reader
+                // steps to the previous block with cvChangeSeqBlock(r, -1).
                 // The comparison is unsigned for the same reason as in NEXT_SEQ_ELEM.
-                if ((uint)(*(int*)((byte*)r + 12)) < (uint)((*(int*)((byte*)r + 16)))) NativeMethods.cvChangeSeqBlock(r, -1);
+                if (r->ptr < r->block_min) NativeMethods.cvChangeSeqBlock(r, -1);
             }
         }
 
@@ -1038,13 +1033,14 @@ namespace Zennotia.ManagedCv
         /// </summary>
         /// <param name="edge">Current edge.</param>
         /// <param name="vertex">Current vertex.</param>
-        public static void NEXT_GRAPH_EDGE(IntPtr edge, IntPtr vertex)
+        /// <returns>The next edge incident to the vertex.</returns>
+        public static IntPtr NEXT_GRAPH_EDGE(IntPtr edge, IntPtr vertex)
         {
             unsafe
             {
                 var e = (CvGraphEdge*)edge.ToPointer();
                 var v = (CvGraphVtx*)vertex.ToPointer();
-                var dummy = (IntPtr)(uint)(*(int*)((byte*)e + 20)) != (IntPtr)v ? 0 : 1;
+                return e->vtx1 == (IntPtr)v ? e->next1 : e->next0;
             }
         }
 

@@ -33,17 +33,18 @@ public struct ImageROI
 }
 
 /// <summary>
-/// Field order and types form the layout handed to native routines, so fields must not be
-/// reordered, added or retyped.
+/// Field order and sizes form the layout handed to native routines (CvMat), so fields must not be
+/// reordered, added or resized.
 /// </summary>
-public struct Mat
+public unsafe struct Mat
 {
-    public MatFlag type;
+    public int type;
     public int step;
     public IntPtr refcount;
     public int hdr_refcount;
-    public IntPtr data;
+    public MatData data;
     public int rows, cols;
+    public sbyte* data_ptr => (sbyte*)this.data.ptr;
     /// <summary>
     /// Lower-case aliases so height and rows are the same storage; setting one changes the other.
     /// </summary>
@@ -58,6 +59,19 @@ public struct Mat
         get => this.cols;
         set => this.cols = value;
     }
+}
+
+/// <summary>
+/// The data pointer of a matrix header, read as the element type needs it.
+/// </summary>
+[StructLayout(LayoutKind.Explicit)]
+public unsafe struct MatData
+{
+    [FieldOffset(0)] public byte* ptr;
+    [FieldOffset(0)] public short* s;
+    [FieldOffset(0)] public int* i;
+    [FieldOffset(0)] public float* fl;
+    [FieldOffset(0)] public double* db;
 }
 
 public struct Rect

@@ -10,7 +10,7 @@ namespace Zennotia.ManagedCv
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
     public unsafe struct LineIterator {
-        public IntPtr pt;
+        public IntPtr ptr;
         public Int32 err;
         public Int32 plus_delta;
         public Int32 minus_delta;

@@ -12,9 +12,9 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseBgra64F(ManagedMat mat)
         {
-            // The value stored 16 bytes into the matrix header is taken as the address of the
+            // The header's data pointer is taken as the address of the
             // first byte of row 0. Every later read and write is an offset from this address.
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             // The value stored 4 bytes into the header is taken as the row step in bytes. It can
             // exceed width times pixel size when rows are padded, so rows must be stepped by this
             // value rather than by a computed width.
@@ -26,12 +26,12 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseBgra64F(ManagedImage image)
         {
-            // The value stored 68 bytes into the image header is taken as the address of the first
+            // The image header's imageData is taken as the address of the first
             // pixel byte.
-            m_pScan0 = (sbyte*)( * (int*) ((byte*)image.ToIplImagePointer() + 68) );
-            // The value stored 72 bytes into the image header is taken as the row step in bytes,
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            // The image header's widthStep is taken as the row step in bytes,
             // including any row padding.
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The byte offset of a pixel is row * stride + col * sizeof(pixel). For example, with a
@@ -98,13 +98,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseRgb8U(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)(*(int*)((byte*)mat.ToCvMatPointer() + 16));
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseRgb8U(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)(*(int*)((byte*)image.ToIplImagePointer() + 68));
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The column step is sizeof(Rgb&lt;byte&gt;), not the stride. For example, with a 3-byte
@@ -154,13 +154,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseRgb8S(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)(* (int*)((byte*)mat.ToCvMatPointer() + 16));
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseRgb8S(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)(* (int*) ((byte*)image.ToIplImagePointer() + 68));
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The offset is row * stride + col * sizeof(Rgb&lt;sbyte&gt;), with no bounds check.
@@ -206,13 +206,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseRgb16U(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)(* (int*)((byte*)mat.ToCvMatPointer() + 16));
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseRgb16U(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)(* (int*) ((byte*)image.ToIplImagePointer() + 68));
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The column step is sizeof(Rgb&lt;ushort&gt;) bytes. For example, with a 6-byte pixel and
@@ -259,13 +259,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseRgb16S(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseRgb16S(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The offset is row * stride + col * sizeof(Rgb&lt;short&gt;), with no range check on row
@@ -311,13 +311,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseRgb32S(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseRgb32S(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The column step is sizeof(Rgb&lt;int&gt;) bytes, and rows step by the header's byte
@@ -365,13 +365,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseRgb32F(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseRgb32F(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The offset is row * stride + col * sizeof(Rgb&lt;float&gt;). For example, with a 12-byte
@@ -419,13 +419,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseRgb64F(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseRgb64F(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The column step is sizeof(Rgb&lt;double&gt;) bytes, with no range check.
@@ -472,13 +472,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseRgba8U(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseRgba8U(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The offset is row * stride + col * sizeof(Rgba&lt;byte&gt;). For example, with a 4-byte
@@ -525,13 +525,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseRgba8S(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseRgba8S(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The column step is sizeof(Rgba&lt;sbyte&gt;) bytes, with no bounds check.
@@ -576,13 +576,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseRgba16U(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseRgba16U(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The offset is row * stride + col * sizeof(Rgba&lt;ushort&gt;), with the stride counted
@@ -629,13 +629,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseRgba16S(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseRgba16S(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The column step is sizeof(Rgba&lt;short&gt;) bytes. Indices are unchecked.
@@ -680,13 +680,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseRgba32S(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseRgba32S(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The offset is row * stride + col * sizeof(Rgba&lt;int&gt;).
@@ -733,13 +733,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseRgba32F(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseRgba32F(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The column step is sizeof(Rgba&lt;float&gt;) bytes. For example, with a 16-byte pixel
@@ -786,13 +786,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseRgba64F(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)(*(int*)((byte*)mat.ToCvMatPointer() + 16));
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseRgba64F(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)(*(int*)((byte*)image.ToIplImagePointer() + 68));
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The offset is row * stride + col * sizeof(Rgba&lt;double&gt;), with no range check.
@@ -840,13 +840,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseXyz8U(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseXyz8U(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The offset is row * stride + col * sizeof(Xyz&lt;byte&gt;). Indices are unchecked.
@@ -892,13 +892,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseXyz8S(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseXyz8S(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The column step is sizeof(Xyz&lt;sbyte&gt;) bytes.
@@ -943,13 +943,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseXyz16U(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseXyz16U(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The offset is row * stride + col * sizeof(Xyz&lt;ushort&gt;), with the stride in bytes.
@@ -995,13 +995,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseXyz16S(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseXyz16S(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The column step is sizeof(Xyz&lt;short&gt;) bytes, with no bounds check.
@@ -1046,13 +1046,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseXyz32S(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseXyz32S(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The offset is row * stride + col * sizeof(Xyz&lt;int&gt;).
@@ -1098,13 +1098,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseXyz32F(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseXyz32F(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The column step is sizeof(Xyz&lt;float&gt;) bytes. Indices are unchecked.
@@ -1150,13 +1150,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseXyz64F(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseXyz64F(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The offset is row * stride + col * sizeof(Xyz&lt;double&gt;).
@@ -1203,13 +1203,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseYCrCb8U(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseYCrCb8U(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
         /// <summary>
         /// The offset is row * stride + col * sizeof(YCrCb&lt;byte&gt;), with no range check.
@@ -1255,13 +1255,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe ArrPixelAccessorBaseYCrCb8S(ManagedMat mat)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)mat.ToCvMatPointer() + 16) );
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
         public unsafe ArrPixelAccessorBaseYCrCb8S(ManagedImage image)
         {
-            m_pScan0 = (sbyte*)( * (int*)((byte*)image.ToIplImagePointer() + 68) );
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
 
         }
         /// <summary>

@@ -12,21 +12,21 @@ namespace Zennotia.ManagedCv
         private int m_nStride;
 
         /// <summary>
-        /// Data pointer and byte step are taken once from the matrix header at offsets 16 and 4.
+        /// Data pointer and byte step are taken once from the matrix header's data and step fields.
         /// </summary>
         public ManagedArrPixelAccessorBaseBgr16S(ManagedMat mat)
         {
-            m_pScan0 = *(sbyte**)((byte*)mat.ToCvMatPointer() + 16);
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
 
         /// <summary>
-        /// The image row width at offset 72 includes any alignment padding at the end of each row.
+        /// The image row width (widthStep) includes any alignment padding at the end of each row.
         /// </summary>
         public ManagedArrPixelAccessorBaseBgr16S(ManagedImage image)
         {
-            m_pScan0 = *(sbyte**)((byte*)image.ToIplImagePointer() + 68);
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
 
         /// <summary>

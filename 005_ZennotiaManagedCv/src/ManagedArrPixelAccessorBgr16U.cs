@@ -12,11 +12,11 @@ namespace Zennotia.ManagedCv
         private int m_nStride;
 
         /// <summary>
-        /// Offset 16 holds the data pointer and offset 4 the step in bytes, not in elements.
+        /// The header's data field holds the data pointer and its step the row step in bytes, not in elements.
         /// </summary>
         public ManagedArrPixelAccessorBaseBgr16U(ManagedMat mat)
         {
-            m_pScan0 = *(sbyte**)((byte*)mat.ToCvMatPointer() + 16);
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
 
@@ -26,8 +26,8 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public ManagedArrPixelAccessorBaseBgr16U(ManagedImage image)
         {
-            m_pScan0 = *(sbyte**)((byte*)image.ToIplImagePointer() + 68);
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
 
         /// <summary>

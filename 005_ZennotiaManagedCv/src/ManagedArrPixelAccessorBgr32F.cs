@@ -12,11 +12,11 @@ namespace Zennotia.ManagedCv
         private int m_nStride;
 
         /// <summary>
-        /// Offsets 16 and 4 are read once; the matrix must not be reallocated while this is in use.
+        /// The data pointer and step are read once; the matrix must not be reallocated while this is in use.
         /// </summary>
         public ManagedArrPixelAccessorBaseBgr32F(ManagedMat mat)
         {
-            m_pScan0 = *(sbyte**)((byte*)mat.ToCvMatPointer() + 16);
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
 
@@ -26,8 +26,8 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public ManagedArrPixelAccessorBaseBgr32F(ManagedImage image)
         {
-            m_pScan0 = *(sbyte**)((byte*)image.ToIplImagePointer() + 68);
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
 
         /// <summary>

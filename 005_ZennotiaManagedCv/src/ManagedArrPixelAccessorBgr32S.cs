@@ -16,7 +16,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public ManagedArrPixelAccessorBaseBgr32S(ManagedMat mat)
         {
-            m_pScan0 = *(sbyte**)((byte*)mat.ToCvMatPointer() + 16);
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
 
@@ -26,8 +26,8 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public ManagedArrPixelAccessorBaseBgr32S(ManagedImage image)
         {
-            m_pScan0 = *(sbyte**)((byte*)image.ToIplImagePointer() + 68);
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
 
         /// <summary>

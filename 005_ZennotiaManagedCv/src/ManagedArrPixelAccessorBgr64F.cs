@@ -11,12 +11,12 @@ namespace Zennotia.ManagedCv
         private int m_nStride;
 
         /// <summary>
-        /// The byte step at offset 4 already covers the full row, so columns are scaled only by the
+        /// The byte step already covers the full row, so columns are scaled only by the
         /// pixel size.
         /// </summary>
         public ManagedArrPixelAccessorBaseBgr64F(ManagedMat mat)
         {
-            m_pScan0 = *(sbyte**)((byte*)mat.ToCvMatPointer() + 16);
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
 
@@ -25,8 +25,8 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public ManagedArrPixelAccessorBaseBgr64F(ManagedImage image)
         {
-            m_pScan0 = *(sbyte**)((byte*)image.ToIplImagePointer() + 68);
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
 
         /// <summary>

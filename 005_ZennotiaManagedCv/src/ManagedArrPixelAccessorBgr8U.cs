@@ -12,23 +12,23 @@ namespace Zennotia.ManagedCv
         private int m_nStride;
 
         /// <summary>
-        /// Offsets 16 and 4 follow the 32-bit layout of the matrix header, giving the data pointer
+        /// The matrix header's data and step fields give the data pointer
         /// and the row step in bytes.
         /// </summary>
         public ManagedArrPixelAccessorBaseBgr8U(ManagedMat mat)
         {
-            m_pScan0 = *(sbyte**)((byte*)mat.ToCvMatPointer() + 16);
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
 
         /// <summary>
-        /// Offsets 68 and 72 give the image data pointer and the padded row width; both are cached,
+        /// imageData and widthStep give the image data pointer and the padded row width; both are cached,
         /// not re-read per access.
         /// </summary>
         public ManagedArrPixelAccessorBaseBgr8U(ManagedImage image)
         {
-            m_pScan0 = *(sbyte**)((byte*)image.ToIplImagePointer() + 68);
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
 
         /// <summary>

@@ -12,11 +12,11 @@ namespace Zennotia.ManagedCv
         private int m_nStride;
 
         /// <summary>
-        /// Offset 16 gives the data pointer and offset 4 the row step in bytes, both copied once.
+        /// The header gives the data pointer and the row step in bytes, both copied once.
         /// </summary>
         public ManagedArrPixelAccessorBaseBgra16U(ManagedMat mat)
         {
-            m_pScan0 = *(sbyte**)((byte*)mat.ToCvMatPointer() + 16);
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
 
@@ -26,8 +26,8 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public ManagedArrPixelAccessorBaseBgra16U(ManagedImage image)
         {
-            m_pScan0 = *(sbyte**)((byte*)image.ToIplImagePointer() + 68);
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
 
         /// <summary>

@@ -11,21 +11,21 @@ namespace Zennotia.ManagedCv
         private int m_nStride;
 
         /// <summary>
-        /// Data pointer at offset 16 and byte step at offset 4 are cached at construction.
+        /// Data pointer and byte step are cached at construction.
         /// </summary>
         public ManagedArrPixelAccessorBaseBgra8U(ManagedMat mat)
         {
-            m_pScan0 = *(sbyte**)((byte*)mat.ToCvMatPointer() + 16);
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
 
         /// <summary>
-        /// The image row width at offset 72 may include padding, so it is used for row stepping.
+        /// The image row width (widthStep) may include padding, so it is used for row stepping.
         /// </summary>
         public ManagedArrPixelAccessorBaseBgra8U(ManagedImage image)
         {
-            m_pScan0 = *(sbyte**)((byte*)image.ToIplImagePointer() + 68);
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
 
         /// <summary>

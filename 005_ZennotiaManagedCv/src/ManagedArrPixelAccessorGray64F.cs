@@ -12,19 +12,19 @@ namespace Zennotia.ManagedCv
         private int m_nStride;
 
         /// <summary>
-        /// The data pointer (offset 16) and row step (offset 4) are read once here, so a later
+        /// The data pointer and row step are read once here, so a later
         /// reallocation of the matrix leaves this accessor stale.
         /// </summary>
         public ManagedArrPixelAccessorBaseGray64F(ManagedMat mat)
         {
-            m_pScan0 = *(sbyte**)((byte*)mat.ToCvMatPointer() + 16);
+            m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
             m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
         }
 
         public ManagedArrPixelAccessorBaseGray64F(ManagedImage image)
         {
-            m_pScan0 = *(sbyte**)((byte*)image.ToIplImagePointer() + 68);
-            m_nStride = *(int*)((byte*)image.ToIplImagePointer() + 72);
+            m_pScan0 = ((IplImage*)image.ToIplImagePointer())->imageData;
+            m_nStride = ((IplImage*)image.ToIplImagePointer())->widthStep;
         }
 
         /// <summary>

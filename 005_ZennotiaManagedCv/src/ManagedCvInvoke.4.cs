@@ -86,7 +86,7 @@ namespace Zennotia.ManagedCv
         {
             // This call passes 0 and a null pointer for the last two native arguments, so only the
             // distance type and mask size can be chosen from managed code.
-            cvDistTransform(src.ToCvArrPointer(), dst.ToCvArrPointer(), (int)distance_type, (int)mask_size, 0, IntPtr.Zero);	
+            cvDistTransform(src.ToCvArrPointer(), dst.ToCvArrPointer(), (int)distance_type, (int)mask_size, null, null);	
 
         }
 
@@ -795,7 +795,7 @@ namespace Zennotia.ManagedCv
         {
             // Passing 0 for indices leaves the index output out. The overload that takes indices
             // passes its pointer instead.
-            cvLSHAdd(lsh.ToCvLSHPointer(), data.ToCvMatPointer(), 0);
+            cvLSHAdd(lsh.ToCvLSHPointer(), data.ToCvMatPointer(), null);
         }
 
         /// <summary>
@@ -1012,7 +1012,7 @@ namespace Zennotia.ManagedCv
         {
             // Zero for R and P passes null for both. The longer overloads supply R first and then
             // P.
-            cvUndistortPoints(src.ToCvMatPointer(), dst.ToCvMatPointer(), camera_matrix.ToCvMatPointer(), dist_coeffs.ToCvMatPointer(), 0, 0);
+            cvUndistortPoints(src.ToCvMatPointer(), dst.ToCvMatPointer(), camera_matrix.ToCvMatPointer(), dist_coeffs.ToCvMatPointer(), null, null);
         }
 
         /// <summary>
@@ -1028,7 +1028,7 @@ namespace Zennotia.ManagedCv
         /// <param name="R"></param>
         public unsafe static void UndistortPoints(ManagedMat src, ManagedMat dst, ManagedMat camera_matrix, ManagedMat dist_coeffs, ManagedMat R)
         {
-            cvUndistortPoints(src.ToCvMatPointer(), dst.ToCvMatPointer(), camera_matrix.ToCvMatPointer(), dist_coeffs.ToCvMatPointer(), R.ToCvMatPointer(), 0);
+            cvUndistortPoints(src.ToCvMatPointer(), dst.ToCvMatPointer(), camera_matrix.ToCvMatPointer(), dist_coeffs.ToCvMatPointer(), R.ToCvMatPointer(), null);
         }
 
         /// <summary>
@@ -1059,7 +1059,7 @@ namespace Zennotia.ManagedCv
         {
             // A null jacobian means only the converted rotation is produced. The overload below
             // also fills the jacobian.
-            return cvRodrigues2(src.ToCvMatPointer(), dst.ToCvMatPointer(), IntPtr.Zero);
+            return cvRodrigues2(src.ToCvMatPointer(), dst.ToCvMatPointer(), null);
         }
 
         /// <summary>
@@ -1087,7 +1087,7 @@ namespace Zennotia.ManagedCv
         {
             // The defaults here are method 0, reprojection threshold 0 and no mask. The longer
             // overloads add them in that order.
-            return cvFindHomography(src_points.ToCvMatPointer(), dst_points.ToCvMatPointer(), homography.ToCvMatPointer(), 0, 0, 0);
+            return cvFindHomography(src_points.ToCvMatPointer(), dst_points.ToCvMatPointer(), homography.ToCvMatPointer(), 0, 0, null);
         }
 
         /// <summary>
@@ -1101,7 +1101,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static int FindHomography(ManagedMat src_points, ManagedMat dst_points, ManagedMat homography, FindHomographyMethod method)
         {
-            return cvFindHomography(src_points.ToCvMatPointer(), dst_points.ToCvMatPointer(), homography.ToCvMatPointer(), (int)method, 0, 0);
+            return cvFindHomography(src_points.ToCvMatPointer(), dst_points.ToCvMatPointer(), homography.ToCvMatPointer(), (int)method, 0, null);
         }
 
         /// <summary>
@@ -1116,7 +1116,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static int FindHomography(ManagedMat src_points, ManagedMat dst_points, ManagedMat homography, FindHomographyMethod method, double ransacReprojThreshold)
         {
-            return cvFindHomography(src_points.ToCvMatPointer(), dst_points.ToCvMatPointer(), homography.ToCvMatPointer(), (int)method, ransacReprojThreshold, 0);
+            return cvFindHomography(src_points.ToCvMatPointer(), dst_points.ToCvMatPointer(), homography.ToCvMatPointer(), (int)method, ransacReprojThreshold, null);
         }
 
         /// <summary>
@@ -1153,7 +1153,7 @@ namespace Zennotia.ManagedCv
         {
             // The optional Qx, Qy and Qz outputs and the last output are passed as null. The
             // overloads below fill Qx, Qy and Qz in turn, but the seventh argument is always null.
-            cvRQDecomp3x3(matrixM.ToCvMatPointer(), matrixR.ToCvMatPointer(), matrixQ.ToCvMatPointer(), IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
+            cvRQDecomp3x3(matrixM.ToCvMatPointer(), matrixR.ToCvMatPointer(), matrixQ.ToCvMatPointer(), null, null, null, null);
         }
 
         /// <summary>
@@ -1166,7 +1166,7 @@ namespace Zennotia.ManagedCv
         /// <param name="matrixQx"></param>
         public unsafe static void RQDecomp3x3(ManagedMat matrixM, ManagedMat matrixR, ManagedMat matrixQ, ManagedMat matrixQx)
         {
-            cvRQDecomp3x3(matrixM.ToCvMatPointer(), matrixR.ToCvMatPointer(), matrixQ.ToCvMatPointer(), matrixQx.ToCvMatPointer(), IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
+            cvRQDecomp3x3(matrixM.ToCvMatPointer(), matrixR.ToCvMatPointer(), matrixQ.ToCvMatPointer(), matrixQx.ToCvMatPointer(), null, null, null);
         }
 
         /// <summary>
@@ -1180,7 +1180,7 @@ namespace Zennotia.ManagedCv
         /// <param name="matrixQy"></param>
         public unsafe static void RQDecomp3x3(ManagedMat matrixM, ManagedMat matrixR, ManagedMat matrixQ, ManagedMat matrixQx, ManagedMat matrixQy)
         {
-            cvRQDecomp3x3(matrixM.ToCvMatPointer(), matrixR.ToCvMatPointer(), matrixQ.ToCvMatPointer(), matrixQx.ToCvMatPointer(), matrixQy.ToCvMatPointer(), IntPtr.Zero, IntPtr.Zero);
+            cvRQDecomp3x3(matrixM.ToCvMatPointer(), matrixR.ToCvMatPointer(), matrixQ.ToCvMatPointer(), matrixQx.ToCvMatPointer(), matrixQy.ToCvMatPointer(), null, null);
         }
 
         /// <summary>
@@ -1195,7 +1195,7 @@ namespace Zennotia.ManagedCv
         /// <param name="matrixQz"></param>
         public unsafe static void RQDecomp3x3(ManagedMat matrixM, ManagedMat matrixR, ManagedMat matrixQ, ManagedMat matrixQx, ManagedMat matrixQy, ManagedMat matrixQz)
         {
-            cvRQDecomp3x3(matrixM.ToCvMatPointer(), matrixR.ToCvMatPointer(), matrixQ.ToCvMatPointer(), matrixQx.ToCvMatPointer(), matrixQy.ToCvMatPointer(), matrixQz.ToCvMatPointer(), IntPtr.Zero);
+            cvRQDecomp3x3(matrixM.ToCvMatPointer(), matrixR.ToCvMatPointer(), matrixQ.ToCvMatPointer(), matrixQx.ToCvMatPointer(), matrixQy.ToCvMatPointer(), matrixQz.ToCvMatPointer(), null);
         }
         /// <summary>
         /// Decomposes projection matrix to rotation matrix and camera intrinsic matrix.
@@ -1209,7 +1209,7 @@ namespace Zennotia.ManagedCv
         {
             // The rotation X, Y and Z outputs and the final argument are passed as null. The
             // longer overloads add X, Y and Z in order, but the last argument is always null.
-            cvDecomposeProjectionMatrix(projMatr.ToCvMatPointer(), calibMatr.ToCvMatPointer(), rotMatr.ToCvMatPointer(), posVect.ToCvMatPointer(), IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);  
+            cvDecomposeProjectionMatrix(projMatr.ToCvMatPointer(), calibMatr.ToCvMatPointer(), rotMatr.ToCvMatPointer(), posVect.ToCvMatPointer(), null, null, null, null);  
         }
 
         /// <summary>
@@ -1223,7 +1223,7 @@ namespace Zennotia.ManagedCv
         /// <param name="rotMatrX"></param>
         public unsafe static void DecomposeProjectionMatrix(ManagedMat projMatr, ManagedMat calibMatr, ManagedMat rotMatr, ManagedMat posVect, ManagedMat rotMatrX)
         {
-            cvDecomposeProjectionMatrix(projMatr.ToCvMatPointer(), calibMatr.ToCvMatPointer(), rotMatr.ToCvMatPointer(), posVect.ToCvMatPointer(), rotMatrX.ToCvMatPointer(), IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
+            cvDecomposeProjectionMatrix(projMatr.ToCvMatPointer(), calibMatr.ToCvMatPointer(), rotMatr.ToCvMatPointer(), posVect.ToCvMatPointer(), rotMatrX.ToCvMatPointer(), null, null, null);
         }
 
         /// <summary>
@@ -1238,7 +1238,7 @@ namespace Zennotia.ManagedCv
         /// <param name="rotMatrY"></param>
         public unsafe static void DecomposeProjectionMatrix(ManagedMat projMatr, ManagedMat calibMatr, ManagedMat rotMatr, ManagedMat posVect, ManagedMat rotMatrX, ManagedMat rotMatrY)
         {
-            cvDecomposeProjectionMatrix(projMatr.ToCvMatPointer(), calibMatr.ToCvMatPointer(), rotMatr.ToCvMatPointer(), posVect.ToCvMatPointer(), rotMatrX.ToCvMatPointer(), rotMatrY.ToCvMatPointer(), IntPtr.Zero, IntPtr.Zero);
+            cvDecomposeProjectionMatrix(projMatr.ToCvMatPointer(), calibMatr.ToCvMatPointer(), rotMatr.ToCvMatPointer(), posVect.ToCvMatPointer(), rotMatrX.ToCvMatPointer(), rotMatrY.ToCvMatPointer(), null, null);
         }
 
         /// <summary>
@@ -1254,7 +1254,7 @@ namespace Zennotia.ManagedCv
         /// <param name="rotMatrZ"></param>
         public unsafe static void DecomposeProjectionMatrix(ManagedMat projMatr, ManagedMat calibMatr, ManagedMat rotMatr, ManagedMat posVect, ManagedMat rotMatrX, ManagedMat rotMatrY, ManagedMat rotMatrZ)
         {
-            cvDecomposeProjectionMatrix(projMatr.ToCvMatPointer(), calibMatr.ToCvMatPointer(), rotMatr.ToCvMatPointer(), posVect.ToCvMatPointer(), rotMatrX.ToCvMatPointer(), rotMatrY.ToCvMatPointer(), rotMatrZ.ToCvMatPointer(), IntPtr.Zero);
+            cvDecomposeProjectionMatrix(projMatr.ToCvMatPointer(), calibMatr.ToCvMatPointer(), rotMatr.ToCvMatPointer(), posVect.ToCvMatPointer(), rotMatrX.ToCvMatPointer(), rotMatrY.ToCvMatPointer(), rotMatrZ.ToCvMatPointer(), null);
         }
 
         /// <summary>
@@ -1284,7 +1284,7 @@ namespace Zennotia.ManagedCv
         {
             // All eight derivative outputs are passed as null. The longer overloads fill only
             // dr3dr1, then dr3dt1, then dr3dr2, and the rest always stay null.
-            cvComposeRT(_rvec1.ToCvMatPointer(), _tvec1.ToCvMatPointer(), _rvec2.ToCvMatPointer(), _tvec2.ToCvMatPointer(), _rvec3.ToCvMatPointer(), _tvec3.ToCvMatPointer(), IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);  
+            cvComposeRT(_rvec1.ToCvMatPointer(), _tvec1.ToCvMatPointer(), _rvec2.ToCvMatPointer(), _tvec2.ToCvMatPointer(), _rvec3.ToCvMatPointer(), _tvec3.ToCvMatPointer(), null, null, null, null, null, null, null, null);  
         }
         
         /// <summary>
@@ -1300,7 +1300,7 @@ namespace Zennotia.ManagedCv
         /// <param name="dr3dr1"></param>
         public unsafe static void ComposeRT(ManagedMat _rvec1, ManagedMat _tvec1, ManagedMat _rvec2, ManagedMat _tvec2, ManagedMat _rvec3, ManagedMat _tvec3, ManagedMat dr3dr1)
         {
-            cvComposeRT(_rvec1.ToCvMatPointer(), _tvec1.ToCvMatPointer(), _rvec2.ToCvMatPointer(), _tvec2.ToCvMatPointer(), _rvec3.ToCvMatPointer(), _tvec3.ToCvMatPointer(), dr3dr1.ToCvMatPointer(), IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);  
+            cvComposeRT(_rvec1.ToCvMatPointer(), _tvec1.ToCvMatPointer(), _rvec2.ToCvMatPointer(), _tvec2.ToCvMatPointer(), _rvec3.ToCvMatPointer(), _tvec3.ToCvMatPointer(), dr3dr1.ToCvMatPointer(), null, null, null, null, null, null, null);  
         }
 
         /// <summary>
@@ -1317,7 +1317,7 @@ namespace Zennotia.ManagedCv
         /// <param name="dr3dt1"></param>
         public unsafe static void ComposeRT(ManagedMat _rvec1, ManagedMat _tvec1, ManagedMat _rvec2, ManagedMat _tvec2, ManagedMat _rvec3, ManagedMat _tvec3, ManagedMat dr3dr1, ManagedMat dr3dt1)
         {
-            cvComposeRT(_rvec1.ToCvMatPointer(), _tvec1.ToCvMatPointer(), _rvec2.ToCvMatPointer(), _tvec2.ToCvMatPointer(), _rvec3.ToCvMatPointer(), _tvec3.ToCvMatPointer(), dr3dr1.ToCvMatPointer(), dr3dt1.ToCvMatPointer(), IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);  
+            cvComposeRT(_rvec1.ToCvMatPointer(), _tvec1.ToCvMatPointer(), _rvec2.ToCvMatPointer(), _tvec2.ToCvMatPointer(), _rvec3.ToCvMatPointer(), _tvec3.ToCvMatPointer(), dr3dr1.ToCvMatPointer(), dr3dt1.ToCvMatPointer(), null, null, null, null, null, null);  
         }
 
         /// <summary>
@@ -1335,7 +1335,7 @@ namespace Zennotia.ManagedCv
         /// <param name="dr3dr2"></param>
         public unsafe static void ComposeRT(ManagedMat _rvec1, ManagedMat _tvec1, ManagedMat _rvec2, ManagedMat _tvec2, ManagedMat _rvec3, ManagedMat _tvec3, ManagedMat dr3dr1, ManagedMat dr3dt1, ManagedMat dr3dr2)
         {
-            cvComposeRT(_rvec1.ToCvMatPointer(), _tvec1.ToCvMatPointer(), _rvec2.ToCvMatPointer(), _tvec2.ToCvMatPointer(), _rvec3.ToCvMatPointer(), _tvec3.ToCvMatPointer(), dr3dr1.ToCvMatPointer(), dr3dt1.ToCvMatPointer(), dr3dr2.ToCvMatPointer(), IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);  
+            cvComposeRT(_rvec1.ToCvMatPointer(), _tvec1.ToCvMatPointer(), _rvec2.ToCvMatPointer(), _tvec2.ToCvMatPointer(), _rvec3.ToCvMatPointer(), _tvec3.ToCvMatPointer(), dr3dr1.ToCvMatPointer(), dr3dt1.ToCvMatPointer(), dr3dr2.ToCvMatPointer(), null, null, null, null, null);  
         }
 
 

@@ -158,7 +158,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static ImageROI RectToROI(Rect rect, Int32 coi)
         {
-            ImageROI result;
+            ImageROI result = default;
             result.XOffset = rect.X;
             result.YOffset = rect.Y;
             result.Width = rect.Width;
@@ -242,7 +242,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static Point2D32s PointFrom32f(Point2D32f point)
         {
-            Point2D32s result;
+            Point2D32s result = default;
             // Rounds to nearest through cvRound instead of truncating, so 2.6 becomes 3, not 2.
             result.X = Round(point.X);
             result.Y = Round(point.Y);
@@ -259,7 +259,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static Point3D32f Point3D32f(Double x, Double y, Double z)
         {
-            Point3D32f result;
+            Point3D32f result = default;
             // Each coordinate is narrowed from Double to Single.
             result.X = (Single) x;
             result.Y = (Single) y;
@@ -396,7 +396,7 @@ namespace Zennotia.ManagedCv
         {
             // The pointer is tested before it is dereferenced; && short-circuits, so a null handle
             // returns false without a read. The nSize field must equal the fixed header size.
-            Boolean result = img.ToNativePointer() != null && ((IplImage*)img.ToNativePointer())->nSize == 112;
+            Boolean result = img.ToNativePointer() != null && ((IplImage*)img.ToNativePointer())->nSize == sizeof(IplImage);
             return result;
         }
 
@@ -409,7 +409,7 @@ namespace Zennotia.ManagedCv
         public static unsafe Boolean IS_IMAGE(NativeHandleObject img)
         {
             // Same check as IS_IMAGE_HDR, and it also requires allocated pixel data.
-            Boolean result = img.ToNativePointer() != null && ((IplImage*)img.ToNativePointer())->nSize == 112 && ((IplImage*)img.ToNativePointer())->imageData != null;
+            Boolean result = img.ToNativePointer() != null && ((IplImage*)img.ToNativePointer())->nSize == sizeof(IplImage) && ((IplImage*)img.ToNativePointer())->imageData != null;
             return result;
         }
         #endregion
@@ -542,9 +542,9 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static Int32 MAT_CN(MatFlag flags)
         {
-            // 504 masks bits 3 to 8. Decoding 21 gives ((21 & 504) >> 3) + 1 = 2 + 1 = 3, the
+            // 4088 masks bits 3 to 11. Decoding 21 gives ((21 & 4088) >> 3) + 1 = 2 + 1 = 3, the
             // inverse of MAKETYPE.
-            Int32 result = ((((Int32) flags) & 504) >> 3) + 1;
+            Int32 result = ((((Int32) flags) & 4088) >> 3) + 1;
             return result;
         }
 
@@ -555,9 +555,9 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static MatFlag MAT_TYPE(MatFlag flags)
         {
-            // 511 keeps bits 0 to 8 (depth plus channels) and drops the continuity, temp and magic
+            // 4095 keeps bits 0 to 11 (depth plus channels) and drops the continuity, submatrix and magic
             // bits above them.
-            MatFlag result = flags & (MatFlag) 511;
+            MatFlag result = flags & (MatFlag) 4095;
             return result;
         }
         #endregion
@@ -644,9 +644,9 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe Boolean IS_MASK_ARR(ManagedMat mat)
         {
-            // 0x1FE clears bit 0 and keeps bits 1 to 8, so the result is true only for
+            // 0xFFE clears bit 0 and keeps bits 1 to 11, so the result is true only for
             // single-channel types whose depth code is 0 or 1.
-            Boolean result = (mat.ToCvMatPointer()->type & 0x1FE) == 0;
+            Boolean result = (mat.ToCvMatPointer()->type & 0xFFE) == 0;
             return result;
         }
         #endregion
@@ -661,9 +661,9 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe Boolean ARE_TYPES_EQ(ManagedMat mat1, ManagedMat mat2)
         {
-            // XOR leaves a 1 wherever the flags differ; masking with 0x1FF compares only depth and
+            // XOR leaves a 1 wherever the flags differ; masking with 0xFFF compares only depth and
             // channel bits, so a continuity flag that differs is ignored.
-            Boolean result = ((mat1.ToCvMatPointer()->type ^ mat2.ToCvMatPointer()->type) & 0x1FF) == 0;
+            Boolean result = ((mat1.ToCvMatPointer()->type ^ mat2.ToCvMatPointer()->type) & 0xFFF) == 0;
             return result;
         }
 
@@ -676,9 +676,9 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe Boolean ARE_CNS_EQ(ManagedMat mat1, ManagedMat mat2)
         {
-            // 504 limits the comparison to the channel bits, so different depths still compare
+            // 4088 limits the comparison to the channel bits, so different depths still compare
             // equal.
-            Boolean result = ((mat1.ToCvMatPointer()->type ^ mat2.ToCvMatPointer()->type) & 504) == 0;
+            Boolean result = ((mat1.ToCvMatPointer()->type ^ mat2.ToCvMatPointer()->type) & 4088) == 0;
             return result;
         }
 
@@ -735,7 +735,7 @@ namespace Zennotia.ManagedCv
             // The constant is a packed table with 4 bits per depth entry, indexed by the depth
             // bits (type & 7) times 4. Channel bits are masked off, so the result is per channel,
             // not per pixel.
-            Int32 result = (Int32) (0x48442211 >> (((Int32) type & 7) * 4) & 15); 
+            Int32 result = (Int32) (0x28442211 >> (((Int32) type & 7) * 4) & 15); 
             return result;
         }
         /// <summary>
@@ -745,10 +745,9 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static Int32 ELEM_SIZE(MatFlag type)
         {
-            // Channel count (bits 3 to 8, plus one) is shifted left by a 2-bit log2 entry from a
-            // packed table indexed by depth, giving bytes per whole pixel. For example, if the
-            // entry for a depth is 2, three channels give 3 << 2 = 12.
-            Int32 result = ((((Int32) type & 504) >> 3) + 1) << ((47696 >> (((Int32) type & 7) * 2)) & 3);
+            // Channel count times the per-channel size of ELEM_SIZE1, giving bytes per whole
+            // pixel. For example, three 4-byte channels give 3 * 4 = 12.
+            Int32 result = MAT_CN(type) * ELEM_SIZE1(type);
             return result;
         }
         #endregion
@@ -1264,15 +1263,15 @@ namespace Zennotia.ManagedCv
         #endregion
         #region NEXT_GRAPH_EDGE
         /// <summary>
-        /// Computes the index of the next edge for the same vertex
+        /// Returns the next edge for the same vertex
         /// </summary>
         /// <param name="edge"></param>
         /// <param name="vertex"></param>
-        public static unsafe void NEXT_GRAPH_EDGE(ManagedGraphEdge edge, ManagedGraphVtx vertex)
+        public static unsafe ManagedGraphEdge NEXT_GRAPH_EDGE(ManagedGraphEdge edge, ManagedGraphVtx vertex)
         {
             CvGraphEdge* edgePointer = edge.ToCvGraphEdgePointer();
             CvGraphVtx* vertexPointer = vertex.ToCvGraphVtxPointer();
-            Int32 nextIndex = (edgePointer->vtx[1] == vertexPointer) ? 1 : 0;
+            return new ManagedGraphEdge((CvGraphEdge*)(edgePointer->vtx1 == (IntPtr)vertexPointer ? edgePointer->next1 : edgePointer->next0));
         }
         #endregion
         #endregion

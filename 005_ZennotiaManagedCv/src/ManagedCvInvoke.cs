@@ -141,7 +141,7 @@ namespace Zennotia.ManagedCv
             // ptr is the address of a slot that holds the block pointer, not the block itself. The
             // stored pointer is read through it and freed, and the slot is then written.
             Module1.cvFree_(*(void**)ptr.ToPointer());
-            *(int*)ptr.ToPointer() = 0;
+            *(void**)ptr.ToPointer() = null;
         }
 
         #region Image
@@ -252,7 +252,7 @@ namespace Zennotia.ManagedCv
             // A null data pointer leaves the header without data. int.MaxValue is the library's
             // auto-step value, so the step is computed from cols and type: 3 columns of 32-bit
             // float single channel give 12 bytes.
-            return new ManagedMat(Module1.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, 0, int.MaxValue), false);
+            return new ManagedMat(Module1.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, null, int.MaxValue), false);
         }
 
         /// <summary>
@@ -408,7 +408,7 @@ namespace Zennotia.ManagedCv
         public static int GetDims(ManagedArr arr)
         {
             // 0 means the per-dimension sizes are not returned, only the count.
-            return Module1.cvGetDims(arr.ToCvArrPointer(), 0);
+            return Module1.cvGetDims(arr.ToCvArrPointer(), null);
         }
 
         /// <summary>
@@ -425,7 +425,7 @@ namespace Zennotia.ManagedCv
         public static nint Ptr1D(ManagedArr arr, int idx0)
         {
             // The trailing 0 means the element type is not requested back.
-            return new IntPtr(Module1.cvPtr1D(arr.ToCvArrPointer(), idx0, 0));
+            return new IntPtr(Module1.cvPtr1D(arr.ToCvArrPointer(), idx0, null));
         }
 
         /// <summary>
@@ -433,7 +433,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static nint Ptr2D(ManagedArr arr, int idx0, int idx1)
         {
-            return new IntPtr(Module1.cvPtr2D(arr.ToCvArrPointer(), idx0, idx1, 0));
+            return new IntPtr(Module1.cvPtr2D(arr.ToCvArrPointer(), idx0, idx1, null));
         }
 
         /// <summary>
@@ -441,7 +441,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static nint Ptr3D(ManagedArr arr, int idx0, int idx1, int idx2)
         {
-            return new IntPtr(Module1.cvPtr3D(arr.ToCvArrPointer(), idx0, idx1, idx2, 0));
+            return new IntPtr(Module1.cvPtr3D(arr.ToCvArrPointer(), idx0, idx1, idx2, null));
         }
 
         /// <summary>
@@ -499,7 +499,7 @@ namespace Zennotia.ManagedCv
         {
             // Both trailing arguments are 0, so no channel of interest is returned and the
             // N-dimensional conversion option is off.
-            return new ManagedMat(Module1.cvGetMat(arr.ToCvArrPointer(), header.ToCvMatPointer(), 0, 0), false);
+            return new ManagedMat(Module1.cvGetMat(arr.ToCvArrPointer(), header.ToCvMatPointer(), null, 0), false);
         }
 
         /// <summary>
@@ -569,7 +569,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Copy(ManagedArr src, ManagedArr dst)
         {
             // A null mask copies every element.
-            Module1.cvCopy(src.ToCvArrPointer(), dst.ToCvArrPointer(), 0);
+            Module1.cvCopy(src.ToCvArrPointer(), dst.ToCvArrPointer(), null);
         }
 
         /// <summary>
@@ -757,7 +757,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Add(ManagedArr src1, ManagedArr src2, ManagedArr dst)
         {
             // A null mask adds at every element.
-            Module1.cvAdd(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), 0);
+            Module1.cvAdd(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), null);
         }
 
         /// <summary>
@@ -775,7 +775,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Sub(ManagedArr src1, ManagedArr src2, ManagedArr dst)
         {
             // A null mask subtracts at every element, giving dst = src1 - src2.
-            Module1.cvSub(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), 0);
+            Module1.cvSub(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), null);
         }
 
         /// <summary>
@@ -859,7 +859,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void And(ManagedArr src1, ManagedArr src2, ManagedArr dst)
         {
             // A null mask applies the operation everywhere.
-            Module1.cvAnd(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), 0);
+            Module1.cvAnd(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), null);
         }
 
         /// <summary>
@@ -876,7 +876,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Or(ManagedArr src1, ManagedArr src2, ManagedArr dst)
         {
             // A null mask applies the operation everywhere.
-            Module1.cvOr(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), 0);
+            Module1.cvOr(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), null);
         }
 
         /// <summary>
@@ -893,7 +893,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Xor(ManagedArr src1, ManagedArr src2, ManagedArr dst)
         {
             // A null mask applies the operation everywhere.
-            Module1.cvXor(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), 0);
+            Module1.cvXor(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), null);
         }
 
         /// <summary>
@@ -1001,7 +1001,7 @@ namespace Zennotia.ManagedCv
         {
             // A null angle array means only the magnitude is computed. For x=3 and y=4 the
             // magnitude is 5.
-            Module1.cvCartToPolar(x.ToCvArrPointer(), y.ToCvArrPointer(), magnitude.ToCvArrPointer(), 0, 0);
+            Module1.cvCartToPolar(x.ToCvArrPointer(), y.ToCvArrPointer(), magnitude.ToCvArrPointer(), null, 0);
         }
 
         /// <summary>

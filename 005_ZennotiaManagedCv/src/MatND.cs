@@ -14,7 +14,7 @@ namespace Zennotia.ManagedCv
         public Int32 dims;
         public IntPtr refcount;
         public Int32 hdr_refcount;
-        public IntPtr data;
+        public MatData data;
 
         public MatNDDimBuffer dim;
     }

@@ -8,6 +8,7 @@ namespace Zennotia.ManagedCv
     public enum OrientationType
     {
         Clockwise = 1,
+        ClockWise = Clockwise,
         CounterClockwise = 2
     }
 }

@@ -18,6 +18,7 @@ namespace Zennotia.ManagedCv
         /// 8-bit unsigned
         /// </summary>
         Depth8U = 8,
+        D8 = Depth8U,
         /// <summary>
         /// 16-bit unsigned
         /// </summary>
@@ -26,6 +27,7 @@ namespace Zennotia.ManagedCv
         /// 32-bit floating-point
         /// </summary>
         Depth32F = 32,
+        D32F = Depth32F,
         /// <summary>
         /// 8-bit signed
         /// </summary>
@@ -34,6 +36,7 @@ namespace Zennotia.ManagedCv
         /// 16-bit signed
         /// </summary>
         Depth16S = unchecked((int)0x80000010),
+        D16S = Depth16S,
         /// <summary>
         /// 32-bit signed
         /// </summary>

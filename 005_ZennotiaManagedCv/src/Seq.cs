@@ -15,5 +15,8 @@ namespace Zennotia.ManagedCv
         /// Must hold only the sequence header, so that casts to Seq stay valid.
         /// </summary>
         public SequenceFields fields;
+
+        public int flags => (int)fields.tree_node_fields.flags;
+        public int elem_size => fields.elem_size;
     }
 }

@@ -5,88 +5,105 @@ using System;
 namespace Zennotia.ManagedCv
 {
     /// <summary>
-    /// The low nine bits are the element type, bits 9 to 11 the kind, and the higher bits the
+    /// The low twelve bits are the element type, bits 12 and 13 the kind, and the higher bits the
     /// flags.
     /// </summary>
     [Flags]
     public enum SeqFlag
     {
         /// <summary>
-        /// ElTypeMask is 511, which is 0x1FF.
+        /// ElTypeMask is 4095, which is 0xFFF.
         /// </summary>
-        ElTypeMask = 511,
+        ElTypeMask = 4095,
+        ElemTypeMask = ElTypeMask,
         ElTypePoint = 12,
+        Point = ElTypePoint,
         ElTypeCode = 0, // unspecfied type of sequence elements
         ElTypeGeneric = 0,
-        ElTypePtr = 7,
-        ElTypePPoint = 7,
+        /// <summary>
+        /// ElTypePtr is CV_8UC(8) = 56, an 8-byte pointer.
+        /// </summary>
+        ElTypePtr = 56,
+        ElTypePPoint = 56,
+        ConvexityDefect = ElTypePPoint,
         ElTypeIndex = 4,
+        ArrayElem = ElTypeIndex,
         ElTypeGraphEdge = 0,
         ElTypeGraphVertex = 0,
         ElTypeTrianAtr = 0,
         ElTypeConnectedComp = 0,
         ElTypePoint3D = 21,
+        Point3D = ElTypePoint3D,
         // name for some specific sequences
         /// <summary>
         /// <para>Polyline</para>
         /// </summary>
-        Polyline = 524,
+        Polyline = 4108,
         /// <summary>
-        /// Polygon = Curve 512 + Closed 4096 + Point 12 = 4620.
+        /// Polygon = Curve 4096 + Closed 16384 + Point 12 = 20492.
         /// </summary>
-        Polygon = 4620,
-        Contour = 4620,
+        Polygon = 20492,
+        Contour = 20492,
         /// <summary>
         /// 2D sequence of point structures
         /// </summary>
         PointSet = 12,
         Point3DSet = 21,
-        PolygonTree = 1024,
+        PolygonTree = 8192,
         /// <summary>
-        /// SimplePolygon adds FlagSimple: 4620 + 8192 = 12812.
+        /// SimplePolygon adds FlagSimple, which is 0, so it equals Polygon.
         /// </summary>
-        SimplePolygon = 12812,
+        SimplePolygon = 20492,
         Index = 4,
         /// <summary>
         /// Chain encoded polygon
         /// </summary>
-        ChainContour = 4608,
+        ChainContour = 20480,
         /// <summary>
         /// Chain encoded polyline
         /// </summary>
-        Chain = 512,
+        Chain = 4096,
         ConnectedComp = 0,
         /// <summary>
-        /// KindMask is 3584, which is 0xE00, covering the kind bits.
+        /// KindMask is 12288, which is 0x3000, covering the kind bits.
         /// </summary>
-        KindMask = 3584,
+        KindMask = 12288,
         KindGeneric = 0,
-        KindCurve = 512,
-        KindBinTree = 1024,
-        KindGraph = 1536,
-        KindSubDiv2D = 2048,
+        Generic = KindGeneric,
+        KindCurve = 4096,
+        KindBinTree = 8192,
+        KindTree = KindBinTree,
+        KindGraph = 4096,
+        KindSubDiv2D = 8192,
+        Subdiv2DType = KindSubDiv2D,
         /// <summary>
-        /// GraphFlagOriented also equals 4096, so the closed and oriented meanings are told apart
+        /// GraphFlagOriented also equals 16384, so the closed and oriented meanings are told apart
         /// by the kind bits.
         /// </summary>
-        FlagClosed = 4096,
+        FlagClosed = 16384,
+        Closed = FlagClosed,
         /// <summary>
-        /// For polygons (a.k.a contours)
+        /// For polygons (a.k.a contours); 0, so no sequence carries it.
         /// </summary>
-        FlagSimple = 8192,
+        FlagSimple = 0,
+        SimplePointCollection = FlagSimple,
         /// <summary>
-        /// For polygons (a.k.a contours)
+        /// For polygons (a.k.a contours); 0, so no sequence carries it.
         /// </summary>
-        FlagConvex = 16384,
+        FlagConvex = 0,
+        Convex = FlagConvex,
         FlagHole = 32768,
+        Hole = FlagHole,
         /// <summary>
         /// For graphs - is graph oriented?
         /// </summary>
-        GraphFlagOriented = 4096,
+        GraphFlagOriented = 16384,
+        Oriented = GraphFlagOriented,
         /// <summary>
-        /// OrientedGraph = 4096 | 1536 = 5632.
+        /// OrientedGraph = 16384 | 4096 = 20480.
         /// </summary>
-        Graph = 1536,
+        Graph = 4096,
+        CvGraphType = Graph,
         /// <summary>
         /// For graphs - is graph oriented?
         /// </summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 
 #pragma warning disable 1591
@@ -8,10 +9,14 @@ namespace Zennotia.ManagedCv
     /// <para>Defines sequence reader.</para>
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct SeqReader {
+    public unsafe struct SeqReader {
         /// <summary>
         /// Wraps the reader fields only.
         /// </summary>
         public SeqReaderFields fields;
+
+        public sbyte* ptr { get => (sbyte*)fields.ptr; set => fields.ptr = (IntPtr)value; }
+        public sbyte* block_min => (sbyte*)fields.block_min;
+        public sbyte* block_max => (sbyte*)fields.block_max;
     }
 }

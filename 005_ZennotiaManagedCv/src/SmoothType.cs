@@ -10,6 +10,7 @@ namespace Zennotia.ManagedCv
         Blur = 1,
         Gaussian = 2,
         Median = 3,
+        MEDIAN = Median,
         Bilateral = 4
     }
 }

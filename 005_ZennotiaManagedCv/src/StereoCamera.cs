@@ -7,7 +7,7 @@ namespace Zennotia.ManagedCv
     /// The fixed buffer sizes set every field offset, for example coeffs is 18 doubles, 144 bytes.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct StereoCamera
+    public unsafe struct StereoCamera
     {
         public NativeIntBlock12 camera;
         /// <summary>
@@ -15,13 +15,13 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public FloatBuffer9 fundMatr;       // fundamental matrix
         public Point3D32fBuffer epipole;        // epipoles
-        public Point3D32fBuffer8 quad;           // main quadrangle
+        public fixed float quad[16];           // main quadrangle, CvPoint2D32f[2][4]
         public DoubleBuffer18 coeffs;         // rectification coefficients
 
         // rectified images ROIs after rectification
-        public Point3D32fBuffer8 border;
+        public fixed float border[16];       // CvPoint2D32f[2][4]
         /// <summary>
-        /// warpSize2D32s follows the 96-byte border buffer.
+        /// warpSize2D32s follows the 64-byte border buffer.
         /// </summary>
         public Size2D32s warpSize2D32s;
         public IntPtr lineCoeffs;

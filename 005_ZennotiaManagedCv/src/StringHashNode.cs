@@ -11,7 +11,7 @@ namespace Zennotia.ManagedCv
     [StructLayout(LayoutKind.Sequential)]
     public struct StringHashNode {
         public UInt32 hashval;
-        public String str;
+        public CvString str;
         public IntPtr next;
     }
 }

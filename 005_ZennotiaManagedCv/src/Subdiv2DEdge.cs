@@ -6,10 +6,10 @@ using System.Runtime.InteropServices;
 namespace Zennotia.ManagedCv
 {
     /// <summary>
-    /// A single 32-bit value.
+    /// A single pointer-sized value (size_t).
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
     public struct Subdiv2DEdge {
-        public UInt32 Value;
+        public UIntPtr Value;
     }
 }

@@ -13,6 +13,7 @@ namespace Zennotia.ManagedCv
         Unknown = 0,
         Number = 1,
         Iter = 1,
+        MaxIter = Iter,
         Eps = 2,
         Both = 3
     }

@@ -11,6 +11,7 @@ namespace Zennotia.ManagedCv
     public enum ThreshTypeFlag
     {
         Binary = 0,
+        CV_THRESH_BINARY = Binary,
         BinaryInv = 1,
         Trunc = 2,
         ToZero = 3,

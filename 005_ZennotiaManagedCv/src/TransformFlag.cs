@@ -9,6 +9,7 @@ namespace Zennotia.ManagedCv
     {
         InterNN = 0,
         InterLinear = 1,
+        LINEAR = InterLinear,
         InterCubic = 2,
         InterArea = 3,
         WarpFillOutliers = 8,

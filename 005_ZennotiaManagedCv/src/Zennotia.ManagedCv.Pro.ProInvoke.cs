@@ -209,11 +209,11 @@ namespace Zennotia.ManagedCv
         public static unsafe ManagedPyramid CreatePyramid(ManagedArr img, int extra_layers, double rate)
         {
             // value 参数
-            var threshold = 0;
+            CvSize* threshold = null;
 
             // threshold, local_bin_size and flags are fixed here, and callers of this overload
             // cannot change them.
-            var local_bin_size = 0;
+            void* local_bin_size = null;
 
             // flags is passed to the native call as the literal 1.
             var flags = 1;
@@ -779,7 +779,7 @@ namespace Zennotia.ManagedCv
         public static unsafe ManagedContourScanner StartFindContours(ManagedArr image, ManagedMemStorage storage)
         {
             // value 参数
-            var header_size = 88;
+            var header_size = sizeof(CvContour);
 
             // The default mode is List with ApproxSimple chains, matching the next two overloads.
             var mode = ContourRetrMode.List;

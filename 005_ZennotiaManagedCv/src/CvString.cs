@@ -9,7 +9,7 @@ namespace Zennotia.ManagedCv
     /// len counts characters at ptr.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct String {
+    public struct CvString {
         public Int32 len;
         public IntPtr ptr;
     }

@@ -1,0 +1,14 @@
+namespace Zennotia.ManagedCv
+{
+    public partial class DTreeTrainData
+    {
+        /// <summary>
+        /// Frees the native training data once.
+        /// </summary>
+        private unsafe void ReleaseTrainData()
+        {
+            Module1.releaseTrainData(m_pDTreeTrainData);
+            m_pDTreeTrainData = null;
+        }
+    }
+}

@@ -1,0 +1,74 @@
+// The native entry points, the OpenCV C structs and the names the sources reach them by.
+// One class holds every native call (NativeMethods); the other holder names are aliases of it.
+global using Zennotia.ManagedCv.Lite.Win32;
+global using Zennotia.ManagedCvTypes;
+global using static Zennotia.ManagedCv.Lite.Win32.NativeMethods;
+global using Module1 = Zennotia.ManagedCv.Lite.Win32.NativeMethods;
+global using CvInvokeImpl = Zennotia.ManagedCv.Lite.Win32.NativeMethods;
+global using Native = Zennotia.ManagedCv.Lite.Win32.NativeMethods;
+global using cxcore = Zennotia.ManagedCv.Lite.Win32.NativeMethods;
+global using imgproc = Zennotia.ManagedCv.Lite.Win32.NativeMethods;
+global using calib3d = Zennotia.ManagedCv.Lite.Win32.NativeMethods;
+global using objdetect = Zennotia.ManagedCv.Lite.Win32.NativeMethods;
+global using lshfeatures = Zennotia.ManagedCv.Lite.Win32.NativeMethods;
+global using cvkdtree = Zennotia.ManagedCv.Lite.Win32.NativeMethods;
+
+// OpenCV's C structs that the library already declares under its own names.
+global using CvPoint = Zennotia.ManagedCv.Point2D32s;
+global using CvPoint2D32f = Zennotia.ManagedCv.Point2D32f;
+global using CvPoint3D32f = Zennotia.ManagedCv.Point3D32f;
+global using CvPoint2D64f = Zennotia.ManagedCv.Point2D64f;
+global using CvPoint3D64f = Zennotia.ManagedCv.Point3D64f;
+global using CvSize = Zennotia.ManagedCv.Size2D32s;
+global using CvRect = Zennotia.ManagedCv.Rect;
+global using CvSlice = Zennotia.ManagedCv.Slice;
+global using CvTermCriteria = Zennotia.ManagedCv.TermCriteria;
+global using CvMat = Zennotia.ManagedCv.Mat;
+global using CvMatND = Zennotia.ManagedCv.MatND;
+global using CvSparseMat = Zennotia.ManagedCv.SparseMat;
+global using CvSparseNode = Zennotia.ManagedCv.SparseNode;
+global using CvSparseMatIterator = Zennotia.ManagedCv.SparseMatIterator;
+global using CvNArrayIterator = Zennotia.ManagedCv.NArrayIterator;
+global using CvMemStorage = Zennotia.ManagedCv.MemStorage;
+global using CvMemStoragePos = Zennotia.ManagedCv.MemStoragePos;
+global using CvSeq = Zennotia.ManagedCv.Seq;
+global using CvSeqBlock = Zennotia.ManagedCv.SeqBlock;
+global using CvSeqReader = Zennotia.ManagedCv.SeqReader;
+global using CvSeqWriter = Zennotia.ManagedCv.SeqWriter;
+global using CvSet = Zennotia.ManagedCv.Set;
+global using CvSetElem = Zennotia.ManagedCv.SetElem;
+global using CvGraph = Zennotia.ManagedCv.GraphFields;
+global using CvGraphVtx = Zennotia.ManagedCv.GraphVertexFields;
+global using CvGraphEdge = Zennotia.ManagedCv.GraphEdgeFields;
+global using CvContour = Zennotia.ManagedCv.Point2DSeq;
+global using CvTreeNodeIterator = Zennotia.ManagedCv.TreeNodeIterator;
+global using CvLineIterator = Zennotia.ManagedCv.LineIterator;
+global using CvMoments = Zennotia.ManagedCv.Moments;
+global using CvKalman = Zennotia.ManagedCv.Kalman;
+global using CvSubdiv2D = Zennotia.ManagedCv.Subdiv2D;
+global using CvVoronoiDiagram2D = Zennotia.ManagedCv.VoronoiDiagram2D;
+global using CvStereoBMState = Zennotia.ManagedCv.StereoBMState;
+global using CvStereoGCState = Zennotia.ManagedCv.StereoGCState;
+global using CvStereoCamera = Zennotia.ManagedCv.StereoCamera;
+global using CvStereoLineCoeff = Zennotia.ManagedCv.StereoLineCoeff;
+global using CvStarDetectorParams = Zennotia.ManagedCv.StarDetectorParams;
+global using CvTypeInfo = Zennotia.ManagedCv.TypeInfo;
+global using CvModuleInfo = Zennotia.ManagedCv.ModuleInfo;
+global using CvStringHashNode = Zennotia.ManagedCv.StringHashNode;
+global using CvImgObsInfo = Zennotia.ManagedCv.ImgObsInfo;
+global using CvTrainTestSplit = Zennotia.ManagedCv.TrainTestSplit;
+global using Cv3dTrackerCameraInfo = Zennotia.ManagedCv.TrackerCameraInfo3D;
+global using Cv3dTracker2dTrackedObject = Zennotia.ManagedCv.Tracker2DTrackedObject3D;
+global using Cv3dTrackerTrackedObject = Zennotia.ManagedCv.TrackerTrackedObject3D;
+global using CvScalar = Zennotia.ManagedCv.Scalar;
+global using CvAttrList = Zennotia.ManagedCv.AttrList;
+global using CvFileNode = Zennotia.ManagedCv.FileNode;
+global using CvLeeParameters = Zennotia.ManagedCv.LeeParameters;
+global using _IplImage = Zennotia.ManagedCvTypes.IplImage;
+global using _IplConvKernel = Zennotia.ManagedCvTypes.IplConvKernel;
+
+// Enum names
+global using AdaptiveThresholdMethod = Zennotia.ManagedCv.AdaptiveThreshMethod;
+global using GraphType = Zennotia.ManagedCv.SeqFlag;
+global using GraphFlag = Zennotia.ManagedCv.SeqFlag;
+global using Subdiv2DKind = Zennotia.ManagedCv.SeqFlag;

@@ -1,0 +1,14 @@
+namespace Zennotia.ManagedCv
+{
+    public abstract partial class StatModel
+    {
+        /// <summary>
+        /// Frees the native model once.
+        /// </summary>
+        private unsafe void ReleaseStatModel()
+        {
+            Module1.releaseStatModel(m_pStatModel);
+            m_pStatModel = null;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Runtime.InteropServices;
+
+#pragma warning disable 1591
+
+namespace Zennotia.ManagedCv
+{
+    /// <summary>
+    /// One pixel: four channels in memory order red, green, blue, alpha.
+    /// The field order is the pixel layout the accessors read from native memory.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct Rgba<T> where T : unmanaged
+    {
+        public T R;
+        public T G;
+        public T B;
+        public T A;
+    }
+}
