@@ -3,15 +3,13 @@
 namespace Zennotia.ManagedCv
 {
     /// <summary>
-    /// CV_DIST_MASK_* mask sizes; the MaskNxN names are the same values under other names.
+    /// CV_DIST_MASK_* mask sizes; Mask3x3 is CV_DIST_MASK_3 under another name.
     /// </summary>
     public enum DistanceTransformMask
     {
         CV_DIST_MASK_PRECISE = 0,
         CV_DIST_MASK_3 = 3,
         CV_DIST_MASK_5 = 5,
-        MaskPrecise = CV_DIST_MASK_PRECISE,
-        Mask3x3 = CV_DIST_MASK_3,
-        Mask5x5 = CV_DIST_MASK_5
+        Mask3x3 = CV_DIST_MASK_3
     }
 }

@@ -3,7 +3,7 @@
 namespace Zennotia.ManagedCv
 {
     /// <summary>
-    /// CV_DIST_* distance types; the short names are the same values under other names.
+    /// CV_DIST_* distance types; L2 is CV_DIST_L2 under a short name.
     /// </summary>
     public enum DistanceType
     {
@@ -15,13 +15,6 @@ namespace Zennotia.ManagedCv
         CV_DIST_FAIR = 5,
         CV_DIST_WELSCH = 6,
         CV_DIST_HUBER = 7,
-        User = CV_DIST_USER,
-        L1 = CV_DIST_L1,
-        L2 = CV_DIST_L2,
-        C = CV_DIST_C,
-        L12 = CV_DIST_L12,
-        Fair = CV_DIST_FAIR,
-        Welsch = CV_DIST_WELSCH,
-        Huber = CV_DIST_HUBER
+        L2 = CV_DIST_L2
     }
 }
