@@ -296,7 +296,7 @@ namespace Zennotia.ManagedCv
         {
             // Delta 1 takes every row in the half-open span. With start 0, end 6 and delta 2, the
             // rows taken are 0, 2 and 4.
-            return new ManagedMat(Module1.cvGetRows(arr.ToCvArrPointer(), submat.ToCvMatPointer(), start_row, end_row, 1), true);
+            return new ManagedMat(Module1.cvGetRows(arr.ToCvArrPointer(), submat.ToCvMatPointer(), start_row, end_row, 1), false);
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedMat GetRows(ManagedArr arr, ManagedMat submat, int start_row, int end_row, int delta_row)
         {
-            return new ManagedMat(Module1.cvGetRows(arr.ToCvArrPointer(), submat.ToCvMatPointer(), start_row, end_row, delta_row), true);
+            return new ManagedMat(Module1.cvGetRows(arr.ToCvArrPointer(), submat.ToCvMatPointer(), start_row, end_row, delta_row), false);
         }
 
         /// <summary>
@@ -313,7 +313,7 @@ namespace Zennotia.ManagedCv
         public static ManagedMat GetCols(ManagedArr arr, ManagedMat submat, int start_col, int end_col)
         {
             // The span is half-open: start 1 and end 3 selects columns 1 and 2.
-            return new ManagedMat(Module1.cvGetCols(arr.ToCvArrPointer(), submat.ToCvMatPointer(), start_col, end_col), true);
+            return new ManagedMat(Module1.cvGetCols(arr.ToCvArrPointer(), submat.ToCvMatPointer(), start_col, end_col), false);
         }
 
         /// <summary>
@@ -323,7 +323,7 @@ namespace Zennotia.ManagedCv
         {
             // 0 is the main diagonal. Positive values select diagonals above it and negative
             // values select those below.
-            return new ManagedMat(Module1.cvGetDiag(arr.ToCvArrPointer(), submat.ToCvMatPointer(), 0), true);
+            return new ManagedMat(Module1.cvGetDiag(arr.ToCvArrPointer(), submat.ToCvMatPointer(), 0), false);
         }
 
         /// <summary>
@@ -331,7 +331,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedMat GetDiag(ManagedArr arr, ManagedMat submat, int diag)
         {
-            return new ManagedMat(Module1.cvGetDiag(arr.ToCvArrPointer(), submat.ToCvMatPointer(), diag), true);
+            return new ManagedMat(Module1.cvGetDiag(arr.ToCvArrPointer(), submat.ToCvMatPointer(), diag), false);
         }
 
         /// <summary>
@@ -917,7 +917,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void InRange(ManagedArr src, ManagedArr lower, ManagedArr upper, ManagedArr dst)
         {
-            // The lower bound is inclusive and the upper bound exclusive. The output is 255 where
+            // Both bounds are inclusive (OpenCV 4). The output is 255 where
             // the value is in range and 0 elsewhere.
             Module1.cvInRange(src.ToCvArrPointer(), lower.ToCvArrPointer(), upper.ToCvArrPointer(), dst.ToCvArrPointer());
         }
