@@ -444,8 +444,8 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                // With dst and idxmat both null, src is sorted in place and no index matrix is
-                // produced. Flags 0 sorts each row in ascending order.
+                // With dst and idxmat both null, as cvSort's defaults, OpenCV writes nothing: src is
+                // const and is never sorted in place.
                 Module1.cvSort(src.ToPointer(), (void*)IntPtr.Zero, (void*)IntPtr.Zero, 0);
             }
         }

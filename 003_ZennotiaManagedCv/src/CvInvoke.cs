@@ -1257,8 +1257,8 @@ namespace Zennotia.ManagedCv
         {
             var rng = new Rng();
             // The seed is reinterpreted as ulong without any range check. Negative seeds wrap, so
-            // -2 becomes 2^64 - 2.
-            rng.Val = (ulong) seed;
+            // -2 becomes 2^64 - 2. As in cvRNG, seed 0 (a state that would only yield zeros) means -1.
+            rng.Val = seed != 0 ? (ulong) seed : ulong.MaxValue;
             return rng;
         }
 

@@ -55,8 +55,8 @@ namespace Zennotia.ManagedCv
              EArray src)
         {
 
-            // Null destination and null index matrix: the native sort works on src in place and
-            // produces no index output. Flag 0 asks for OpenCV's default ordering.
+            // Null destination and null index matrix, as cvSort's defaults: OpenCV never writes
+            // to src (it is const), so this call produces no output.
             Module1.cvSort(src.ToCvArrPointer(), null, null, 0);
             return;
         }
@@ -443,7 +443,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void CompleteSymm(
             EMat matrix)
         {
-            // Mode 0 copies the lower half over the upper half; the CompleteSymmOp overload can
+            // Mode 0 copies the upper half over the lower half; the CompleteSymmOp overload can
             // reverse the direction.
             Module1.cvCompleteSymm(
                 matrix.ToCvMatPointer(),

@@ -89,8 +89,8 @@ namespace Zennotia.ManagedCv
         {
             Rng result;
             // The signed seed is reinterpreted as unsigned, so negative seeds map to large values
-            // rather than failing.
-            result.Val = (UInt64)seed;
+            // rather than failing. As in cvRNG, seed 0 (a state that would only yield zeros) means -1.
+            result.Val = seed != 0 ? (UInt64)seed : UInt64.MaxValue;
             return result;
         }
         #endregion
@@ -1036,11 +1036,8 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe Boolean IS_SEQ_SIMPLE(NativeHandleObject seq)
         {
-            CvSeq* seqPointer = (CvSeq*)seq.ToNativePointer();
-            // The convex flag alone is enough to return true, even without the simple-collection
-            // flag.
-            Boolean result = ((seqPointer->flags & (Int32)SeqFlag.SimplePointCollection) != 0)
-                || ((seqPointer->flags & (Int32)SeqFlag.Convex) != 0);
+            // OpenCV 4.6 has no simple flag (it is 0) and defines every sequence as simple.
+            Boolean result = true;
             return result;
         }
         #region Sequence Point
@@ -1053,9 +1050,9 @@ namespace Zennotia.ManagedCv
         public static unsafe Boolean IS_SEQ_POINT_SET(NativeHandleObject seq)
         {
             CvSeq* seqPointer = (CvSeq*)seq.ToNativePointer();
-            // Either 2D or 3D point element types qualify.
+            // Integer or float 2D points qualify (CV_32SC2 or CV_32FC2), as in OpenCV 4.6.
             Boolean result = ((seqPointer->flags & (Int32) SeqFlag.ElemTypeMask) == (Int32) SeqFlag.Point)
-                             || ((seqPointer->flags & (Int32) SeqFlag.ElemTypeMask) == (Int32) SeqFlag.Point3D);
+                             || ((seqPointer->flags & (Int32) SeqFlag.ElemTypeMask) == (Int32) MatFlag.CV32FC2);
             return result;
         }
 
@@ -1080,10 +1077,10 @@ namespace Zennotia.ManagedCv
         public static unsafe Boolean IS_SEQ_POLYLINE(NativeHandleObject seq)
         {
             CvSeq* seqPointer = (CvSeq*)seq.ToNativePointer();
-            // Needs curve kind and a 2D or 3D point element type; closure is not required.
+            // Needs curve kind and a CV_32SC2 or CV_32FC2 point element type; closure is not required.
             Boolean result = ((seqPointer->flags & (Int32) SeqFlag.KindMask) == (Int32) SeqFlag.KindCurve)
                 && (((seqPointer->flags & (Int32) SeqFlag.ElemTypeMask) == (Int32) SeqFlag.Point)
-                    || ((seqPointer->flags & (Int32) SeqFlag.ElemTypeMask) == (Int32) SeqFlag.Point3D));
+                    || ((seqPointer->flags & (Int32) SeqFlag.ElemTypeMask) == (Int32) MatFlag.CV32FC2));
             return result;
         }
 
@@ -1094,7 +1091,7 @@ namespace Zennotia.ManagedCv
             // Polyline conditions plus the closed flag.
             Boolean result = ((seqPointer->flags & (Int32) SeqFlag.KindMask) == (Int32) SeqFlag.KindCurve) &&
                              (((seqPointer->flags & (Int32) SeqFlag.ElemTypeMask) == (Int32) SeqFlag.Point) ||
-                              ((seqPointer->flags & (Int32) SeqFlag.ElemTypeMask) == (Int32) SeqFlag.Point3D)) &&
+                              ((seqPointer->flags & (Int32) SeqFlag.ElemTypeMask) == (Int32) MatFlag.CV32FC2)) &&
                              ((seqPointer->flags & (Int32) SeqFlag.Closed) != 0);
             return result;
         }
@@ -1127,7 +1124,7 @@ namespace Zennotia.ManagedCv
             // Closed is required for both branches; && binds tighter than ||, so the inner
             // expression is polyline-or-chain.
             Boolean result = ((seqPointer->flags & (Int32)SeqFlag.Closed) != 0) 
-                             && (((seqPointer->flags & (Int32)SeqFlag.KindMask) == (Int32)SeqFlag.KindCurve) && (((seqPointer->flags & (Int32)SeqFlag.ElemTypeMask) == (Int32)SeqFlag.Point) || ((seqPointer->flags & (Int32)SeqFlag.ElemTypeMask) == (Int32)SeqFlag.Point3D))
+                             && (((seqPointer->flags & (Int32)SeqFlag.KindMask) == (Int32)SeqFlag.KindCurve) && (((seqPointer->flags & (Int32)SeqFlag.ElemTypeMask) == (Int32)SeqFlag.Point) || ((seqPointer->flags & (Int32)SeqFlag.ElemTypeMask) == (Int32)MatFlag.CV32FC2))
                                 || ((seqPointer->flags & (Int32)SeqFlag.KindMask) == (Int32)SeqFlag.KindCurve) && (seqPointer->elem_size == 1));
             return result;
         }
