@@ -204,9 +204,9 @@ namespace Zennotia.ManagedCv.Tests
                     ManagedCvInvoke.SetReal2D(s1, 0, i, a[i]);
                     ManagedCvInvoke.SetReal2D(s2, 0, i, b[i]);
                 }
-                Assert.Equal(3 + 4, ManagedCvInvoke.CalcEMD2(s1, s2, DistanceType.L1), 4);
+                Assert.Equal(3 + 4, ManagedCvInvoke.CalcEMD2(s1, s2, DistanceType.CV_DIST_L1), 4);
                 Assert.Equal(5, ManagedCvInvoke.CalcEMD2(s1, s2, DistanceType.L2), 4);
-                Assert.Equal(4, ManagedCvInvoke.CalcEMD2(s1, s2, DistanceType.C), 4);
+                Assert.Equal(4, ManagedCvInvoke.CalcEMD2(s1, s2, DistanceType.CV_DIST_C), 4);
             }
         }
     }

@@ -314,7 +314,7 @@ namespace Zennotia.ManagedCv.Tests
             using (var dst = Like(src))
             using (var mean = Like(src))
             {
-                var methods = new[] { AdaptiveThreshMethod.Mean, AdaptiveThreshMethod.Gaussian };
+                var methods = new[] { AdaptiveThreshMethod.Mean, AdaptiveThreshMethod.CV_ADAPTIVE_THRESH_GAUSSIAN_C };
                 var smooths = new[] { SmoothType.Blur, SmoothType.Gaussian };
                 for (int m = 0; m < 2; m++)
                 {
@@ -480,8 +480,8 @@ namespace Zennotia.ManagedCv.Tests
             using (var dst = Like(src, F32))
             using (var labels = Like(src, PixelDepth.Depth32S))
             {
-                var types = new[] { DistanceType.L1, DistanceType.C, DistanceType.L2 };
-                var masks = new[] { DistanceTransformMask.Mask3x3, DistanceTransformMask.Mask3x3, DistanceTransformMask.MaskPrecise };
+                var types = new[] { DistanceType.CV_DIST_L1, DistanceType.CV_DIST_C, DistanceType.L2 };
+                var masks = new[] { DistanceTransformMask.Mask3x3, DistanceTransformMask.Mask3x3, DistanceTransformMask.CV_DIST_MASK_PRECISE };
                 var metrics = new Func<int, int, double>[] { (a, b) => a + b, (a, b) => Math.Max(a, b), (a, b) => Math.Sqrt(a * a + b * b) };
                 for (int i = 0; i < 3; i++)
                 {
@@ -493,7 +493,7 @@ namespace Zennotia.ManagedCv.Tests
                             Assert.Equal(e, At(dst, x, y), 3);
                         }
                 }
-                CvInvoke.DistTransform(P(src), P(dst), DistanceType.L2, DistanceTransformMask.Mask5x5, IntPtr.Zero, P(labels));
+                CvInvoke.DistTransform(P(src), P(dst), DistanceType.L2, DistanceTransformMask.CV_DIST_MASK_5, IntPtr.Zero, P(labels));
                 double la = At(labels, 3, 3), lb = At(labels, 11, 9);
                 Assert.NotEqual(la, lb);
                 Assert.Equal(new[] { la, la, lb, lb }, new[] { At(labels, 0, 0), At(labels, 6, 2), At(labels, 14, 14), At(labels, 10, 6) });
