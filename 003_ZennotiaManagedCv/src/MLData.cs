@@ -132,13 +132,12 @@ namespace Zennotia.ManagedCv
         }
 
         /// <summary>
-        /// Calls the same native getter as get_missing, so it returns the missing-data mask
-        /// address.
+        /// Returns the indices of the active variables (zero when every column is one).
         /// </summary>
         public unsafe nint get_var_idx()
         {
             nint nuint;
-            nint intPtr = new IntPtr(Module1.mlDataGetMissing2(m_pMlData));
+            nint intPtr = new IntPtr(Module1.mlDataGetVarIdx2(m_pMlData));
             nuint = intPtr;
             return nuint;
         }
@@ -153,13 +152,12 @@ namespace Zennotia.ManagedCv
         }
 
         /// <summary>
-        /// Calls the same native getter as get_missing, so it returns the missing-data mask
-        /// address.
+        /// Returns the types of the active variables, followed by the type of the response.
         /// </summary>
         public unsafe nint get_var_types()
         {
             nint nuint;
-            nint intPtr = new IntPtr(Module1.mlDataGetMissing2(m_pMlData));
+            nint intPtr = new IntPtr(Module1.mlDataGetVarTypes2(m_pMlData));
             nuint = intPtr;
             return nuint;
         }

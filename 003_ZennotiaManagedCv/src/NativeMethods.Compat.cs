@@ -428,6 +428,10 @@ namespace Zennotia.ManagedCv.Lite.Win32
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
         public static extern int mlDataGetVarType2(CvMLData* data, int var_idx);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
+        public static extern CvMat* mlDataGetVarIdx2(CvMLData* data);
+        [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
+        public static extern CvMat* mlDataGetVarTypes2(CvMLData* data);
+        [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
         public static extern void mlDataMixTrainAndTestIdx2(CvMLData* data);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
         public static extern int mlDataReadCSV2(CvMLData* data, sbyte* filename);

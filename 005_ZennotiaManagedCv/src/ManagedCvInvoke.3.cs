@@ -512,7 +512,10 @@ namespace Zennotia.ManagedCv
 
         public unsafe static void WriteRawData(IntPtr fs, ManagedArr src, int len, IntPtr dt)
         {
-            Module1.cvWriteRawData((CvFileStorage*)fs.ToPointer(), src.ToCvArrPointer(), len, (sbyte*)dt.ToPointer());
+            // The numbers are the array's elements, not its header.
+            byte* data;
+            Module1.cvGetRawData(src.ToCvArrPointer(), &data, null, null);
+            Module1.cvWriteRawData((CvFileStorage*)fs.ToPointer(), data, len, (sbyte*)dt.ToPointer());
 
 
         }
@@ -667,14 +670,20 @@ namespace Zennotia.ManagedCv
 
         public unsafe static void ReadRawDataSlice(IntPtr fs, IntPtr reader, int count, ManagedArr dst, IntPtr dt)
         {
-            Module1.cvReadRawDataSlice((CvFileStorage*)fs.ToPointer(), (CvSeqReader*)reader.ToPointer(), count, dst.ToCvArrPointer(), (sbyte*)dt.ToPointer());
+            // The numbers go into the array's elements, not its header.
+            byte* data;
+            Module1.cvGetRawData(dst.ToCvArrPointer(), &data, null, null);
+            Module1.cvReadRawDataSlice((CvFileStorage*)fs.ToPointer(), (CvSeqReader*)reader.ToPointer(), count, data, (sbyte*)dt.ToPointer());
 
         }
 
         public unsafe static void ReadRawData(IntPtr fs, ManagedArr src, ManagedArr dst, IntPtr dt)
         {
-            // As in StartReadRawData, src must wrap a file node pointer.
-            Module1.cvReadRawData((CvFileStorage*)fs.ToPointer(), (CvFileNode*)src.ToCvArrPointer(), dst.ToCvArrPointer(), (sbyte*)dt.ToPointer());
+            // As in StartReadRawData, src must wrap a file node pointer; the numbers go into the
+            // elements of dst, not its header.
+            byte* data;
+            Module1.cvGetRawData(dst.ToCvArrPointer(), &data, null, null);
+            Module1.cvReadRawData((CvFileStorage*)fs.ToPointer(), (CvFileNode*)src.ToCvArrPointer(), data, (sbyte*)dt.ToPointer());
 
 
         }

@@ -28,7 +28,7 @@ struct CvMLData {
     char delimiter = ',', miss = '?';
     int response = -1, trainCount = 0;   // trainCount 0: no train/test split
     cv::Mat types, symbolic, active;     // per column, CV_8U: 2.x type (0 ordered, 1 categorical), text values, in use
-    CvMat *values = 0, *missing = 0, *responses = 0, *train = 0, *test = 0;
+    CvMat *values = 0, *missing = 0, *responses = 0, *train = 0, *test = 0, *varIdx = 0, *varTypes = 0;
 };
 
 // cv::error has already passed an OpenCV error to the redirected callback; other C++ errors go through cvError.
@@ -119,7 +119,8 @@ extern "C" CvMLData* mlDataCreate(void) { return new (std::nothrow) CvMLData; }
 extern "C" void mlDataRelease(CvMLData* data)
 {
     if (!data) return;
-    for (CvMat** m : {&data->values, &data->missing, &data->responses, &data->train, &data->test}) cvReleaseMat(m);
+    for (CvMat** m : {&data->values, &data->missing, &data->responses, &data->train, &data->test, &data->varIdx, &data->varTypes})
+        cvReleaseMat(m);
     delete data;
 }
 
@@ -231,6 +232,30 @@ extern "C" void mlDataSetTrainTestSplit2(CvMLData* data, const CvTrainTestSplit*
 extern "C" void mlDataChangeVarIdx2(CvMLData* data, int vi, bool state)
 {
     if (column(data, vi, __func__)) data->active.data[vi] = state ? 1 : 0;
+}
+
+// 1 x n CV_32SC1, the indices of the active variables; NULL when every column is active.
+extern "C" const CvMat* mlDataGetVarIdx2(CvMLData* data)
+{
+    COMPAT_TRY
+    if (!loaded(data, __func__)) return 0;
+    std::vector<int> idx;
+    for (int i = 0; i < data->active.cols; i++) if (data->active.data[i]) idx.push_back(i);
+    return (int)idx.size() == data->active.cols ? 0 : hold(data->varIdx, cv::Mat(1, (int)idx.size(), CV_32S, idx.data()));
+    COMPAT_CATCH(0)
+}
+
+// 1 x n CV_8UC1, the types (0 ordered, 1 categorical) of the active variables, then the response's type.
+extern "C" const CvMat* mlDataGetVarTypes2(CvMLData* data)
+{
+    COMPAT_TRY
+    if (!loaded(data, __func__)) return 0;
+    std::vector<uchar> types;
+    for (int i = 0; i < data->active.cols; i++)
+        if (data->active.data[i] && i != data->response) types.push_back(data->types.data[i]);
+    if (data->response >= 0) types.push_back(data->types.data[data->response]);
+    return hold(data->varTypes, cv::Mat(1, (int)types.size(), CV_8U, types.data()));
+    COMPAT_CATCH(0)
 }
 
 // 0 ordered, 1 categorical.
