@@ -188,12 +188,12 @@
 			}
 
 			/// <summary>
-			/// Forwards zero as the thread count; the parameterless form exists only to supply that
-			/// value.
+			/// Restores the default thread count: 2.x took 0 for that, OpenCV 4.6 takes a negative
+			/// value (0 there turns threading off).
 			/// </summary>
 			public static void SetNumThreads()
 			{
-				CvInvokeImpl.cvSetNumThreads(0);
+				CvInvokeImpl.cvSetNumThreads(-1);
 			}
 
 			public static void SetNumThreads(int threads)

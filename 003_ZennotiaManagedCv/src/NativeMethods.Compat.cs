@@ -7,11 +7,24 @@ using Zennotia.ManagedCv;
 namespace Zennotia.ManagedCv.Lite.Win32
 {
     /// <summary>
-    /// The OpenCV 2.x functions that OpenCV 4.6 no longer exports, and the helpers of the ML
-    /// wrappers: they live in stubs/opencv_compat (libopencv_compat.so).
+    /// The OpenCV 2.x functions that OpenCV 4.6 no longer exports (or, like the capture functions,
+    /// exports but no longer serves), and the helpers of the ML wrappers: they live in
+    /// stubs/opencv_compat (libopencv_compat.so).
     /// </summary>
     public static unsafe partial class NativeMethods
     {
+        [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
+        public static extern CvCapture* cvCreateCameraCapture(int index);
+        [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
+        public static extern CvCapture* cvCreateFileCapture(sbyte* filename);
+        [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
+        public static extern int cvGrabFrame(CvCapture* capture);
+        [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
+        public static extern IplImage* cvQueryFrame(CvCapture* capture);
+        [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
+        public static extern void cvReleaseCapture(CvCapture** capture);
+        [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
+        public static extern IplImage* cvRetrieveFrame(CvCapture* capture, int streamIdx);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LSHSize(CvLSH* lsh);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]

@@ -8,15 +8,14 @@ namespace Zennotia.ManagedCv.Lite.Win32
 {
     /// <summary>
     /// OpenCV's C functions: one declaration each, with the C signature, against Debian's OpenCV 4.6
-    /// (opencv_core, opencv_imgproc, opencv_highgui, opencv_videoio) or, for the 2.x functions that
-    /// 4.6 no longer exports, against stubs/opencv_compat.
+    /// (opencv_core, opencv_imgproc, opencv_highgui) or, for the 2.x functions that 4.6 no longer
+    /// exports or no longer serves, against stubs/opencv_compat.
     /// </summary>
     public static unsafe partial class NativeMethods
     {
         private const string Core = "opencv_core";
         private const string Imgproc = "opencv_imgproc";
         private const string Highgui = "opencv_highgui";
-        private const string Videoio = "opencv_videoio";
         private const string Compat = "opencv_compat";
 
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
@@ -129,14 +128,10 @@ namespace Zennotia.ManagedCv.Lite.Win32
         public static extern void cvCornerMinEigenVal(void* image, void* eigenval, int block_size, int aperture_size);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern int cvCountNonZero(void* arr);
-        [DllImport(Videoio, CallingConvention = CallingConvention.Cdecl)]
-        public static extern CvCapture* cvCreateCameraCapture(int index);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern CvMemStorage* cvCreateChildMemStorage(CvMemStorage* parent);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvCreateData(void* arr);
-        [DllImport(Videoio, CallingConvention = CallingConvention.Cdecl)]
-        public static extern CvCapture* cvCreateFileCapture(sbyte* filename);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern CvGraph* cvCreateGraph(int graph_flags, int header_size, int vtx_size, int edge_size, CvMemStorage* storage);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
@@ -307,8 +302,6 @@ namespace Zennotia.ManagedCv.Lite.Win32
         public static extern sbyte* cvGetWindowName(void* window_handle);
         [DllImport(Imgproc, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvGoodFeaturesToTrack(void* image, void* eig_image, void* temp_image, CvPoint2D32f* corners, int* corner_count, double quality_level, double min_distance, void* mask, int block_size, int use_harris, double k);
-        [DllImport(Videoio, CallingConvention = CallingConvention.Cdecl)]
-        public static extern int cvGrabFrame(CvCapture* capture);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern int cvGraphAddEdge(CvGraph* graph, int start_idx, int end_idx, CvGraphEdge* edge, CvGraphEdge** inserted_edge);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
@@ -457,8 +450,6 @@ namespace Zennotia.ManagedCv.Lite.Win32
         public static extern void cvPyrMeanShiftFiltering(void* src, void* dst, double sp, double sr, int max_level, CvTermCriteria termcrit);
         [DllImport(Imgproc, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvPyrUp(void* src, void* dst, int filter);
-        [DllImport(Videoio, CallingConvention = CallingConvention.Cdecl)]
-        public static extern IplImage* cvQueryFrame(CvCapture* capture);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvRandShuffle(void* mat, ulong* rng, double iter_factor);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
@@ -471,8 +462,6 @@ namespace Zennotia.ManagedCv.Lite.Win32
         public static extern void cvReduce(void* src, void* dst, int dim, int op);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvRelease(void** struct_ptr);
-        [DllImport(Videoio, CallingConvention = CallingConvention.Cdecl)]
-        public static extern void cvReleaseCapture(CvCapture** capture);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvReleaseData(void* arr);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
@@ -511,8 +500,6 @@ namespace Zennotia.ManagedCv.Lite.Win32
         public static extern void cvResizeWindow(sbyte* name, int width, int height);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvRestoreMemStoragePos(CvMemStorage* storage, CvMemStoragePos* pos);
-        [DllImport(Videoio, CallingConvention = CallingConvention.Cdecl)]
-        public static extern IplImage* cvRetrieveFrame(CvCapture* capture, int streamIdx);
         [DllImport(Imgproc, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvRunningAvg(void* image, void* acc, double alpha, void* mask);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]

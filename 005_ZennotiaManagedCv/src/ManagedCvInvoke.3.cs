@@ -890,8 +890,8 @@ namespace Zennotia.ManagedCv
 
         public static void SetNumThreads()
         {
-            // Zero lets the library choose its own thread count.
-            Module1.cvSetNumThreads(0);
+            // A negative count restores OpenCV 4.6's default (2.x used 0, which 4.6 takes as one thread).
+            Module1.cvSetNumThreads(-1);
 
         }
 

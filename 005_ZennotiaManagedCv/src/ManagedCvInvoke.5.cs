@@ -10,11 +10,12 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedImage LoadImageW(string filename)
         {
-            fixed (byte* name = Utf8(filename), func = Utf8("cvLoadImage"))
+            // OpenCV 4.6's cvError turns every string into std::string, so none may be null.
+            fixed (byte* name = Utf8(filename), func = Utf8("cvLoadImage"), file = Utf8(""))
             {
                 IplImage* image = Module1.cvLoadImage((sbyte*)name, 1);
                 if (image == null)
-                    Module1.cvError((int)ErrorCode.StsObjectNotFound, (sbyte*)func, (sbyte*)name, null, 0);
+                    Module1.cvError((int)ErrorCode.StsObjectNotFound, (sbyte*)func, (sbyte*)name, (sbyte*)file, 0);
                 return new ManagedImage(image, true);
             }
         }
