@@ -5,7 +5,7 @@
 #include <opencv2/core/core_c.h>
 #include <opencv2/calib3d.hpp>
 
-// As in the other stand-ins: cv::error has already passed an OpenCV error to the redirected callback, other
+// cv::error has already passed an OpenCV error to the redirected callback, other
 // C++ errors go through cvError; no C++ exception leaves a C entry point, which returns a neutral value instead.
 #define COMPAT_TRY try {
 #define COMPAT_CATCH(neutral) } catch (const cv::Exception&) { \

@@ -1,23 +1,13 @@
 // Stands in for the removed OpenCV 2.x highgui image I/O C functions (cvLoadImage, cvSaveImage, ...):
 // they hand on to cv::imread/imwrite/imdecode/imencode and return real IplImage/CvMat structures.
+#include "cvarr_util.h"
 #include <opencv2/core/core_c.h>
 #include <opencv2/imgcodecs.hpp>
 #include <opencv2/imgproc.hpp>
 #include <cstring>
 #include <vector>
 
-// cv::error has already passed an OpenCV error to the redirected callback; other C++ errors go through cvError.
-// Either way no C++ exception leaves a C entry point: the function returns its neutral value instead.
-#define COMPAT_TRY try {
-#define COMPAT_CATCH(neutral) } catch (const cv::Exception&) { \
-    } catch (const std::exception& e) { report(CV_StsError, __func__, e.what()); } return neutral;
-
 namespace {
-
-void report(int status, const char* func, const char* msg)
-{
-    try { cvError(status, func, msg, __FILE__, __LINE__); } catch (...) {}
-}
 
 // 2.x iscolor: -1 unchanged, else the bits 1 colour, 2 any depth, 4 any colour; 2.x ignored EXIF orientation.
 int readFlags(int iscolor) { return iscolor < 0 ? cv::IMREAD_UNCHANGED : (iscolor & 7) | cv::IMREAD_IGNORE_ORIENTATION; }

@@ -1,5 +1,6 @@
 // Stands in for the removed OpenCV 2.x ML API behind the C helpers the wrapper calls: CvMLData (CSV data) over
 // cv::ml::TrainData, and plain stand-ins for the 2.0 model internals that 4.6's cv::ml classes no longer hold.
+#include "cvarr_util.h"
 #include <opencv2/core/core_c.h>
 #include <opencv2/ml.hpp>
 #include <algorithm>
@@ -31,18 +32,7 @@ struct CvMLData {
     CvMat *values = 0, *missing = 0, *responses = 0, *train = 0, *test = 0, *varIdx = 0, *varTypes = 0;
 };
 
-// cv::error has already passed an OpenCV error to the redirected callback; other C++ errors go through cvError.
-// Either way no C++ exception leaves a C entry point: the function returns its neutral value instead.
-#define COMPAT_TRY try {
-#define COMPAT_CATCH(neutral) } catch (const cv::Exception&) { \
-    } catch (const std::exception& e) { report(CV_StsError, __func__, e.what()); } return neutral;
-
 namespace {
-
-void report(int status, const char* func, const char* msg)
-{
-    try { cvError(status, func, msg, __FILE__, __LINE__); } catch (...) {}
-}
 
 void notImplemented(const char* func)
 {

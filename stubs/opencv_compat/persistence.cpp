@@ -1,6 +1,7 @@
 // Stands in for the removed OpenCV 2.x C persistence functions (file storages, file nodes, the type registry):
 // parsing and writing are handed on to OpenCV 4.6's cv::FileStorage / cv::FileNode; read files become CvFileNode trees.
 #include "haar.h"
+#include "cvarr_util.h"
 #include <opencv2/core/core_c.h>
 #include <cctype>
 #include <cstdlib>
@@ -56,18 +57,7 @@ struct CvFileStorage
     ~CvFileStorage() { if (mem) cvReleaseMemStorage(&mem); }
 };
 
-// cv::error has already passed an OpenCV error to the redirected callback; other C++ errors go through cvError.
-// Either way no C++ exception leaves a C entry point: the function returns its neutral value instead.
-#define COMPAT_TRY try {
-#define COMPAT_CATCH(neutral) } catch (const cv::Exception&) { \
-    } catch (const std::exception& e) { report(CV_StsError, __func__, e.what()); } return neutral;
-
 namespace {
-
-void report(int status, const char* func, const char* msg)
-{
-    try { cvError(status, func, msg, __FILE__, __LINE__); } catch (...) {}
-}
 
 const char kSymbols[] = "ucwsifdh";   // dt letter of each depth, as 4.6 writes them
 const char kCascade[] = "opencv-haar-classifier";

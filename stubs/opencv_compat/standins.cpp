@@ -1,5 +1,6 @@
 // Plain stand-ins for OpenCV 2.x C functions that no served package provides: each reports CV_StsNotImplemented
 // through cvError and returns a neutral value. The few whose 2.x work is a few lines over 4.6's exports do that work.
+#include "cvarr_util.h"
 #include <opencv2/core/core_c.h>
 #include <opencv2/imgproc/imgproc_c.h>
 #include <algorithm>
@@ -16,18 +17,7 @@ struct CvStarDetectorParams { int maxSize, responseThreshold, lineThresholdProje
 typedef void* (*CvAllocFunc)(size_t size, void* userdata);
 typedef int (*CvFreeFunc)(void* pptr, void* userdata);
 
-// cv::error has already passed an OpenCV error to the redirected callback; other C++ errors go through cvError.
-// Either way no C++ exception leaves a C entry point: the function returns its neutral value instead.
-#define COMPAT_TRY try {
-#define COMPAT_CATCH(neutral) } catch (const cv::Exception&) { \
-    } catch (const std::exception& e) { report(CV_StsError, __func__, e.what()); } return neutral;
-
 namespace {
-
-void report(int status, const char* func, const char* msg)
-{
-    try { cvError(status, func, msg, __FILE__, __LINE__); } catch (...) {}
-}
 
 void notImplemented(const char* func)
 {
