@@ -74,6 +74,26 @@ namespace Zennotia.ManagedCv.Tests
         }
 
         [Fact]
+        public void ManagedArrDataOverloadsUseTheArraysElements()
+        {
+            using (var src = new ManagedMat(1, 4, MatFlag.CV32FC1))
+            using (var header = ManagedCvInvoke.CreateMatHeader(1, 1, MatFlag.CV32FC1))
+            {
+                for (int i = 0; i < 4; i++)
+                    ManagedCvInvoke.SetReal1D(src, i, i + 1);
+                using (var view = ManagedCvInvoke.InitMatHeader(header, 1, 4, MatFlag.CV32FC1, src))
+                    Assert.Equal(4, ManagedCvInvoke.GetReal1D(view, 3));
+                var scalar = new Scalar(7);
+                ManagedCvInvoke.ScalarToRawData((IntPtr)(&scalar), src, (int)MatFlag.CV32FC1);
+                Assert.Equal(MatFlag.CV32FC1, src.Type);
+                Assert.Equal(7, ManagedCvInvoke.GetReal1D(src, 0));
+                var read = new Scalar(0);
+                ManagedCvInvoke.RawDataToScalar(src, (int)MatFlag.CV32FC1, (IntPtr)(&read));
+                Assert.Equal(7, read.val0);
+            }
+        }
+
+        [Fact]
         public void ChannelOfInterestSelectsTheChannelOpenCvReads()
         {
             using (var image = ManagedCvInvoke.CreateImage(new Size2D32s(6, 4), PixelDepth.Depth8U, 3))

@@ -32,6 +32,19 @@ namespace Zennotia.ManagedCv.Tests
         }
 
         [Fact]
+        public void ErrorStatusIsTheLastErrorsAndErrorModeTheLastSet()
+        {
+            using (var src = new ManagedImage(new Size2D32s(10, 10), PixelDepth.Depth8U, 1))
+            using (var dst = new ManagedImage(new Size2D32s(12, 10), PixelDepth.Depth8U, 1))
+                Assert.Equal(Assert.Throws<CvException>(() => ManagedCvInvoke.Smooth(src, dst)).Status, ManagedCvInvoke.GetErrStatus());
+            ManagedCvInvoke.SetErrStatus(ErrorCode.StsOk);
+            Assert.Equal(ErrorCode.StsOk, CvInvoke.GetErrStatus());
+            Assert.Equal(ErrorMode.Leaf, (ErrorMode)ManagedCvInvoke.SetErrMode(ErrorMode.Silent));
+            Assert.Equal(ErrorMode.Silent, ManagedCvInvoke.GetErrMode());
+            CvInvoke.SetErrMode(ErrorMode.Leaf);
+        }
+
+        [Fact]
         public void TickCountAdvancesAtTickFrequency()
         {
             long start = ManagedCvInvoke.GetTickCount();

@@ -156,6 +156,28 @@ namespace Zennotia.ManagedCv.Tests
         }
 
         [Fact]
+        public void NdAndSparseMatricesAreClonedAndReleasedThroughTheirType()
+        {
+            int* sizes = stackalloc int[] { 2, 3, 4 };
+            int* idx = stackalloc int[] { 1, 2, 3 };
+            IntPtr nd = CvInvoke.CreateMatND(3, (IntPtr)sizes, MatFlag.CV32FC1);
+            CvInvoke.SetRealND(nd, (IntPtr)idx, 4.5);
+            IntPtr ndClone = ManagedCvInvoke.Clone(nd);
+            Assert.Equal(4.5, CvInvoke.GetRealND(ndClone, (IntPtr)idx));
+            sizes[0] = sizes[1] = 1000;
+            IntPtr sparse = CvInvoke.CreateSparseMat(2, (IntPtr)sizes, MatFlag.CV32FC1);
+            CvInvoke.SetReal2D(sparse, 999, 7, -2);
+            IntPtr sparseClone = CvInvoke.Clone(sparse);
+            Assert.Equal(-2, CvInvoke.GetReal2D(sparseClone, 999, 7));
+            foreach (IntPtr p in new[] { nd, ndClone, sparse, sparseClone })
+            {
+                IntPtr q = p;
+                ManagedCvInvoke.Release((IntPtr)(&q));
+                Assert.Equal(IntPtr.Zero, q);
+            }
+        }
+
+        [Fact]
         public void TypeRegistryNamesMatricesAndImagesAndAttrValueFindsAnAttribute()
         {
             string NameOf(IntPtr type) =>

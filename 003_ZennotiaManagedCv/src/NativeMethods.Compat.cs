@@ -7,9 +7,9 @@ using Zennotia.ManagedCv;
 namespace Zennotia.ManagedCv.Lite.Win32
 {
     /// <summary>
-    /// The OpenCV 2.x functions that OpenCV 4.6 no longer exports (or, like the capture functions,
-    /// exports but no longer serves), and the helpers of the ML wrappers: they live in
-    /// stubs/opencv_compat (libopencv_compat.so).
+    /// The OpenCV 2.x functions that OpenCV 4.6 no longer exports (or, like the capture and error
+    /// status functions, exports but no longer serves), and the helpers of the ML wrappers: they
+    /// live in stubs/opencv_compat (libopencv_compat.so).
     /// </summary>
     public static unsafe partial class NativeMethods
     {
@@ -25,6 +25,14 @@ namespace Zennotia.ManagedCv.Lite.Win32
         public static extern void cvReleaseCapture(CvCapture** capture);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
         public static extern IplImage* cvRetrieveFrame(CvCapture* capture, int streamIdx);
+        [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
+        public static extern int cvGetErrMode();
+        [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
+        public static extern int cvGetErrStatus();
+        [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
+        public static extern int cvSetErrMode(int mode);
+        [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
+        public static extern void cvSetErrStatus(int status);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LSHSize(CvLSH* lsh);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
@@ -59,6 +67,8 @@ namespace Zennotia.ManagedCv.Lite.Win32
         public static extern int cvChangeDetection(IplImage* prev_frame, IplImage* curr_frame, IplImage* change_mask);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvClearSubdivVoronoi2D(CvSubdiv2D* subdiv);
+        [DllImport(Compat, EntryPoint = "cvCloneRegistered", CallingConvention = CallingConvention.Cdecl)]
+        public static extern void* cvClone(void* struct_ptr);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvComposeRT(CvMat* rvec1, CvMat* tvec1, CvMat* rvec2, CvMat* tvec2, CvMat* rvec3, CvMat* tvec3, CvMat* dr3dr1, CvMat* dr3dt1, CvMat* dr3dr2, CvMat* dr3dt2, CvMat* dt3dr1, CvMat* dt3dt1, CvMat* dt3dr2, CvMat* dt3dt2);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
@@ -249,6 +259,8 @@ namespace Zennotia.ManagedCv.Lite.Win32
         public static extern int cvRegisterModule(CvModuleInfo* module_info);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvRegisterType(CvTypeInfo* info);
+        [DllImport(Compat, EntryPoint = "cvReleaseRegistered", CallingConvention = CallingConvention.Cdecl)]
+        public static extern void cvRelease(void** struct_ptr);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvRelease2DHMM(CvEHMM** p);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]

@@ -85,8 +85,6 @@ namespace Zennotia.ManagedCv.Lite.Win32
         [DllImport(Imgproc, CallingConvention = CallingConvention.Cdecl)]
         public static extern int cvClipLine(CvSize img_size, CvPoint* pt1, CvPoint* pt2);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
-        public static extern void* cvClone(void* struct_ptr);
-        [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern CvGraph* cvCloneGraph(CvGraph* graph, CvMemStorage* storage);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern IplImage* cvCloneImage(IplImage* image);
@@ -244,10 +242,6 @@ namespace Zennotia.ManagedCv.Lite.Win32
         public static extern int cvGetElemType(void* arr);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern int cvGetErrInfo(sbyte** errcode_desc, sbyte** description, sbyte** filename, int* line);
-        [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
-        public static extern int cvGetErrMode();
-        [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
-        public static extern int cvGetErrStatus();
         [DllImport(Imgproc, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvGetHuMoments(CvMoments* moments, CvHuMoments* hu_moments);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
@@ -461,8 +455,6 @@ namespace Zennotia.ManagedCv.Lite.Win32
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvReduce(void* src, void* dst, int dim, int op);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
-        public static extern void cvRelease(void** struct_ptr);
-        [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvReleaseData(void* arr);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvReleaseGraphScanner(CvGraphScanner** scanner);
@@ -540,10 +532,6 @@ namespace Zennotia.ManagedCv.Lite.Win32
         public static extern int cvSetAdd(CvSet* set_header, CvSetElem* elem, CvSetElem** inserted_elem);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvSetData(void* arr, void* data, int step);
-        [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
-        public static extern int cvSetErrMode(int mode);
-        [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
-        public static extern void cvSetErrStatus(int status);
         [DllImport(Imgproc, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvSetHistBinRanges(CvHistogram* hist, float** ranges, int uniform);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]

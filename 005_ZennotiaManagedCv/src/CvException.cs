@@ -69,10 +69,12 @@ namespace Zennotia.ManagedCv
 
         /// <summary>
         /// OpenCV calls this before it would throw its own C++ exception; throwing here unwinds
-        /// straight to the managed caller, so the C++ exception is never thrown.
+        /// straight to the managed caller, so the C++ exception is never thrown. The status is
+        /// recorded first, for GetErrStatus.
         /// </summary>
         private static int RaiseException(int status, IntPtr func_name, IntPtr err_msg, IntPtr file_name, int line, IntPtr userdata)
         {
+            cvSetErrStatus(status);
             throw new CvException(
                 (ErrorCode)status,
                 Marshal.PtrToStringAnsi(func_name),

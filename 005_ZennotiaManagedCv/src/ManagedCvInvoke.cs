@@ -260,7 +260,9 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedMat InitMatHeader(ManagedMat mat, int rows, int cols, MatFlag type, ManagedArr data)
         {
-            return new ManagedMat(Module1.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, data.ToCvArrPointer(), int.MaxValue), false);
+            byte* raw;
+            Module1.cvGetRawData(data.ToCvArrPointer(), &raw, null, null);
+            return new ManagedMat(Module1.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, raw, int.MaxValue), false);
         }
 
         /// <summary>
@@ -270,7 +272,9 @@ namespace Zennotia.ManagedCv
         {
             // An explicit step lets rows be padded. With 3 float columns and step 16, each row
             // skips 4 trailing bytes.
-            return new ManagedMat(Module1.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, data.ToCvArrPointer(), step), false);
+            byte* raw;
+            Module1.cvGetRawData(data.ToCvArrPointer(), &raw, null, null);
+            return new ManagedMat(Module1.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, raw, step), false);
         }
 
         /// <summary>
@@ -339,7 +343,9 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static void ScalarToRawData(IntPtr scalar, ManagedArr data, int type)
         {
-            Module1.cvScalarToRawData((CvScalar*)scalar.ToPointer(), data.ToCvArrPointer(), type, 0);
+            byte* raw;
+            Module1.cvGetRawData(data.ToCvArrPointer(), &raw, null, null);
+            Module1.cvScalarToRawData((CvScalar*)scalar.ToPointer(), raw, type, 0);
         }
 
         /// <summary>
@@ -348,7 +354,9 @@ namespace Zennotia.ManagedCv
         public static void ScalarToRawData(IntPtr scalar, ManagedArr data, int type, bool extend_to_12)
         {
             // The bool is mapped to the 1 or 0 that the native call expects.
-            Module1.cvScalarToRawData((CvScalar*)scalar.ToPointer(), data.ToCvArrPointer(), type, extend_to_12 ? 1 : 0);
+            byte* raw;
+            Module1.cvGetRawData(data.ToCvArrPointer(), &raw, null, null);
+            Module1.cvScalarToRawData((CvScalar*)scalar.ToPointer(), raw, type, extend_to_12 ? 1 : 0);
         }
 
         /// <summary>
@@ -356,9 +364,10 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static void RawDataToScalar(ManagedArr data, int type, IntPtr scalar)
         {
-            // The array's pointer is passed as raw memory and read as one element of the given
-            // type.
-            Module1.cvRawDataToScalar((void*)data.ToCvArrPointer(), type, (CvScalar*)scalar.ToPointer());
+            byte* raw;
+            Module1.cvGetRawData(data.ToCvArrPointer(), &raw, null, null);
+            // The array's first element is read as one element of the given type.
+            Module1.cvRawDataToScalar(raw, type, (CvScalar*)scalar.ToPointer());
         }
 
         /// <summary>
@@ -560,7 +569,9 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void SetData(ManagedArr arr, ManagedArr data, int step)
         {
-            Module1.cvSetData(arr.ToCvArrPointer(), data.ToCvArrPointer(), step);
+            byte* raw;
+            Module1.cvGetRawData(data.ToCvArrPointer(), &raw, null, null);
+            Module1.cvSetData(arr.ToCvArrPointer(), raw, step);
         }
 
         /// <summary>

@@ -46,6 +46,29 @@ void cvFindFeatures(CvFeatureTree* tr, const CvMat* queryPoints, CvMat* indices,
     COMPAT_CATCH()
 }
 
+// The rows that lie inside [bounds_min, bounds_max] in every dimension: their indices go into
+// out_indices (CV_32SC1) as far as it has room; returns how many rows were found.
+int cvFindFeaturesBoxed(CvFeatureTree* tr, CvMat* bounds_min, CvMat* bounds_max, CvMat* out_indices)
+{
+    COMPAT_TRY
+    if (!tr) CV_Error(Error::StsNullPtr, "tree is NULL");
+    Mat lo, hi, out = cvarrToMat(out_indices);
+    cvarrToMat(bounds_min).reshape(1, 1).convertTo(lo, CV_32F);
+    cvarrToMat(bounds_max).reshape(1, 1).convertTo(hi, CV_32F);
+    CV_Assert(lo.cols == tr->data.cols && hi.cols == tr->data.cols && out.type() == CV_32SC1 && out.isContinuous());
+    int found = 0;
+    for (int i = 0; i < tr->data.rows; i++) {
+        const float* row = tr->data.ptr<float>(i);
+        int j = 0;
+        while (j < lo.cols && lo.at<float>(j) <= row[j] && row[j] <= hi.at<float>(j)) j++;
+        if (j < lo.cols) continue;
+        if (found < (int)out.total()) out.ptr<int>()[found] = i;
+        found++;
+    }
+    return found;
+    COMPAT_CATCH(0)
+}
+
 void cvReleaseFeatureTree(CvFeatureTree* tr) { delete tr; }
 
 } // extern "C"

@@ -1,5 +1,6 @@
-// Stands in for the removed OpenCV 2.x C functions cvInpaint, cvCreateSubdiv2D and cvGetModuleInfo;
-// hands them on to OpenCV 4.6's cv::inpaint, the exported C cvCreateGraph and CV_VERSION.
+// Stands in for the removed OpenCV 2.x C functions cvInpaint, cvCreateSubdiv2D and cvGetModuleInfo,
+// and for the error status and mode functions that 4.6 exports empty; hands them on to OpenCV 4.6's
+// cv::inpaint, the exported C cvCreateGraph and CV_VERSION.
 #include "cvarr_util.h"
 #include <opencv2/photo.hpp>
 
@@ -47,6 +48,21 @@ void cvGetModuleInfo(const char* /*moduleName*/, const char** version, const cha
 {
     if (version) *version = CV_VERSION;
     if (loadedAddonPlugins) *loadedAddonPlugins = "";
+}
+
+// The status last set on this thread (the wrapper's error callback sets it to each error's) and
+// the error mode.
+static thread_local int errStatus = CV_StsOk, errMode = CV_ErrModeLeaf;
+
+int cvGetErrStatus(void) { return errStatus; }
+void cvSetErrStatus(int status) { errStatus = status; }
+int cvGetErrMode(void) { return errMode; }
+
+int cvSetErrMode(int mode)
+{
+    int prev = errMode;
+    errMode = mode;
+    return prev;
 }
 
 } // extern "C"

@@ -312,6 +312,32 @@ extern "C" CvTypeInfo* cvTypeOf(const void* struct_ptr)
     return 0;
 }
 
+// cvRelease and cvClone as 2.x has them, through the type of the object (4.6's own know only CvMat
+// and IplImage); exported under other names so as not to clash with 4.6's.
+extern "C" void cvReleaseRegistered(void** struct_ptr)
+{
+    COMPAT_TRY
+    if (!struct_ptr) CV_Error(cv::Error::StsNullPtr, "NULL double pointer");
+    if (!*struct_ptr) return;
+    CvTypeInfo* t = cvTypeOf(*struct_ptr);
+    if (!t) CV_Error(cv::Error::StsError, "Unknown object type");
+    if (!t->release) CV_Error(cv::Error::StsError, "release function pointer is NULL");
+    t->release(struct_ptr);
+    *struct_ptr = 0;
+    COMPAT_CATCH()
+}
+
+extern "C" void* cvCloneRegistered(const void* struct_ptr)
+{
+    COMPAT_TRY
+    if (!struct_ptr) CV_Error(cv::Error::StsNullPtr, "NULL structure pointer");
+    CvTypeInfo* t = cvTypeOf(struct_ptr);
+    if (!t) CV_Error(cv::Error::StsError, "Unknown object type");
+    if (!t->clone) CV_Error(cv::Error::StsError, "clone function pointer is NULL");
+    return t->clone(struct_ptr);
+    COMPAT_CATCH(nullptr)
+}
+
 // Registers a copy of info (and of its name) in front of the list, so it overrides types of the same name.
 extern "C" void cvRegisterType(const CvTypeInfo* info)
 {

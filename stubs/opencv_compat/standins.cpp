@@ -7,7 +7,7 @@
 #include <cfloat>
 #include <cmath>
 
-struct CvEHMM; struct CvImgObsInfo; struct CvGLCM; struct CvLSH; struct CvLSHOperations; struct CvFeatureTree;
+struct CvEHMM; struct CvImgObsInfo; struct CvGLCM; struct CvLSH; struct CvLSHOperations;
 struct CvConDensation; struct CvBGCodeBookModel; struct CvBGStatModel; struct CvFGDStatModelParams;
 struct CvStereoGCState; struct CvPOSITObject; struct CvStereoLineCoeff; struct CvStereoCamera;
 struct CvVoronoiDiagram2D; struct CvFaceTracker; struct CvContourTree; struct CvSubdiv2D;
@@ -59,7 +59,6 @@ STANDIN(void, cvLSHAdd, (CvLSH* lsh, const CvMat* data, CvMat* indices), )
 STANDIN(void, cvLSHRemove, (CvLSH* lsh, const CvMat* indices), )
 STANDIN(void, cvLSHQuery, (CvLSH* lsh, const CvMat* query_points, CvMat* indices, CvMat* dist, int k, int emax), )
 STANDIN(unsigned int, LSHSize, (CvLSH* lsh), 0)
-STANDIN(int, cvFindFeaturesBoxed, (CvFeatureTree* tr, CvMat* bounds_min, CvMat* bounds_max, CvMat* out_indices), 0)
 STANDIN(CvSeq*, cvGetStarKeypoints, (const CvArr* img, CvMemStorage* storage, CvStarDetectorParams params), 0)
 
 // ConDensation
