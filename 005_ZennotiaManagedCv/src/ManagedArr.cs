@@ -15,5 +15,15 @@ namespace Zennotia.ManagedCv
         {
             return ToNativePointer();
         }
+
+        /// <summary>
+        /// The array's element data (cvGetRawData), where OpenCV takes raw memory rather than a CvArr.
+        /// </summary>
+        public byte* ToRawDataPointer()
+        {
+            byte* data;
+            cvGetRawData(ToCvArrPointer(), &data, null, null);
+            return data;
+        }
     }
 }

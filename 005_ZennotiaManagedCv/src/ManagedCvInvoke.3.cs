@@ -513,9 +513,7 @@ namespace Zennotia.ManagedCv
         public unsafe static void WriteRawData(IntPtr fs, ManagedArr src, int len, IntPtr dt)
         {
             // The numbers are the array's elements, not its header.
-            byte* data;
-            Module1.cvGetRawData(src.ToCvArrPointer(), &data, null, null);
-            Module1.cvWriteRawData((CvFileStorage*)fs.ToPointer(), data, len, (sbyte*)dt.ToPointer());
+            Module1.cvWriteRawData((CvFileStorage*)fs.ToPointer(), src.ToRawDataPointer(), len, (sbyte*)dt.ToPointer());
 
 
         }
@@ -671,9 +669,7 @@ namespace Zennotia.ManagedCv
         public unsafe static void ReadRawDataSlice(IntPtr fs, IntPtr reader, int count, ManagedArr dst, IntPtr dt)
         {
             // The numbers go into the array's elements, not its header.
-            byte* data;
-            Module1.cvGetRawData(dst.ToCvArrPointer(), &data, null, null);
-            Module1.cvReadRawDataSlice((CvFileStorage*)fs.ToPointer(), (CvSeqReader*)reader.ToPointer(), count, data, (sbyte*)dt.ToPointer());
+            Module1.cvReadRawDataSlice((CvFileStorage*)fs.ToPointer(), (CvSeqReader*)reader.ToPointer(), count, dst.ToRawDataPointer(), (sbyte*)dt.ToPointer());
 
         }
 
@@ -681,9 +677,7 @@ namespace Zennotia.ManagedCv
         {
             // As in StartReadRawData, src must wrap a file node pointer; the numbers go into the
             // elements of dst, not its header.
-            byte* data;
-            Module1.cvGetRawData(dst.ToCvArrPointer(), &data, null, null);
-            Module1.cvReadRawData((CvFileStorage*)fs.ToPointer(), (CvFileNode*)src.ToCvArrPointer(), data, (sbyte*)dt.ToPointer());
+            Module1.cvReadRawData((CvFileStorage*)fs.ToPointer(), (CvFileNode*)src.ToCvArrPointer(), dst.ToRawDataPointer(), (sbyte*)dt.ToPointer());
 
 
         }

@@ -260,9 +260,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedMat InitMatHeader(ManagedMat mat, int rows, int cols, MatFlag type, ManagedArr data)
         {
-            byte* raw;
-            Module1.cvGetRawData(data.ToCvArrPointer(), &raw, null, null);
-            return new ManagedMat(Module1.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, raw, int.MaxValue), false);
+            return new ManagedMat(Module1.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, data.ToRawDataPointer(), int.MaxValue), false);
         }
 
         /// <summary>
@@ -272,9 +270,7 @@ namespace Zennotia.ManagedCv
         {
             // An explicit step lets rows be padded. With 3 float columns and step 16, each row
             // skips 4 trailing bytes.
-            byte* raw;
-            Module1.cvGetRawData(data.ToCvArrPointer(), &raw, null, null);
-            return new ManagedMat(Module1.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, raw, step), false);
+            return new ManagedMat(Module1.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, data.ToRawDataPointer(), step), false);
         }
 
         /// <summary>
@@ -343,9 +339,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static void ScalarToRawData(IntPtr scalar, ManagedArr data, int type)
         {
-            byte* raw;
-            Module1.cvGetRawData(data.ToCvArrPointer(), &raw, null, null);
-            Module1.cvScalarToRawData((CvScalar*)scalar.ToPointer(), raw, type, 0);
+            Module1.cvScalarToRawData((CvScalar*)scalar.ToPointer(), data.ToRawDataPointer(), type, 0);
         }
 
         /// <summary>
@@ -354,9 +348,7 @@ namespace Zennotia.ManagedCv
         public static void ScalarToRawData(IntPtr scalar, ManagedArr data, int type, bool extend_to_12)
         {
             // The bool is mapped to the 1 or 0 that the native call expects.
-            byte* raw;
-            Module1.cvGetRawData(data.ToCvArrPointer(), &raw, null, null);
-            Module1.cvScalarToRawData((CvScalar*)scalar.ToPointer(), raw, type, extend_to_12 ? 1 : 0);
+            Module1.cvScalarToRawData((CvScalar*)scalar.ToPointer(), data.ToRawDataPointer(), type, extend_to_12 ? 1 : 0);
         }
 
         /// <summary>
@@ -364,10 +356,8 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static void RawDataToScalar(ManagedArr data, int type, IntPtr scalar)
         {
-            byte* raw;
-            Module1.cvGetRawData(data.ToCvArrPointer(), &raw, null, null);
             // The array's first element is read as one element of the given type.
-            Module1.cvRawDataToScalar(raw, type, (CvScalar*)scalar.ToPointer());
+            Module1.cvRawDataToScalar(data.ToRawDataPointer(), type, (CvScalar*)scalar.ToPointer());
         }
 
         /// <summary>
@@ -569,9 +559,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void SetData(ManagedArr arr, ManagedArr data, int step)
         {
-            byte* raw;
-            Module1.cvGetRawData(data.ToCvArrPointer(), &raw, null, null);
-            Module1.cvSetData(arr.ToCvArrPointer(), raw, step);
+            Module1.cvSetData(arr.ToCvArrPointer(), data.ToRawDataPointer(), step);
         }
 
         /// <summary>
