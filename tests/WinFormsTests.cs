@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
@@ -115,7 +116,7 @@ namespace Zennotia.ManagedCv.Tests
         }
 
         [Fact]
-        public void ImageViewerInAutoSizeModeTakesTheImageSize()
+        public void ImageViewerTakesTheImageSizeInAutoSizeModeAndCentresTheImageInCenterImageMode()
         {
             using (var image = Gray8(0))
             using (var viewer = new ImageViewer())
@@ -123,6 +124,24 @@ namespace Zennotia.ManagedCv.Tests
                 viewer.SizeMode = PictureBoxSizeMode.AutoSize;
                 viewer.Image = image;
                 Assert.Equal(new Size(W, H), viewer.ClientSize);
+
+                // A client larger than the image shows all of it in the middle; a smaller one its middle part.
+                viewer.SizeMode = PictureBoxSizeMode.CenterImage;
+                foreach (var client in new[] { new Size(W + 6, H + 4), new Size(W - 2, H - 2) })
+                {
+                    viewer.ClientSize = client;
+                    using (var shown = new Bitmap(client.Width, client.Height))
+                    {
+                        viewer.DrawToBitmap(shown, new Rectangle(Point.Empty, client));
+                        int dx = (client.Width - W) / 2, dy = (client.Height - H) / 2;
+                        for (int y = Math.Max(0, dy); y < Math.Min(client.Height, dy + H); y++)
+                            for (int x = Math.Max(0, dx); x < Math.Min(client.Width, dx + W); x++)
+                            {
+                                int v = Level8(y - dy, x - dx);
+                                Assert.Equal(Color.FromArgb(v, v, v).ToArgb(), shown.GetPixel(x, y).ToArgb());
+                            }
+                    }
+                }
             }
         }
     }

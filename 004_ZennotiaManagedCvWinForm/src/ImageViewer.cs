@@ -122,6 +122,10 @@ namespace Zennotia.ManagedCv.WinForm
 				try
 				{
 					this.DisposeComponents();
+					if (m_refImage != null)
+					{
+						m_refImage.Dispose();
+					}
 				}
 				finally
 				{
@@ -151,7 +155,8 @@ namespace Zennotia.ManagedCv.WinForm
 			Rectangle clientRectangle = ClientRectangle;
 			// The whole client area is cleared first, so areas the image does not cover show
 			// BackColor.
-			pe.Graphics.FillRectangle(new SolidBrush(BackColor), clientRectangle);
+			using (SolidBrush brush = new SolidBrush(BackColor))
+				pe.Graphics.FillRectangle(brush, clientRectangle);
 			// A missing or zero-sized image skips drawing; this also avoids dividing by zero in
 			// the zoom scale.
 			if (m_refImage != null && m_refImage.Width != 0 && m_refImage.Height != 0)
@@ -176,12 +181,11 @@ namespace Zennotia.ManagedCv.WinForm
 					destination = client;
 					break;
 				case System.Windows.Forms.PictureBoxSizeMode.CenterImage:
-					// The rectangle centred in the client area is clipped and used as both source
-					// and destination. Because of this, the source offset equals the client offset
-					// rather than starting at the image origin.
+					// The image rectangle centred in the client area is clipped to it for the
+					// destination; the source is the same part measured from the image's own origin.
 					source = new RectangleF((float)(center.X - m_refImage.Width / 2.0), (float)(center.Y - m_refImage.Height / 2.0), m_refImage.Width, m_refImage.Height);
-					source = RectangleF.Intersect(source, client);
-					destination = source;
+					destination = RectangleF.Intersect(source, client);
+					source = new RectangleF(destination.X - source.X, destination.Y - source.Y, destination.Width, destination.Height);
 					break;
 				case System.Windows.Forms.PictureBoxSizeMode.Zoom:
 					source = new RectangleF(0f, 0f, m_refImage.Width, m_refImage.Height);
