@@ -203,6 +203,33 @@ namespace Zennotia.ManagedCv.Tests
                 Assert.Equal("480", Marshal.PtrToStringAnsi(ManagedCvInvoke.AttrValue((IntPtr)(&list), S("height"))));
                 Assert.Equal(IntPtr.Zero, ManagedCvInvoke.AttrValue((IntPtr)(&list), S("depth")));
             }
+
+            // A type registered from C#: cvWrite finds it by its is_instance and hands its write the node's name.
+            string written = null, path = TempFile(".yml");
+            IntPtr mine = S("an object of the registered type");
+            var info = new TypeInfo
+            {
+                header_size = Marshal.SizeOf(typeof(TypeInfo)), type_name = S("managed-type"),
+                is_instance = p => p == mine ? 1 : 0, release = p => { }, read = (fs, node) => IntPtr.Zero,
+                write = (fs, name, p, attributes) => written = name,
+            };
+            IntPtr block = Marshal.AllocHGlobal(info.header_size);
+            Marshal.StructureToPtr(info, block, false);
+            ManagedCvInvoke.RegisterType(block);
+            Marshal.FreeHGlobal(block);
+            IntPtr storage = ManagedCvInvoke.OpenFileStorage(S(path), IntPtr.Zero, 1);
+            try
+            {
+                ManagedCvInvoke.Write(storage, S("node"), mine);
+            }
+            finally
+            {
+                Release(storage);
+                ManagedCvInvoke.UnregisterType(S("managed-type"));
+                GC.KeepAlive(info);
+                File.Delete(path);
+            }
+            Assert.Equal("node", written);
         }
     }
 }

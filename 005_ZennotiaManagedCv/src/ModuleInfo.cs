@@ -6,15 +6,15 @@ using System.Runtime.InteropServices;
 namespace Zennotia.ManagedCv
 {
     /// <summary>
-    /// name and version are marshalled as LPStr through ValueType.
+    /// name and version are marshalled as LPStr strings.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
     public struct ModuleInfo {
         public IntPtr next;
         [MarshalAs(UnmanagedType.LPStr)]
-        public ValueType name;
+        public string name;
         [MarshalAs(UnmanagedType.LPStr)]
-        public ValueType version;
+        public string version;
         public IntPtr func_tab;
     }
 }

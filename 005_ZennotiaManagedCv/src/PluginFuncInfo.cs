@@ -13,7 +13,7 @@ namespace Zennotia.ManagedCv
         public IntPtr func_addr;
         public IntPtr default_func_addr;
         [MarshalAs(UnmanagedType.LPStr)]
-        public ValueType func_names;
+        public string func_names;
         public Int32 search_modules;
         public Int32 loaded_from;
     }

@@ -10,7 +10,7 @@ namespace Zennotia.ManagedCv
     /// </summary>
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
     public delegate void WriteFunc(IntPtr storage,
-                            [MarshalAs(UnmanagedType.LPStr)]ValueType name,
+                            [MarshalAs(UnmanagedType.LPStr)]string name,
                             IntPtr struct_ptr,
                             AttrList attributes);
 }
