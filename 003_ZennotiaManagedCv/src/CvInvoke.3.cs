@@ -1294,7 +1294,8 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 // A block size of 0 makes OpenCV use its default block size. The returned storage
-                // must later be released through ReleaseMemStorage.
+                // must later be released through ReleaseMemStorage, given the address of the
+                // variable that holds it.
                 return new IntPtr(Module1.cvCreateMemStorage(0));
             }
         }
