@@ -507,8 +507,8 @@ namespace WpfSample
                     if (first != null)
                     {
                         // The result takes its size, depth and channel count from the first
-                        // selected image. The other selected images are combined with it as they
-                        // are.
+                        // selected image. The other selected images are first brought to its size
+                        // and channel count.
                         ManagedImage result = new ManagedImage(
                             new Size2D32s(first.Width, first.Height),
                             first.Depth,
@@ -521,7 +521,7 @@ namespace WpfSample
                         double div = 1D / selected.Count;
                         for (int i = 0; i < selected.Count; ++i)
                             ManagedCvInvoke.AddWeighted(
-                                selected[i], div,
+                                Conform(selected[i], first), div,
                                 result, 1D,
                                 0, result);
                         PushImage(result);
@@ -551,12 +551,35 @@ namespace WpfSample
                         ManagedCvInvoke.Zero(result);
                         for (int i = 0; i < selected.Count; ++i)
                             ManagedCvInvoke.Max(
-                                selected[i],
+                                Conform(selected[i], first),
                                 result, result);
                         PushImage(result);
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Gives image at the size and channel count of like: resized, then converted between gray
+        /// and colour. An image that already matches is given back as it is.
+        /// </summary>
+        private static ManagedImage Conform(ManagedImage image, ManagedImage like)
+        {
+            if (image.Width == like.Width && image.Height == like.Height && image.Channels == like.Channels)
+                return image;
+            ManagedImage sized = new ManagedImage(
+                new Size2D32s(like.Width, like.Height),
+                image.Depth,
+                image.Channels);
+            ManagedCvInvoke.Resize(image, sized);
+            if (image.Channels == like.Channels)
+                return sized;
+            ManagedImage converted = new ManagedImage(
+                new Size2D32s(like.Width, like.Height),
+                like.Depth,
+                like.Channels);
+            ManagedCvInvoke.CvtColor(sized, converted, like.Channels == 1 ? ColorMapType.Bgr2Gray : ColorMapType.Gray2Bgr);
+            return converted;
         }
 
         private void MenuItem_Click_Inverse(object sender, RoutedEventArgs e)
