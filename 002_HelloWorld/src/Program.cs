@@ -49,7 +49,9 @@ namespace HelloWorld
 
                     ManagedFont font = new ManagedFont();
                     ManagedCvInvoke.InitFont(ref font, FontFlag.NORMAL, 2, 2);
-                    ManagedCvInvoke.PutText(image, "Hello world", new Point2D32s(), font, lineColor);
+                    // The origin is the text's bottom-left corner, so it stands a line's height
+                    // below the top edge.
+                    ManagedCvInvoke.PutText(image, "Hello world", new Point2D32s(0, 50), font, lineColor);
 
                     ManagedCvInvoke.NamedWindow("Hello world");
                     ManagedCvInvoke.ShowImage("Hello world", image);
