@@ -15,7 +15,7 @@ namespace Zennotia.ManagedCv
         public unsafe int get_layer_count()
         {
             // Reads the layer count directly from the native network.
-            int num = Module1.getLayerCount((CvANN_MLP*)m_pStatModel);
+            int num = NativeMethods.getLayerCount((CvANN_MLP*)m_pStatModel);
             return num;
         }
 
@@ -26,7 +26,7 @@ namespace Zennotia.ManagedCv
         {
             nint nuint;
             // Returns a native matrix address that the network owns.
-            nint intPtr = new IntPtr(Module1.getLayerSizes((CvANN_MLP*)m_pStatModel));
+            nint intPtr = new IntPtr(NativeMethods.getLayerSizes((CvANN_MLP*)m_pStatModel));
             nuint = intPtr;
             return nuint;
         }
@@ -38,7 +38,7 @@ namespace Zennotia.ManagedCv
         {
             nint nuint;
             // The layer index goes to native code unchecked; keep it below get_layer_count().
-            nint intPtr = new IntPtr(Module1.getANN_MLP_Weights((CvANN_MLP*)m_pStatModel, layer));
+            nint intPtr = new IntPtr(NativeMethods.getANN_MLP_Weights((CvANN_MLP*)m_pStatModel, layer));
             nuint = intPtr;
             return nuint;
         }

@@ -18,7 +18,7 @@ namespace Zennotia.ManagedCv
             nint nuint;
             // Wraps the native collection address without copying; it lives only as long as the
             // boosted model.
-            nint intPtr = new IntPtr(Module1.getWeakPredictors((CvBoost*)m_pStatModel));
+            nint intPtr = new IntPtr(NativeMethods.getWeakPredictors((CvBoost*)m_pStatModel));
             nuint = intPtr;
             return nuint;
         }
@@ -31,7 +31,7 @@ namespace Zennotia.ManagedCv
             nint nuint;
             // This address points into the boosted model's storage and must not be freed by the
             // caller.
-            nint intPtr = new IntPtr(Module1.getBoostWeights((CvBoost*)m_pStatModel));
+            nint intPtr = new IntPtr(NativeMethods.getBoostWeights((CvBoost*)m_pStatModel));
             nuint = intPtr;
             return nuint;
         }
@@ -43,7 +43,7 @@ namespace Zennotia.ManagedCv
         {
             nint nuint;
             // Returned as a raw address into native memory that the model owns.
-            nint intPtr = new IntPtr(Module1.getSubtreeWeights((CvBoost*)m_pStatModel));
+            nint intPtr = new IntPtr(NativeMethods.getSubtreeWeights((CvBoost*)m_pStatModel));
             nuint = intPtr;
             return nuint;
         }
@@ -55,7 +55,7 @@ namespace Zennotia.ManagedCv
         {
             nint nuint;
             // The address is valid only while the boosted model is alive and undisposed.
-            nint intPtr = new IntPtr(Module1.getWeakResponse((CvBoost*)m_pStatModel));
+            nint intPtr = new IntPtr(NativeMethods.getWeakResponse((CvBoost*)m_pStatModel));
             nuint = intPtr;
             return nuint;
         }
@@ -68,7 +68,7 @@ namespace Zennotia.ManagedCv
             nint nuint;
             // Returns the address of the model's own parameter block, so writes through it affect
             // the model.
-            nint intPtr = new IntPtr(Module1.getTrainingParams((CvBoost*)m_pStatModel));
+            nint intPtr = new IntPtr(NativeMethods.getTrainingParams((CvBoost*)m_pStatModel));
             nuint = intPtr;
             return nuint;
         }
@@ -80,7 +80,7 @@ namespace Zennotia.ManagedCv
         {
             nint nuint;
             // Returns the model's own training data by address, and the caller does not own it.
-            nint intPtr = new IntPtr(Module1.getBoostTrainData((CvBoost*)m_pStatModel));
+            nint intPtr = new IntPtr(NativeMethods.getBoostTrainData((CvBoost*)m_pStatModel));
             nuint = intPtr;
             return nuint;
         }

@@ -15,7 +15,7 @@ namespace Zennotia.ManagedCv
             {
                 // Computes dst = scale · src1 / src2 element by element. Where src2 is 0, the
                 // native code writes 0.
-                Module1.cvDiv(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), scale);
+                NativeMethods.cvDiv(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), scale);
             }
         }
         #endregion
@@ -28,9 +28,9 @@ namespace Zennotia.ManagedCv
             {
                 // The scalar holds real_scalar in its first component and zeros elsewhere, so only
                 // the first channel is scaled.
-                CvScalar scalar = Module1.cvRealScalar(real_scalar);
+                CvScalar scalar = NativeMethods.cvRealScalar(real_scalar);
                 // Computes dst = src1 · real_scalar + src2 element by element.
-                Module1.cvScaleAdd(src1.ToPointer(), scalar, src2.ToPointer(), dst.ToPointer());
+                NativeMethods.cvScaleAdd(src1.ToPointer(), scalar, src2.ToPointer(), dst.ToPointer());
             }
         }
 
@@ -44,7 +44,7 @@ namespace Zennotia.ManagedCv
             {
                 // Computes dst = src1 · alpha + src2 · beta + gamma, with results saturated to
                 // dst's element type.
-                Module1.cvAddWeighted(src1.ToPointer(), alpha, src2.ToPointer(), beta, gamma, dst.ToPointer());
+                NativeMethods.cvAddWeighted(src1.ToPointer(), alpha, src2.ToPointer(), beta, gamma, dst.ToPointer());
             }
         }
         #endregion
@@ -55,7 +55,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                return Module1.cvDotProduct(src1.ToPointer(), src2.ToPointer());
+                return NativeMethods.cvDotProduct(src1.ToPointer(), src2.ToPointer());
             }
         }
         #endregion
@@ -67,7 +67,7 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 // A null mask applies the operation to every element.
-                Module1.cvAnd(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), (void*)IntPtr.Zero);
+                NativeMethods.cvAnd(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), (void*)IntPtr.Zero);
             }
         }
 
@@ -75,7 +75,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvAnd(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), mask.ToPointer());
+                NativeMethods.cvAnd(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), mask.ToPointer());
             }
         }
         #endregion
@@ -86,7 +86,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvOr(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), (void*)IntPtr.Zero);
+                NativeMethods.cvOr(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), (void*)IntPtr.Zero);
             }
         }
 
@@ -94,7 +94,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvOr(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), mask.ToPointer());
+                NativeMethods.cvOr(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), mask.ToPointer());
             }
         }
         #endregion
@@ -105,7 +105,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvXor(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), (void*)IntPtr.Zero);
+                NativeMethods.cvXor(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), (void*)IntPtr.Zero);
             }
         }
 
@@ -114,7 +114,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvXor(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), mask.ToPointer());
+                NativeMethods.cvXor(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), mask.ToPointer());
             }
         }
         #endregion
@@ -125,7 +125,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvNot(src.ToPointer(), dst.ToPointer());
+                NativeMethods.cvNot(src.ToPointer(), dst.ToPointer());
             }
         }
         #endregion
@@ -136,7 +136,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvInRange(src.ToPointer(), lower.ToPointer(), upper.ToPointer(), dst.ToPointer());
+                NativeMethods.cvInRange(src.ToPointer(), lower.ToPointer(), upper.ToPointer(), dst.ToPointer());
             }
         }
         #endregion
@@ -147,7 +147,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvCmp(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), (int)cmp_op);
+                NativeMethods.cvCmp(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), (int)cmp_op);
             }
         }
         #endregion
@@ -158,7 +158,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvCmpS(src.ToPointer(), value, dst.ToPointer(), (int)cmp_op);
+                NativeMethods.cvCmpS(src.ToPointer(), value, dst.ToPointer(), (int)cmp_op);
             }
         }
         #endregion
@@ -169,7 +169,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvMin(src1.ToPointer(), src2.ToPointer(), dst.ToPointer());
+                NativeMethods.cvMin(src1.ToPointer(), src2.ToPointer(), dst.ToPointer());
             }
         }
         #endregion
@@ -180,7 +180,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvMax(src1.ToPointer(), src2.ToPointer(), dst.ToPointer());
+                NativeMethods.cvMax(src1.ToPointer(), src2.ToPointer(), dst.ToPointer());
             }
         }
         #endregion
@@ -191,7 +191,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvMinS(src.ToPointer(), value, dst.ToPointer());
+                NativeMethods.cvMinS(src.ToPointer(), value, dst.ToPointer());
             }
         }
         #endregion
@@ -202,7 +202,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvMaxS(src.ToPointer(), value, dst.ToPointer());
+                NativeMethods.cvMaxS(src.ToPointer(), value, dst.ToPointer());
             }
         }
         #endregion
@@ -213,7 +213,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvAbsDiff(src1.ToPointer(), src2.ToPointer(), dst.ToPointer());
+                NativeMethods.cvAbsDiff(src1.ToPointer(), src2.ToPointer(), dst.ToPointer());
             }
         }
         #endregion
@@ -225,8 +225,8 @@ namespace Zennotia.ManagedCv
             {
                 // The subtraction value is all zeros, so dst receives |src − 0|, the per-element
                 // absolute value.
-                CvScalar s = Module1.cvScalarAll(0);
-                Module1.cvAbsDiffS(src.ToPointer(), dst.ToPointer(), s);
+                CvScalar s = NativeMethods.cvScalarAll(0);
+                NativeMethods.cvAbsDiffS(src.ToPointer(), dst.ToPointer(), s);
             }
         }
         #endregion
@@ -244,7 +244,7 @@ namespace Zennotia.ManagedCv
             {
                 // A null angle array skips the angle output. The flag 0 would return angles in
                 // radians.
-                Module1.cvCartToPolar(x.ToPointer(), y.ToPointer(), magnitude.ToPointer(), (void*)IntPtr.Zero, 0);
+                NativeMethods.cvCartToPolar(x.ToPointer(), y.ToPointer(), magnitude.ToPointer(), (void*)IntPtr.Zero, 0);
             }
         }
 
@@ -252,7 +252,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvCartToPolar(x.ToPointer(), y.ToPointer(), magnitude.ToPointer(), angle.ToPointer(), 0);
+                NativeMethods.cvCartToPolar(x.ToPointer(), y.ToPointer(), magnitude.ToPointer(), angle.ToPointer(), 0);
             }
         }
 
@@ -263,7 +263,7 @@ namespace Zennotia.ManagedCv
                 // The native routine expects an int flag, so true becomes 1 (degrees) and false
                 // becomes 0 (radians).
                 int _angle_in_degrees = angle_in_degrees ? 1 : 0;
-                Module1.cvCartToPolar(x.ToPointer(), y.ToPointer(), magnitude.ToPointer(), angle.ToPointer(), _angle_in_degrees);
+                NativeMethods.cvCartToPolar(x.ToPointer(), y.ToPointer(), magnitude.ToPointer(), angle.ToPointer(), _angle_in_degrees);
             }
         }
         #endregion
@@ -275,7 +275,7 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 // Angles are read as radians because the flag is 0.
-                Module1.cvPolarToCart(magnitude.ToPointer(), angle.ToPointer(), x.ToPointer(), y.ToPointer(), 0);
+                NativeMethods.cvPolarToCart(magnitude.ToPointer(), angle.ToPointer(), x.ToPointer(), y.ToPointer(), 0);
             }
         }
 
@@ -284,7 +284,7 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 int _angle_in_degrees = angle_in_degrees ? 1 : 0;
-                Module1.cvPolarToCart(magnitude.ToPointer(), angle.ToPointer(), x.ToPointer(), y.ToPointer(), _angle_in_degrees);
+                NativeMethods.cvPolarToCart(magnitude.ToPointer(), angle.ToPointer(), x.ToPointer(), y.ToPointer(), _angle_in_degrees);
             }
         }
         #endregion
@@ -295,7 +295,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvPow(src.ToPointer(), dst.ToPointer(), power);
+                NativeMethods.cvPow(src.ToPointer(), dst.ToPointer(), power);
             }
         }
         #endregion
@@ -306,7 +306,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvExp(src.ToPointer(), dst.ToPointer());
+                NativeMethods.cvExp(src.ToPointer(), dst.ToPointer());
             }
         }
         #endregion
@@ -317,7 +317,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvLog(src.ToPointer(), dst.ToPointer());
+                NativeMethods.cvLog(src.ToPointer(), dst.ToPointer());
             }
         }
         #endregion
@@ -328,7 +328,7 @@ namespace Zennotia.ManagedCv
         {
             // Returns the angle of the vector (x, y) in degrees, from 0 up to 360, and uses an
             // approximation rather than an exact arctangent.
-            return Module1.cvFastArctan(y, x);
+            return NativeMethods.cvFastArctan(y, x);
         }
         #endregion
 
@@ -336,7 +336,7 @@ namespace Zennotia.ManagedCv
 
         public static float Cbrt(float value)
         {
-            return Module1.cvCbrt(value);
+            return NativeMethods.cvCbrt(value);
         }
         #endregion
 
@@ -348,14 +348,14 @@ namespace Zennotia.ManagedCv
             {
                 // Flags 0 with zero bounds only checks for NaN and infinite values. The result is
                 // nonzero when the whole array passes.
-                return Module1.cvCheckArr(arr.ToPointer(), 0, 0, 0);
+                return NativeMethods.cvCheckArr(arr.ToPointer(), 0, 0, 0);
             }
         }
 
         public static int CheckArr(IntPtr arr, CheckArrFlag flags) {
             unsafe
             {
-                return Module1.cvCheckArr(arr.ToPointer(), (int)flags, 0, 0);
+                return NativeMethods.cvCheckArr(arr.ToPointer(), (int)flags, 0, 0);
             }
         }
 
@@ -364,7 +364,7 @@ namespace Zennotia.ManagedCv
             {
                 // Only min_val is supplied, so max_val stays 0. When the flags request a range
                 // check, that is an empty upper bound.
-                return Module1.cvCheckArr(arr.ToPointer(), (int)flags, min_val, 0);
+                return NativeMethods.cvCheckArr(arr.ToPointer(), (int)flags, min_val, 0);
             }
         }
 
@@ -372,7 +372,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                return Module1.cvCheckArr(arr.ToPointer(), (int)flags, min_val, max_val);
+                return NativeMethods.cvCheckArr(arr.ToPointer(), (int)flags, min_val, max_val);
             }
         }
 
@@ -380,7 +380,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                return Module1.cvCheckArr(arr.ToPointer(), 0, 0, 0);
+                return NativeMethods.cvCheckArr(arr.ToPointer(), 0, 0, 0);
             }
         }
 
@@ -388,7 +388,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                return Module1.cvCheckArr(arr.ToPointer(), (int)flags, 0, 0);
+                return NativeMethods.cvCheckArr(arr.ToPointer(), (int)flags, 0, 0);
             }
         }
 
@@ -396,7 +396,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                return Module1.cvCheckArr(arr.ToPointer(), (int)flags, min_val, 0);
+                return NativeMethods.cvCheckArr(arr.ToPointer(), (int)flags, min_val, 0);
             }
         }
 
@@ -404,7 +404,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                return Module1.cvCheckArr(arr.ToPointer(), (int)flags, min_val, max_val);
+                return NativeMethods.cvCheckArr(arr.ToPointer(), (int)flags, min_val, max_val);
             }
         }
         #endregion
@@ -423,7 +423,7 @@ namespace Zennotia.ManagedCv
                 // rng is reinterpreted as the 64-bit RNG state, which the native shuffle advances
                 // in place. An iteration factor of 1.0 performs as many random swaps as the matrix
                 // has elements.
-                Module1.cvRandShuffle(mat.ToPointer(), (ulong*)rng.ToPointer(), 1.0);
+                NativeMethods.cvRandShuffle(mat.ToPointer(), (ulong*)rng.ToPointer(), 1.0);
             }
         }
 
@@ -433,7 +433,7 @@ namespace Zennotia.ManagedCv
             {
                 // iter_factor scales the number of random swaps relative to the element count. For
                 // example, 2.0 on a 100-element matrix performs 200 swaps.
-                Module1.cvRandShuffle(mat.ToPointer(), (ulong*)rng.ToPointer(), iter_factor);
+                NativeMethods.cvRandShuffle(mat.ToPointer(), (ulong*)rng.ToPointer(), iter_factor);
             }
         }
         #endregion
@@ -446,7 +446,7 @@ namespace Zennotia.ManagedCv
             {
                 // With dst and idxmat both null, as cvSort's defaults, OpenCV writes nothing: src is
                 // const and is never sorted in place.
-                Module1.cvSort(src.ToPointer(), (void*)IntPtr.Zero, (void*)IntPtr.Zero, 0);
+                NativeMethods.cvSort(src.ToPointer(), (void*)IntPtr.Zero, (void*)IntPtr.Zero, 0);
             }
         }
 
@@ -454,7 +454,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvSort(src.ToPointer(), dst.ToPointer(), (void*)IntPtr.Zero, 0);
+                NativeMethods.cvSort(src.ToPointer(), dst.ToPointer(), (void*)IntPtr.Zero, 0);
             }
         }
 
@@ -462,7 +462,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvSort(src.ToPointer(), dst.ToPointer(), idxmat.ToPointer(), 0);
+                NativeMethods.cvSort(src.ToPointer(), dst.ToPointer(), idxmat.ToPointer(), 0);
             }
         }
 
@@ -470,7 +470,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvSort(src.ToPointer(), dst.ToPointer(), idxmat.ToPointer(), (int)flags);
+                NativeMethods.cvSort(src.ToPointer(), dst.ToPointer(), idxmat.ToPointer(), (int)flags);
             }
         }
         #endregion
@@ -484,7 +484,7 @@ namespace Zennotia.ManagedCv
                 // The return value is the number of real roots written to roots. coeffs may hold
                 // three or four coefficients; with three, the leading cubic coefficient is taken
                 // as 1.
-                return Module1.cvSolveCubic((CvMat*)coeffs.ToPointer(), (CvMat*)roots.ToPointer());
+                return NativeMethods.cvSolveCubic((CvMat*)coeffs.ToPointer(), (CvMat*)roots.ToPointer());
             }
         }
         #endregion
@@ -497,7 +497,7 @@ namespace Zennotia.ManagedCv
             {
                 // 20 iterations and 100 significant figures are the defaults this overload fixes.
                 // roots2 receives complex roots, so it needs two channels or two columns per root.
-                Module1.cvSolvePoly((CvMat*)coeffs.ToPointer(), (CvMat*)roots2.ToPointer(), 20, 100);
+                NativeMethods.cvSolvePoly((CvMat*)coeffs.ToPointer(), (CvMat*)roots2.ToPointer(), 20, 100);
             }
         }
 
@@ -507,7 +507,7 @@ namespace Zennotia.ManagedCv
             {
                 // Only the iteration limit varies here; the significant-figure count stays at 100,
                 // matching the two-argument overload.
-                Module1.cvSolvePoly((CvMat*)coeffs.ToPointer(), (CvMat*)roots2.ToPointer(), maxiter, 100);
+                NativeMethods.cvSolvePoly((CvMat*)coeffs.ToPointer(), (CvMat*)roots2.ToPointer(), maxiter, 100);
             }
         }
 
@@ -515,7 +515,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvSolvePoly((CvMat*)coeffs.ToPointer(), (CvMat*)roots2.ToPointer(), maxiter, fig);
+                NativeMethods.cvSolvePoly((CvMat*)coeffs.ToPointer(), (CvMat*)roots2.ToPointer(), maxiter, fig);
             }
         }
         #endregion
@@ -531,7 +531,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvCrossProduct(src1.ToPointer(), src2.ToPointer(), dst.ToPointer());
+                NativeMethods.cvCrossProduct(src1.ToPointer(), src2.ToPointer(), dst.ToPointer());
             }
         }
         #endregion
@@ -544,7 +544,7 @@ namespace Zennotia.ManagedCv
             {
                 // Computes dst = alpha · src1 × src2 + beta · src3. Flag value 0 means none of the
                 // inputs is transposed.
-                Module1.cvGEMM(src1.ToPointer(), src2.ToPointer(), alpha, src3.ToPointer(), beta, dst.ToPointer(), 0);
+                NativeMethods.cvGEMM(src1.ToPointer(), src2.ToPointer(), alpha, src3.ToPointer(), beta, dst.ToPointer(), 0);
             }
         }
 
@@ -552,7 +552,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvGEMM(src1.ToPointer(), src2.ToPointer(), alpha, src3.ToPointer(), beta, dst.ToPointer(), (int)tABC);
+                NativeMethods.cvGEMM(src1.ToPointer(), src2.ToPointer(), alpha, src3.ToPointer(), beta, dst.ToPointer(), (int)tABC);
             }
         }
         #endregion
@@ -563,7 +563,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvGEMM(src1.ToPointer(), src2.ToPointer(), alpha, src3.ToPointer(), beta, dst.ToPointer(), 0);
+                NativeMethods.cvGEMM(src1.ToPointer(), src2.ToPointer(), alpha, src3.ToPointer(), beta, dst.ToPointer(), 0);
             }
         }
 
@@ -571,7 +571,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvGEMM(src1.ToPointer(), src2.ToPointer(), alpha, src3.ToPointer(), beta, dst.ToPointer(), (int)tABC);
+                NativeMethods.cvGEMM(src1.ToPointer(), src2.ToPointer(), alpha, src3.ToPointer(), beta, dst.ToPointer(), (int)tABC);
             }
         }
         #endregion
@@ -583,7 +583,7 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 // Both weights are 1.0, giving dst = src1 × src2 + src3 with no transposition.
-                Module1.cvGEMM(src1.ToPointer(), src2.ToPointer(), 1.0, src3.ToPointer(), 1.0, dst.ToPointer(), 0);
+                NativeMethods.cvGEMM(src1.ToPointer(), src2.ToPointer(), 1.0, src3.ToPointer(), 1.0, dst.ToPointer(), 0);
             }
         }
         #endregion
@@ -596,7 +596,7 @@ namespace Zennotia.ManagedCv
             {
                 // A null third matrix skips the addition term, so the 1.0 beta has no effect and
                 // the result is just src1 × src2.
-                Module1.cvGEMM(src1.ToPointer(), src2.ToPointer(), 1.0, IntPtr.Zero.ToPointer(), 1.0, dst.ToPointer(), 0);
+                NativeMethods.cvGEMM(src1.ToPointer(), src2.ToPointer(), 1.0, IntPtr.Zero.ToPointer(), 1.0, dst.ToPointer(), 0);
             }
         }
         #endregion
@@ -609,7 +609,7 @@ namespace Zennotia.ManagedCv
             {
                 // A null shift vector means no constant is added after the per-element matrix
                 // transform.
-                Module1.cvTransform(src.ToPointer(), dst.ToPointer(), (CvMat*)transmat.ToPointer(), (CvMat*)IntPtr.Zero);
+                NativeMethods.cvTransform(src.ToPointer(), dst.ToPointer(), (CvMat*)transmat.ToPointer(), (CvMat*)IntPtr.Zero);
             }
         }
 
@@ -617,7 +617,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvTransform(src.ToPointer(), dst.ToPointer(), (CvMat*)transmat.ToPointer(), (CvMat*)shiftvec.ToPointer());
+                NativeMethods.cvTransform(src.ToPointer(), dst.ToPointer(), (CvMat*)transmat.ToPointer(), (CvMat*)shiftvec.ToPointer());
             }
         }
         #endregion
@@ -628,7 +628,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvTransform(src.ToPointer(), dst.ToPointer(), (CvMat*)transmat.ToPointer(), (CvMat*)IntPtr.Zero);
+                NativeMethods.cvTransform(src.ToPointer(), dst.ToPointer(), (CvMat*)transmat.ToPointer(), (CvMat*)IntPtr.Zero);
             }
         }
 
@@ -636,7 +636,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvTransform(src.ToPointer(), dst.ToPointer(), (CvMat*)transmat.ToPointer(), (CvMat*)shiftvec.ToPointer());
+                NativeMethods.cvTransform(src.ToPointer(), dst.ToPointer(), (CvMat*)transmat.ToPointer(), (CvMat*)shiftvec.ToPointer());
             }
         }
         #endregion
@@ -646,7 +646,7 @@ namespace Zennotia.ManagedCv
         public static void PerspectiveTransform(IntPtr src, IntPtr dst, IntPtr mat) {
             unsafe
             {
-                Module1.cvPerspectiveTransform(src.ToPointer(), dst.ToPointer(), (CvMat*)mat.ToPointer());
+                NativeMethods.cvPerspectiveTransform(src.ToPointer(), dst.ToPointer(), (CvMat*)mat.ToPointer());
             }
         }
         #endregion
@@ -659,7 +659,7 @@ namespace Zennotia.ManagedCv
             {
                 // A null delta means nothing is subtracted from src before the product, and the
                 // scale is fixed at 1.0. order selects src·srcᵀ or srcᵀ·src.
-                Module1.cvMulTransposed(src.ToPointer(), dst.ToPointer(), (int)order, (void*)IntPtr.Zero, 1.0);
+                NativeMethods.cvMulTransposed(src.ToPointer(), dst.ToPointer(), (int)order, (void*)IntPtr.Zero, 1.0);
             }
         }
 
@@ -667,7 +667,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvMulTransposed(src.ToPointer(), dst.ToPointer(), (int)order, delta.ToPointer(), 1.0);
+                NativeMethods.cvMulTransposed(src.ToPointer(), dst.ToPointer(), (int)order, delta.ToPointer(), 1.0);
             }
         }
 
@@ -675,7 +675,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvMulTransposed(src.ToPointer(), dst.ToPointer(), (int)order, delta.ToPointer(), scale);
+                NativeMethods.cvMulTransposed(src.ToPointer(), dst.ToPointer(), (int)order, delta.ToPointer(), scale);
             }
         }
         #endregion
@@ -686,7 +686,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvTranspose(src.ToPointer(), dst.ToPointer());
+                NativeMethods.cvTranspose(src.ToPointer(), dst.ToPointer());
             }
         }
 
@@ -694,7 +694,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvTranspose(src.ToPointer(), dst.ToPointer());
+                NativeMethods.cvTranspose(src.ToPointer(), dst.ToPointer());
             }
         }
         #endregion
@@ -706,14 +706,14 @@ namespace Zennotia.ManagedCv
             {
                 // Value 0 copies the upper half of the matrix into the lower half. Pass the
                 // CompleteSymmOp value to mirror the other way.
-                Module1.cvCompleteSymm((CvMat*)matrix.ToPointer(), 0);
+                NativeMethods.cvCompleteSymm((CvMat*)matrix.ToPointer(), 0);
             }
         }
 
         public static void CompleteSymm(IntPtr matrix, CompleteSymmOp LtoR) {
             unsafe
             {
-                Module1.cvCompleteSymm((CvMat*)matrix.ToPointer(), (int)LtoR);
+                NativeMethods.cvCompleteSymm((CvMat*)matrix.ToPointer(), (int)LtoR);
             }
         }
         #endregion
@@ -726,7 +726,7 @@ namespace Zennotia.ManagedCv
             {
                 // A null destination flips src in place. Mode 0 flips around the horizontal axis,
                 // turning the image upside down.
-                Module1.cvFlip(src.ToPointer(), (void*)IntPtr.Zero, 0);
+                NativeMethods.cvFlip(src.ToPointer(), (void*)IntPtr.Zero, 0);
             }
         }
 
@@ -734,7 +734,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvFlip(src.ToPointer(), dst.ToPointer(), 0);
+                NativeMethods.cvFlip(src.ToPointer(), dst.ToPointer(), 0);
             }
         }
 
@@ -742,7 +742,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvFlip(src.ToPointer(), dst.ToPointer(), (int)flip_mode);
+                NativeMethods.cvFlip(src.ToPointer(), dst.ToPointer(), (int)flip_mode);
             }
         }
 
@@ -753,7 +753,7 @@ namespace Zennotia.ManagedCv
                 // Identical to the one-argument Flip overload: flips in place around the
                 // horizontal axis, so the result is a vertical flip rather than a left-right
                 // mirror.
-                Module1.cvFlip(src.ToPointer(), (void*)IntPtr.Zero, 0);
+                NativeMethods.cvFlip(src.ToPointer(), (void*)IntPtr.Zero, 0);
             }
         }
 
@@ -761,7 +761,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvFlip(src.ToPointer(), dst.ToPointer(), 0);
+                NativeMethods.cvFlip(src.ToPointer(), dst.ToPointer(), 0);
             }
         }
 
@@ -769,7 +769,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvFlip(src.ToPointer(), dst.ToPointer(), (int)flip_mode);
+                NativeMethods.cvFlip(src.ToPointer(), dst.ToPointer(), (int)flip_mode);
             }
         }
         #endregion
@@ -782,7 +782,7 @@ namespace Zennotia.ManagedCv
             {
                 // Only the singular values are computed. Passing null for U and V skips building
                 // those matrices, and flags 0 means no transposition and no input modification.
-                Module1.cvSVD(A.ToPointer(), W.ToPointer(), (void*)IntPtr.Zero, (void*)IntPtr.Zero, 0);
+                NativeMethods.cvSVD(A.ToPointer(), W.ToPointer(), (void*)IntPtr.Zero, (void*)IntPtr.Zero, 0);
             }
         }
 
@@ -790,7 +790,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvSVD(A.ToPointer(), W.ToPointer(), U.ToPointer(), (void*)IntPtr.Zero, 0);
+                NativeMethods.cvSVD(A.ToPointer(), W.ToPointer(), U.ToPointer(), (void*)IntPtr.Zero, 0);
             }
         }
 
@@ -798,7 +798,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvSVD(A.ToPointer(), W.ToPointer(), U.ToPointer(), V.ToPointer(), 0);
+                NativeMethods.cvSVD(A.ToPointer(), W.ToPointer(), U.ToPointer(), V.ToPointer(), 0);
             }
         }
 
@@ -806,7 +806,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvSVD(A.ToPointer(), W.ToPointer(), U.ToPointer(), V.ToPointer(), (int)flags);
+                NativeMethods.cvSVD(A.ToPointer(), W.ToPointer(), U.ToPointer(), V.ToPointer(), (int)flags);
             }
         }
         #endregion
@@ -818,7 +818,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvSVBkSb(W.ToPointer(), U.ToPointer(), V.ToPointer(), B.ToPointer(), X.ToPointer(), (int)flags);
+                NativeMethods.cvSVBkSb(W.ToPointer(), U.ToPointer(), V.ToPointer(), B.ToPointer(), X.ToPointer(), (int)flags);
             }
         }
         #endregion
@@ -831,7 +831,7 @@ namespace Zennotia.ManagedCv
             {
                 // Method 0 selects Gaussian elimination. The returned value is the determinant for
                 // that method, and a result of 0 means src was treated as singular.
-                return Module1.cvInvert(src.ToPointer(), dst.ToPointer(), 0);
+                return NativeMethods.cvInvert(src.ToPointer(), dst.ToPointer(), 0);
             }
         }
 
@@ -839,7 +839,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                return Module1.cvInvert(src.ToPointer(), dst.ToPointer(), (int)method);
+                return NativeMethods.cvInvert(src.ToPointer(), dst.ToPointer(), (int)method);
             }
         }
 
@@ -847,7 +847,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                return Module1.cvInvert(src.ToPointer(), dst.ToPointer(), 0);
+                return NativeMethods.cvInvert(src.ToPointer(), dst.ToPointer(), 0);
             }
         }
 
@@ -855,7 +855,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                return Module1.cvInvert(src.ToPointer(), dst.ToPointer(), (int)method);
+                return NativeMethods.cvInvert(src.ToPointer(), dst.ToPointer(), (int)method);
             }
         }
         #endregion
@@ -868,7 +868,7 @@ namespace Zennotia.ManagedCv
             {
                 // Method 0 uses Gaussian elimination. The return value is nonzero on success and 0
                 // when src1 is singular for that method.
-                return Module1.cvSolve(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), 0);
+                return NativeMethods.cvSolve(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), 0);
             }
         }
 
@@ -876,7 +876,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                return Module1.cvSolve(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), (int)method);
+                return NativeMethods.cvSolve(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), (int)method);
             }
         }
         #endregion
@@ -887,7 +887,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                return Module1.cvDet(mat.ToPointer());
+                return NativeMethods.cvDet(mat.ToPointer());
             }
         }
         #endregion
@@ -901,7 +901,7 @@ namespace Zennotia.ManagedCv
             {
                 // eps 0 lets the native code choose its own tolerance. Indexes of -1 for the low
                 // and high bounds request all eigenvalues and eigenvectors.
-                Module1.cvEigenVV(mat.ToPointer(), evects.ToPointer(), evals.ToPointer(), 0, -1, -1);
+                NativeMethods.cvEigenVV(mat.ToPointer(), evects.ToPointer(), evals.ToPointer(), 0, -1, -1);
             }
         }
 
@@ -909,7 +909,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvEigenVV(mat.ToPointer(), evects.ToPointer(), evals.ToPointer(), eps, -1, -1);
+                NativeMethods.cvEigenVV(mat.ToPointer(), evects.ToPointer(), evals.ToPointer(), eps, -1, -1);
             }
         }
 
@@ -919,7 +919,7 @@ namespace Zennotia.ManagedCv
             {
                 // A highindex of -1 keeps the upper bound open, so every eigenpair from lowindex
                 // upward is returned.
-                Module1.cvEigenVV(mat.ToPointer(), evects.ToPointer(), evals.ToPointer(), eps, lowindex, -1);
+                NativeMethods.cvEigenVV(mat.ToPointer(), evects.ToPointer(), evals.ToPointer(), eps, lowindex, -1);
             }
         }
 
@@ -927,7 +927,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvEigenVV(mat.ToPointer(), evects.ToPointer(), evals.ToPointer(), eps, lowindex, highindex);
+                NativeMethods.cvEigenVV(mat.ToPointer(), evects.ToPointer(), evals.ToPointer(), eps, lowindex, highindex);
             }
         }
         #endregion
@@ -939,8 +939,8 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 // Sets the diagonal to 1 and every other element to 0.
-                CvScalar scalar = Module1.cvRealScalar(1);
-                Module1.cvSetIdentity(mat.ToPointer(), scalar);
+                CvScalar scalar = NativeMethods.cvRealScalar(1);
+                NativeMethods.cvSetIdentity(mat.ToPointer(), scalar);
             }
         }
         #endregion
@@ -953,7 +953,7 @@ namespace Zennotia.ManagedCv
             {
                 // Fills mat with values starting at start and increasing by a fixed step toward
                 // end, exclusive of end. The returned pointer is mat itself, not a new array.
-                return new IntPtr(Module1.cvRange(mat.ToPointer(), start, end));
+                return new IntPtr(NativeMethods.cvRange(mat.ToPointer(), start, end));
             }
         }
         #endregion
@@ -967,7 +967,7 @@ namespace Zennotia.ManagedCv
                 // vects is read as an array of count array pointers, one per sample vector. The
                 // flags decide whether avg is an input or an output and how the covariance is
                 // scaled.
-                Module1.cvCalcCovarMatrix((void**)vects.ToPointer(), count, cov_mat.ToPointer(), avg.ToPointer(), (int)flags);
+                NativeMethods.cvCalcCovarMatrix((void**)vects.ToPointer(), count, cov_mat.ToPointer(), avg.ToPointer(), (int)flags);
             }
         }
         #endregion
@@ -978,7 +978,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvCalcPCA(data.ToPointer(), mean.ToPointer(), eigenvals.ToPointer(), eigenvects.ToPointer(), (int)flags);
+                NativeMethods.cvCalcPCA(data.ToPointer(), mean.ToPointer(), eigenvals.ToPointer(), eigenvects.ToPointer(), (int)flags);
             }
         }
         #endregion
@@ -991,7 +991,7 @@ namespace Zennotia.ManagedCv
             {
                 // data rows are projected onto the eigenvectors after mean is subtracted. result
                 // must have as many columns as there are eigenvectors used.
-                Module1.cvProjectPCA(data.ToPointer(), mean.ToPointer(), eigenvects.ToPointer(), result.ToPointer());
+                NativeMethods.cvProjectPCA(data.ToPointer(), mean.ToPointer(), eigenvects.ToPointer(), result.ToPointer());
             }
         }
         #endregion
@@ -1004,7 +1004,7 @@ namespace Zennotia.ManagedCv
             {
                 // Reverses ProjectPCA: multiplies the projections by the eigenvectors and adds
                 // mean back.
-                Module1.cvBackProjectPCA(proj.ToPointer(), mean.ToPointer(), eigenvects.ToPointer(), result.ToPointer());
+                NativeMethods.cvBackProjectPCA(proj.ToPointer(), mean.ToPointer(), eigenvects.ToPointer(), result.ToPointer());
             }
         }
         #endregion
@@ -1016,7 +1016,7 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 // mat must be the inverse covariance matrix, not the covariance itself.
-                return Module1.cvMahalanobis(vec1.ToPointer(), vec2.ToPointer(), mat.ToPointer());
+                return NativeMethods.cvMahalanobis(vec1.ToPointer(), vec2.ToPointer(), mat.ToPointer());
             }
         }
 
@@ -1024,7 +1024,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                return Module1.cvMahalanobis(vec1.ToPointer(), vec2.ToPointer(), mat.ToPointer());
+                return NativeMethods.cvMahalanobis(vec1.ToPointer(), vec2.ToPointer(), mat.ToPointer());
             }
         }
         #endregion
@@ -1039,7 +1039,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                return Module1.cvCountNonZero(arr.ToPointer());
+                return NativeMethods.cvCountNonZero(arr.ToPointer());
             }
         }
         #endregion
@@ -1052,7 +1052,7 @@ namespace Zennotia.ManagedCv
             {
                 // mean and std_dev must each point to a caller-owned CvScalar that the native call
                 // fills. A null mask means every element is included.
-                Module1.cvAvgSdv(arr.ToPointer(), (CvScalar*)mean.ToPointer(), (CvScalar*)std_dev.ToPointer(), (void*)IntPtr.Zero);
+                NativeMethods.cvAvgSdv(arr.ToPointer(), (CvScalar*)mean.ToPointer(), (CvScalar*)std_dev.ToPointer(), (void*)IntPtr.Zero);
             }
         }
 
@@ -1060,7 +1060,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvAvgSdv(arr.ToPointer(), (CvScalar*)mean.ToPointer(), (CvScalar*)std_dev.ToPointer(), mask.ToPointer());
+                NativeMethods.cvAvgSdv(arr.ToPointer(), (CvScalar*)mean.ToPointer(), (CvScalar*)std_dev.ToPointer(), mask.ToPointer());
             }
         }
         #endregion
@@ -1073,7 +1073,7 @@ namespace Zennotia.ManagedCv
             {
                 // min_val and max_val must each point to a writable double. Null location pointers
                 // tell the native routine to skip reporting where the extremes are.
-                Module1.cvMinMaxLoc(arr.ToPointer(), (double*)min_val.ToPointer(), (double*)max_val.ToPointer(), (CvPoint*)IntPtr.Zero, (CvPoint*)IntPtr.Zero, (void*)IntPtr.Zero);
+                NativeMethods.cvMinMaxLoc(arr.ToPointer(), (double*)min_val.ToPointer(), (double*)max_val.ToPointer(), (CvPoint*)IntPtr.Zero, (CvPoint*)IntPtr.Zero, (void*)IntPtr.Zero);
             }
         }
 
@@ -1083,7 +1083,7 @@ namespace Zennotia.ManagedCv
             {
                 // Only the minimum's location is requested. max_loc is passed as null so nothing
                 // is written for the maximum's position.
-                Module1.cvMinMaxLoc(arr.ToPointer(), (double*)min_val.ToPointer(), (double*)max_val.ToPointer(), (CvPoint*)min_loc.ToPointer(), (CvPoint*)IntPtr.Zero.ToPointer(), (void*)IntPtr.Zero);
+                NativeMethods.cvMinMaxLoc(arr.ToPointer(), (double*)min_val.ToPointer(), (double*)max_val.ToPointer(), (CvPoint*)min_loc.ToPointer(), (CvPoint*)IntPtr.Zero.ToPointer(), (void*)IntPtr.Zero);
             }
         }
 
@@ -1091,7 +1091,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvMinMaxLoc(arr.ToPointer(), (double*)min_val.ToPointer(), (double*)max_val.ToPointer(), (CvPoint*)min_loc.ToPointer(), (CvPoint*)max_loc.ToPointer(), (void*)IntPtr.Zero);
+                NativeMethods.cvMinMaxLoc(arr.ToPointer(), (double*)min_val.ToPointer(), (double*)max_val.ToPointer(), (CvPoint*)min_loc.ToPointer(), (CvPoint*)max_loc.ToPointer(), (void*)IntPtr.Zero);
             }
         }
 
@@ -1099,7 +1099,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvMinMaxLoc(arr.ToPointer(), (double*)min_val.ToPointer(), (double*)max_val.ToPointer(), (CvPoint*)min_loc.ToPointer(), (CvPoint*)max_loc.ToPointer(), mask.ToPointer());
+                NativeMethods.cvMinMaxLoc(arr.ToPointer(), (double*)min_val.ToPointer(), (double*)max_val.ToPointer(), (CvPoint*)min_loc.ToPointer(), (CvPoint*)max_loc.ToPointer(), mask.ToPointer());
             }
         }
         #endregion
@@ -1111,7 +1111,7 @@ namespace Zennotia.ManagedCv
             {
                 // 4 is the OpenCV C constant for the L2 norm. A null second array gives the norm
                 // of arr1 alone instead of a difference.
-                return Module1.cvNorm(arr1.ToPointer(), (void*)IntPtr.Zero, 4, (void*)IntPtr.Zero);
+                return NativeMethods.cvNorm(arr1.ToPointer(), (void*)IntPtr.Zero, 4, (void*)IntPtr.Zero);
             }
         }
 
@@ -1119,21 +1119,21 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 // The L2 norm of arr1 − arr2 is used as the default norm type.
-                return Module1.cvNorm(arr1.ToPointer(), arr2.ToPointer(), 4, (void*)IntPtr.Zero);
+                return NativeMethods.cvNorm(arr1.ToPointer(), arr2.ToPointer(), 4, (void*)IntPtr.Zero);
             }
         }
 
         public static double Norm(IntPtr arr1, IntPtr arr2, NormType norm_type) {
             unsafe
             {
-                return Module1.cvNorm(arr1.ToPointer(), arr2.ToPointer(), (int)norm_type, (void*)IntPtr.Zero);
+                return NativeMethods.cvNorm(arr1.ToPointer(), arr2.ToPointer(), (int)norm_type, (void*)IntPtr.Zero);
             }
         }
 
         public static double Norm(IntPtr arr1, IntPtr arr2, NormType norm_type, IntPtr mask) {
             unsafe
             {
-                return Module1.cvNorm(arr1.ToPointer(), arr2.ToPointer(), (int)norm_type, mask.ToPointer());
+                return NativeMethods.cvNorm(arr1.ToPointer(), arr2.ToPointer(), (int)norm_type, mask.ToPointer());
             }
         }
         #endregion
@@ -1145,7 +1145,7 @@ namespace Zennotia.ManagedCv
             {
                 // With the L2 norm type, a = 1.0 scales src so its L2 norm becomes 1, and b is
                 // ignored. For min-max normalization, use the overload that takes a NormType.
-                Module1.cvNormalize(src.ToPointer(), dst.ToPointer(), 1.0, 0.0, 4, (void*)IntPtr.Zero);
+                NativeMethods.cvNormalize(src.ToPointer(), dst.ToPointer(), 1.0, 0.0, 4, (void*)IntPtr.Zero);
             }
         }
 
@@ -1154,28 +1154,28 @@ namespace Zennotia.ManagedCv
             {
                 // The norm type stays L2, so only a matters here. For example, a = 5 gives dst an
                 // L2 norm of 5.
-                Module1.cvNormalize(src.ToPointer(), dst.ToPointer(), a, 0.0, 4, (void*)IntPtr.Zero);
+                NativeMethods.cvNormalize(src.ToPointer(), dst.ToPointer(), a, 0.0, 4, (void*)IntPtr.Zero);
             }
         }
 
         public static void Normalize(IntPtr src, IntPtr dst, double a, double b) {
             unsafe
             {
-                Module1.cvNormalize(src.ToPointer(), dst.ToPointer(), a, b, 4, (void*)IntPtr.Zero);
+                NativeMethods.cvNormalize(src.ToPointer(), dst.ToPointer(), a, b, 4, (void*)IntPtr.Zero);
             }
         }
 
         public static void Normalize(IntPtr src, IntPtr dst, double a, double b, NormType norm_type) {
             unsafe
             {
-                Module1.cvNormalize(src.ToPointer(), dst.ToPointer(), a, b, (int)norm_type, (void*)IntPtr.Zero);
+                NativeMethods.cvNormalize(src.ToPointer(), dst.ToPointer(), a, b, (int)norm_type, (void*)IntPtr.Zero);
             }
         }
 
         public static void Normalize(IntPtr src, IntPtr dst, double a, double b, NormType norm_type, IntPtr mask) {
             unsafe
             {
-                Module1.cvNormalize(src.ToPointer(), dst.ToPointer(), a, b, (int)norm_type, mask.ToPointer());
+                NativeMethods.cvNormalize(src.ToPointer(), dst.ToPointer(), a, b, (int)norm_type, mask.ToPointer());
             }
         }
         #endregion
@@ -1188,7 +1188,7 @@ namespace Zennotia.ManagedCv
             {
                 // dim -1 lets the native code pick the reduction dimension from dst's shape. Op 0
                 // sums the elements.
-                Module1.cvReduce(src.ToPointer(), dst.ToPointer(), -1, 0);
+                NativeMethods.cvReduce(src.ToPointer(), dst.ToPointer(), -1, 0);
             }
         }
 
@@ -1198,7 +1198,7 @@ namespace Zennotia.ManagedCv
             {
                 // dim 0 collapses rows into a single row, and dim 1 collapses columns into a
                 // single column. The operation is still a sum.
-                Module1.cvReduce(src.ToPointer(), dst.ToPointer(), dim, 0);
+                NativeMethods.cvReduce(src.ToPointer(), dst.ToPointer(), dim, 0);
             }
         }
 
@@ -1206,7 +1206,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvReduce(src.ToPointer(), dst.ToPointer(), dim, (int)op);
+                NativeMethods.cvReduce(src.ToPointer(), dst.ToPointer(), dim, (int)op);
             }
         }
         #endregion
@@ -1219,7 +1219,7 @@ namespace Zennotia.ManagedCv
             {
                 // nonzero_rows 0 treats every row of src as possibly nonzero. Setting it lets the
                 // transform skip rows known to be zero.
-                Module1.cvDFT(src.ToPointer(), dst.ToPointer(), (int)flags, 0);
+                NativeMethods.cvDFT(src.ToPointer(), dst.ToPointer(), (int)flags, 0);
             }
         }
 
@@ -1227,7 +1227,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvDFT(src.ToPointer(), dst.ToPointer(), (int)flags, nonzero_rows);
+                NativeMethods.cvDFT(src.ToPointer(), dst.ToPointer(), (int)flags, nonzero_rows);
             }
         }
 
@@ -1236,7 +1236,7 @@ namespace Zennotia.ManagedCv
             unsafe
             {
                 // Same native transform as DFT. The name does not change the algorithm.
-                Module1.cvDFT(src.ToPointer(), dst.ToPointer(), (int)flags, 0);
+                NativeMethods.cvDFT(src.ToPointer(), dst.ToPointer(), (int)flags, 0);
             }
         }
 
@@ -1244,7 +1244,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvDFT(src.ToPointer(), dst.ToPointer(), (int)flags, nonzero_rows);
+                NativeMethods.cvDFT(src.ToPointer(), dst.ToPointer(), (int)flags, nonzero_rows);
             }
         }
         #endregion
@@ -1257,7 +1257,7 @@ namespace Zennotia.ManagedCv
             {
                 // src1 and src2 must be spectra produced by the forward DFT. Flags select whether
                 // src2 is conjugated before multiplying.
-                Module1.cvMulSpectrums(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), (int)flags);
+                NativeMethods.cvMulSpectrums(src1.ToPointer(), src2.ToPointer(), dst.ToPointer(), (int)flags);
             }
         }
         #endregion
@@ -1268,7 +1268,7 @@ namespace Zennotia.ManagedCv
         {
             // Returns the smallest size not less than size0 that the DFT handles efficiently.
             // Padding an array to this size speeds up the transforms below.
-            return Module1.cvGetOptimalDFTSize(size0);
+            return NativeMethods.cvGetOptimalDFTSize(size0);
         }
         #endregion
 
@@ -1278,7 +1278,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvDCT(src.ToPointer(), dst.ToPointer(), (int)flags);
+                NativeMethods.cvDCT(src.ToPointer(), dst.ToPointer(), (int)flags);
             }
         }
         #endregion
@@ -1296,7 +1296,7 @@ namespace Zennotia.ManagedCv
                 // A block size of 0 makes OpenCV use its default block size. The returned storage
                 // must later be released through ReleaseMemStorage, given the address of the
                 // variable that holds it.
-                return new IntPtr(Module1.cvCreateMemStorage(0));
+                return new IntPtr(NativeMethods.cvCreateMemStorage(0));
             }
         }
 
@@ -1304,7 +1304,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                return new IntPtr(Module1.cvCreateMemStorage(block_size));
+                return new IntPtr(NativeMethods.cvCreateMemStorage(block_size));
             }
         }
         #endregion
@@ -1318,7 +1318,7 @@ namespace Zennotia.ManagedCv
                 // The child takes its memory blocks from parent, so parent must outlive the child.
                 // Clearing or releasing the child returns its blocks to the parent instead of to
                 // the system.
-                return new IntPtr(Module1.cvCreateChildMemStorage((CvMemStorage*)parent.ToPointer()));
+                return new IntPtr(NativeMethods.cvCreateChildMemStorage((CvMemStorage*)parent.ToPointer()));
             }
         }
         #endregion
@@ -1333,7 +1333,7 @@ namespace Zennotia.ManagedCv
                 // so storage must be the address of a CvMemStorage* variable. Passing the handle
                 // returned by CreateMemStorage directly makes native code treat the storage header
                 // as a pointer slot.
-                Module1.cvReleaseMemStorage((CvMemStorage**)storage.ToPointer());
+                NativeMethods.cvReleaseMemStorage((CvMemStorage**)storage.ToPointer());
             }
         }
         #endregion
@@ -1344,7 +1344,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                Module1.cvClearMemStorage((CvMemStorage*)storage.ToPointer());
+                NativeMethods.cvClearMemStorage((CvMemStorage*)storage.ToPointer());
             }
         }
         #endregion
@@ -1357,7 +1357,7 @@ namespace Zennotia.ManagedCv
             {
                 // pos must point to caller-owned memory large enough for a CvMemStoragePos. The
                 // native call writes the current top of the storage into it for a later restore.
-                Module1.cvSaveMemStoragePos((CvMemStorage*)storage.ToPointer(), (CvMemStoragePos*)pos.ToPointer());
+                NativeMethods.cvSaveMemStoragePos((CvMemStorage*)storage.ToPointer(), (CvMemStoragePos*)pos.ToPointer());
             }
         }
         #endregion
@@ -1371,7 +1371,7 @@ namespace Zennotia.ManagedCv
                 // Everything allocated from storage after the matching SaveMemStoragePos call is
                 // reclaimed, including sequences created there. pos must still point to the
                 // position record filled by that save.
-                Module1.cvRestoreMemStoragePos((CvMemStorage*)storage.ToPointer(), (CvMemStoragePos*)pos.ToPointer());
+                NativeMethods.cvRestoreMemStoragePos((CvMemStorage*)storage.ToPointer(), (CvMemStoragePos*)pos.ToPointer());
             }
         }
         #endregion
@@ -1385,7 +1385,7 @@ namespace Zennotia.ManagedCv
                 // The returned block belongs to storage and is reclaimed only with the storage
                 // itself. There is no per-block free, so the pointer dangles after
                 // ClearMemStorage, RestoreMemStoragePos or release.
-                return new IntPtr(Module1.cvMemStorageAlloc((CvMemStorage*)storage.ToPointer(), size));
+                return new IntPtr(NativeMethods.cvMemStorageAlloc((CvMemStorage*)storage.ToPointer(), size));
             }
         }
         #endregion
@@ -1400,7 +1400,7 @@ namespace Zennotia.ManagedCv
                 // ends when the storage is cleared, restored past its position or released.
                 // header_size and elem_size are byte counts that must match the struct layouts the
                 // caller later reads back.
-                return new IntPtr(Module1.cvCreateSeq((int)seq_flags, header_size, elem_size, (CvMemStorage*)storage.ToPointer()));
+                return new IntPtr(NativeMethods.cvCreateSeq((int)seq_flags, header_size, elem_size, (CvMemStorage*)storage.ToPointer()));
             }
         }
         #endregion
@@ -1413,7 +1413,7 @@ namespace Zennotia.ManagedCv
             {
                 // Sets how many elements the next storage block for seq holds. It affects only
                 // allocations made after this call.
-                Module1.cvSetSeqBlockSize((CvSeq*)seq.ToPointer(), delta_elems);
+                NativeMethods.cvSetSeqBlockSize((CvSeq*)seq.ToPointer(), delta_elems);
             }
         }
         #endregion
@@ -1428,7 +1428,7 @@ namespace Zennotia.ManagedCv
                 // A null element makes the native push reserve a new slot without copying anything
                 // into it. The returned pointer is the only way to fill that slot, and it stays
                 // valid only while the owning storage is neither cleared nor released.
-                return new IntPtr(Module1.cvSeqPush((CvSeq*)seq.ToPointer(), (void*)IntPtr.Zero));
+                return new IntPtr(NativeMethods.cvSeqPush((CvSeq*)seq.ToPointer(), (void*)IntPtr.Zero));
             }
         }
 
@@ -1436,7 +1436,7 @@ namespace Zennotia.ManagedCv
         {
             unsafe
             {
-                return new IntPtr(Module1.cvSeqPush((CvSeq*)seq.ToPointer(), element.ToPointer()));
+                return new IntPtr(NativeMethods.cvSeqPush((CvSeq*)seq.ToPointer(), element.ToPointer()));
             }
         }
         #endregion

@@ -12,7 +12,7 @@ namespace Zennotia.ManagedCv
         {
             // Passing null for the element makes room at the front without copying anything in.
             // The caller fills the slot through the returned pointer before the sequence is read.
-            return new IntPtr(Module1.cvSeqPushFront((CvSeq*)seq.ToPointer(), (void*)null));
+            return new IntPtr(NativeMethods.cvSeqPushFront((CvSeq*)seq.ToPointer(), (void*)null));
         }
 
         /// <summary>
@@ -22,7 +22,7 @@ namespace Zennotia.ManagedCv
         {
             // The element is copied from the given address, which must hold elem_size bytes. The
             // returned pointer refers to the copy inside the sequence, not to the caller's buffer.
-            return new IntPtr(Module1.cvSeqPushFront((CvSeq*)seq.ToPointer(), (void*)element));
+            return new IntPtr(NativeMethods.cvSeqPushFront((CvSeq*)seq.ToPointer(), (void*)element));
         }
 
 
@@ -32,7 +32,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void SeqPop(IntPtr seq)
         {
             // With null nothing is copied out, so the removed element's contents are lost.
-            Module1.cvSeqPop((CvSeq*)seq.ToPointer(), (void*)null);
+            NativeMethods.cvSeqPop((CvSeq*)seq.ToPointer(), (void*)null);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void SeqPop(IntPtr seq, IntPtr element)
         {
-            Module1.cvSeqPop((CvSeq*)seq.ToPointer(), (void*)element);
+            NativeMethods.cvSeqPop((CvSeq*)seq.ToPointer(), (void*)element);
         }
 
 
@@ -49,7 +49,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void SeqPopFront(IntPtr seq)
         {
-            Module1.cvSeqPopFront((CvSeq*)seq.ToPointer(), (void*)null);
+            NativeMethods.cvSeqPopFront((CvSeq*)seq.ToPointer(), (void*)null);
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void SeqPopFront(IntPtr seq, IntPtr element)
         {
-            Module1.cvSeqPopFront((CvSeq*)seq.ToPointer(), (void*)element);
+            NativeMethods.cvSeqPopFront((CvSeq*)seq.ToPointer(), (void*)element);
         }
 
 
@@ -68,7 +68,7 @@ namespace Zennotia.ManagedCv
         {
             // The trailing 0 means the elements are appended at the end. The buffer must hold
             // count elements of the sequence's element size.
-            Module1.cvSeqPushMulti((CvSeq*)seq.ToPointer(), (void*)elements, count, 0);
+            NativeMethods.cvSeqPushMulti((CvSeq*)seq.ToPointer(), (void*)elements, count, 0);
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace Zennotia.ManagedCv
         {
             // The bool is mapped to 1 or 0 because the native flag is an int. The U1 marshaling
             // attribute only matters if this method is itself exposed across interop.
-            Module1.cvSeqPushMulti((CvSeq*)seq.ToPointer(), (void*)elements, count, in_front ? 1 : 0);
+            NativeMethods.cvSeqPushMulti((CvSeq*)seq.ToPointer(), (void*)elements, count, in_front ? 1 : 0);
         }
 
 
@@ -89,7 +89,7 @@ namespace Zennotia.ManagedCv
         {
             // The trailing 0 takes the elements from the end. Elements must have room for count
             // elements, because the removed items are written there.
-            Module1.cvSeqPopMulti((CvSeq*)seq.ToPointer(), (void*)elements, count, 0);
+            NativeMethods.cvSeqPopMulti((CvSeq*)seq.ToPointer(), (void*)elements, count, 0);
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void SeqPopMulti(IntPtr seq, IntPtr elements, int count, [MarshalAs(UnmanagedType.U1)] bool in_front)
         {
-            Module1.cvSeqPopMulti((CvSeq*)seq.ToPointer(), (void*)elements, count, in_front ? 1 : 0);
+            NativeMethods.cvSeqPopMulti((CvSeq*)seq.ToPointer(), (void*)elements, count, in_front ? 1 : 0);
         }
 
 
@@ -108,7 +108,7 @@ namespace Zennotia.ManagedCv
         {
             // Null reserves a slot at before_index without copying anything in, so the returned
             // element is left for the caller to fill.
-            return new IntPtr(Module1.cvSeqInsert((CvSeq*)seq.ToPointer(), before_index, (void*)null));
+            return new IntPtr(NativeMethods.cvSeqInsert((CvSeq*)seq.ToPointer(), before_index, (void*)null));
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr SeqInsert(IntPtr seq, int before_index, IntPtr element)
         {
-            return new IntPtr(Module1.cvSeqInsert((CvSeq*)seq.ToPointer(), before_index, (void*)element));
+            return new IntPtr(NativeMethods.cvSeqInsert((CvSeq*)seq.ToPointer(), before_index, (void*)element));
         }
 
 
@@ -125,7 +125,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void SeqRemove(IntPtr seq, int index)
         {
-            Module1.cvSeqRemove((CvSeq*)seq.ToPointer(), index);
+            NativeMethods.cvSeqRemove((CvSeq*)seq.ToPointer(), index);
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void ClearSeq(IntPtr seq)
         {
-            Module1.cvClearSeq((CvSeq*)seq.ToPointer());
+            NativeMethods.cvClearSeq((CvSeq*)seq.ToPointer());
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr GetSeqElem(IntPtr seq, int index)
         {
-            return new IntPtr(Module1.cvGetSeqElem((CvSeq*)seq.ToPointer(), index));
+            return new IntPtr(NativeMethods.cvGetSeqElem((CvSeq*)seq.ToPointer(), index));
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace Zennotia.ManagedCv
         public static unsafe int SeqElemIdx(IntPtr seq, IntPtr element)
         {
             // Null skips reporting the containing block. Only the index is wanted here.
-            return Module1.cvSeqElemIdx((CvSeq*)seq.ToPointer(), (void*)element, null);
+            return NativeMethods.cvSeqElemIdx((CvSeq*)seq.ToPointer(), (void*)element, null);
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace Zennotia.ManagedCv
             // The block argument is read as a pointer to a block pointer, so it must address
             // writable space for one pointer. The containing block is stored there; a zero IntPtr
             // passes null, which asks for the index only.
-            return Module1.cvSeqElemIdx((CvSeq*)seq.ToPointer(), (void*)element, (CvSeqBlock**)block.ToPointer());
+            return NativeMethods.cvSeqElemIdx((CvSeq*)seq.ToPointer(), (void*)element, (CvSeqBlock**)block.ToPointer());
         }
 
 
@@ -170,7 +170,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void StartAppendToSeq(IntPtr seq, IntPtr writer)
         {
-            Module1.cvStartAppendToSeq((CvSeq*)seq.ToPointer(), (CvSeqWriter*)writer.ToPointer());
+            NativeMethods.cvStartAppendToSeq((CvSeq*)seq.ToPointer(), (CvSeqWriter*)writer.ToPointer());
         }
 
 
@@ -179,7 +179,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void StartWriteSeq(SeqFlag seq_flags, int header_size, int elem_size, IntPtr storage, IntPtr writer)
         {
-            Module1.cvStartWriteSeq((int)seq_flags, header_size, elem_size, (CvMemStorage*)storage.ToPointer(), (CvSeqWriter*)writer.ToPointer());
+            NativeMethods.cvStartWriteSeq((int)seq_flags, header_size, elem_size, (CvMemStorage*)storage.ToPointer(), (CvSeqWriter*)writer.ToPointer());
         }
 
 
@@ -188,7 +188,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr EndWriteSeq(IntPtr writer)
         {
-            return new IntPtr(Module1.cvEndWriteSeq((CvSeqWriter*)writer.ToPointer()));
+            return new IntPtr(NativeMethods.cvEndWriteSeq((CvSeqWriter*)writer.ToPointer()));
         }
 
 
@@ -197,7 +197,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void FlushSeqWriter(IntPtr writer)
         {
-            Module1.cvFlushSeqWriter((CvSeqWriter*)writer.ToPointer());
+            NativeMethods.cvFlushSeqWriter((CvSeqWriter*)writer.ToPointer());
         }
 
 
@@ -208,7 +208,7 @@ namespace Zennotia.ManagedCv
         {
             // The 0 starts the reader at the beginning and moves it forward. The reader must point
             // at caller-owned memory big enough for a native reader struct.
-            Module1.cvStartReadSeq((CvSeq*)seq.ToPointer(), (CvSeqReader*)reader.ToPointer(), 0);
+            NativeMethods.cvStartReadSeq((CvSeq*)seq.ToPointer(), (CvSeqReader*)reader.ToPointer(), 0);
         }
 
         /// <summary>
@@ -216,7 +216,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void StartReadSeq(IntPtr seq, IntPtr reader, [MarshalAs(UnmanagedType.U1)] bool reverse)
         {
-            Module1.cvStartReadSeq((CvSeq*)seq.ToPointer(), (CvSeqReader*)reader.ToPointer(), reverse ? 1 : 0);
+            NativeMethods.cvStartReadSeq((CvSeq*)seq.ToPointer(), (CvSeqReader*)reader.ToPointer(), reverse ? 1 : 0);
         }
 
 
@@ -225,7 +225,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe int GetSeqReaderPos(IntPtr reader)
         {
-            return Module1.cvGetSeqReaderPos((CvSeqReader*)reader.ToPointer());
+            return NativeMethods.cvGetSeqReaderPos((CvSeqReader*)reader.ToPointer());
         }
 
 
@@ -236,7 +236,7 @@ namespace Zennotia.ManagedCv
         {
             // The 0 makes index absolute. The overload with is_relative set offsets from the
             // current position instead.
-            Module1.cvSetSeqReaderPos((CvSeqReader*)reader.ToPointer(), index, 0);
+            NativeMethods.cvSetSeqReaderPos((CvSeqReader*)reader.ToPointer(), index, 0);
         }
 
         /// <summary>
@@ -244,7 +244,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void SetSeqReaderPos(IntPtr reader, int index, [MarshalAs(UnmanagedType.U1)] bool is_relative)
         {
-            Module1.cvSetSeqReaderPos((CvSeqReader*)reader.ToPointer(), index, is_relative ? 1 : 0);
+            NativeMethods.cvSetSeqReaderPos((CvSeqReader*)reader.ToPointer(), index, is_relative ? 1 : 0);
         }
 
 
@@ -256,10 +256,10 @@ namespace Zennotia.ManagedCv
             // The slice from 0 to 0x3FFFFFFF covers every element, because that end index is far
             // beyond any real sequence length. With it the whole sequence is copied, so elements
             // must have room for the total count times the element size.
-            CvSlice wholeSeq = Module1.cvSlice(0, 0x3FFFFFFF);
+            CvSlice wholeSeq = NativeMethods.cvSlice(0, 0x3FFFFFFF);
             // The return value is the elements pointer passed in, so callers can chain on it; the
             // copy itself goes into that caller-owned buffer.
-            return new IntPtr(Module1.cvCvtSeqToArray((CvSeq*)seq.ToPointer(), (void*)elements, wholeSeq));
+            return new IntPtr(NativeMethods.cvCvtSeqToArray((CvSeq*)seq.ToPointer(), (void*)elements, wholeSeq));
         }
 
         /// <summary>
@@ -267,7 +267,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr MakeSeqHeaderForArray(SeqFlag seq_type, int header_size, int elem_size, IntPtr elements, int total, IntPtr seq, IntPtr block)
         {
-            return new IntPtr(Module1.cvMakeSeqHeaderForArray((int)seq_type, header_size, elem_size, (void*)elements, total, (CvSeq*)seq.ToPointer(), (CvSeqBlock*)block.ToPointer()));
+            return new IntPtr(NativeMethods.cvMakeSeqHeaderForArray((int)seq_type, header_size, elem_size, (void*)elements, total, (CvSeq*)seq.ToPointer(), (CvSeqBlock*)block.ToPointer()));
         }
 
 
@@ -278,7 +278,7 @@ namespace Zennotia.ManagedCv
         {
                   // from_arr is passed untyped as void*, so it must point at a native array header
                   // the library accepts. A raw element buffer is not accepted here.
-                  Module1.cvSeqInsertSlice((CvSeq*)seq.ToPointer(), before_index, (void*)from_arr);
+                  NativeMethods.cvSeqInsertSlice((CvSeq*)seq.ToPointer(), before_index, (void*)from_arr);
         }
 
 
@@ -287,7 +287,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe  void SeqInvert(IntPtr seq)
         {
-             Module1.cvSeqInvert((CvSeq*)seq.ToPointer());
+             NativeMethods.cvSeqInvert((CvSeq*)seq.ToPointer());
         }
         /// <summary>
         /// Moves the reader to the next block.
@@ -296,7 +296,7 @@ namespace Zennotia.ManagedCv
         {
               // The reader goes across as an untyped pointer. The same native call accepts both
               // reader and writer layouts, which share a common header.
-              Module1.cvChangeSeqBlock((void*)reader.ToPointer(), direction);
+              NativeMethods.cvChangeSeqBlock((void*)reader.ToPointer(), direction);
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void CreateSeqBlock(IntPtr writer)
         {
-                  Module1.cvCreateSeqBlock((CvSeqWriter*)writer.ToPointer());
+                  NativeMethods.cvCreateSeqBlock((CvSeqWriter*)writer.ToPointer());
         }
 
 
@@ -314,7 +314,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr CreateSet(int set_flags, int header_size, int elem_size, IntPtr storage)
         {
-             return new IntPtr(Module1.cvCreateSet(set_flags, header_size, elem_size, (CvMemStorage*)storage.ToPointer()));
+             return new IntPtr(NativeMethods.cvCreateSet(set_flags, header_size, elem_size, (CvMemStorage*)storage.ToPointer()));
         }
 
 
@@ -325,7 +325,7 @@ namespace Zennotia.ManagedCv
         {
             // Null element and null out-pointer occupy a free node without copying anything and
             // return only its index.
-            return Module1.cvSetAdd((CvSet*)set_header.ToPointer(), (CvSetElem*)null, null);
+            return NativeMethods.cvSetAdd((CvSet*)set_header.ToPointer(), (CvSetElem*)null, null);
         }
 
         /// <summary>
@@ -333,7 +333,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe int SetAdd(IntPtr set_header, IntPtr elem)
         {
-            return Module1.cvSetAdd((CvSet*)set_header.ToPointer(), (CvSetElem*)elem.ToPointer(), (CvSetElem**)null);
+            return NativeMethods.cvSetAdd((CvSet*)set_header.ToPointer(), (CvSetElem*)elem.ToPointer(), (CvSetElem**)null);
         }
 
         /// <summary>
@@ -343,7 +343,7 @@ namespace Zennotia.ManagedCv
         {
             // inserted_elem must address writable space for one pointer, because the native side
             // stores the new node's address there.
-            return Module1.cvSetAdd((CvSet*)set_header.ToPointer(), (CvSetElem*)elem.ToPointer(), (CvSetElem**)inserted_elem.ToPointer());
+            return NativeMethods.cvSetAdd((CvSet*)set_header.ToPointer(), (CvSetElem*)elem.ToPointer(), (CvSetElem**)inserted_elem.ToPointer());
         }
 
 
@@ -352,7 +352,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void SetRemove(IntPtr set_header, int index)
         {
-                  Module1.cvSetRemove((CvSet*)set_header.ToPointer(), index);
+                  NativeMethods.cvSetRemove((CvSet*)set_header.ToPointer(), index);
         }
 
 
@@ -361,7 +361,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void ClearSet(IntPtr set_header)
         {
-          Module1.cvClearSet((CvSet*)set_header.ToPointer());
+          NativeMethods.cvClearSet((CvSet*)set_header.ToPointer());
         }
 
 
@@ -371,7 +371,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr CreateGraph(int graph_flags, int header_size, int vtx_size, int edge_size, IntPtr storage)
         {
-             return new IntPtr(Module1.cvCreateGraph(graph_flags, header_size, vtx_size,edge_size,(CvMemStorage*)storage.ToPointer()));
+             return new IntPtr(NativeMethods.cvCreateGraph(graph_flags, header_size, vtx_size,edge_size,(CvMemStorage*)storage.ToPointer()));
         }
 
         /// <summary>
@@ -381,7 +381,7 @@ namespace Zennotia.ManagedCv
         {
           // Null arguments add an empty vertex and return only its index. There is no pointer to
           // the new vertex.
-          return Module1.cvGraphAddVtx((CvGraph*)graph.ToPointer(), (CvGraphVtx*)null, null);
+          return NativeMethods.cvGraphAddVtx((CvGraph*)graph.ToPointer(), (CvGraphVtx*)null, null);
         }
 
         /// <summary>
@@ -389,7 +389,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe  int GraphAddVtx(IntPtr graph, IntPtr vtx)
         {
-            return Module1.cvGraphAddVtx((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(vtx.ToPointer()), null);
+            return NativeMethods.cvGraphAddVtx((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(vtx.ToPointer()), null);
         }
 
         /// <summary>
@@ -398,7 +398,7 @@ namespace Zennotia.ManagedCv
         public static unsafe  int GraphAddVtx(IntPtr graph, IntPtr vtx, IntPtr inserted_vtx)
         {
             // inserted_vtx receives a vertex pointer, so it must address storage for one pointer.
-            return Module1.cvGraphAddVtx((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(vtx.ToPointer()), (CvGraphVtx**)(inserted_vtx.ToPointer()));
+            return NativeMethods.cvGraphAddVtx((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(vtx.ToPointer()), (CvGraphVtx**)(inserted_vtx.ToPointer()));
         }
 
 
@@ -407,7 +407,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe  int GraphRemoveVtx(IntPtr graph, int index)
         {
-          return Module1.cvGraphRemoveVtx((CvGraph*)graph.ToPointer(), index);
+          return NativeMethods.cvGraphRemoveVtx((CvGraph*)graph.ToPointer(), index);
         }
 
         /// <summary>
@@ -415,7 +415,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe  int GraphRemoveVtxByPtr(IntPtr graph, IntPtr vtx)
         {
-          return Module1.cvGraphRemoveVtxByPtr((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(vtx.ToPointer()));
+          return NativeMethods.cvGraphRemoveVtxByPtr((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(vtx.ToPointer()));
         }
 
 
@@ -426,7 +426,7 @@ namespace Zennotia.ManagedCv
         {
           // With no edge template, the new edge is left uninitialized beyond its links. The int
           // return reports whether an edge was added or one already existed.
-          return Module1.cvGraphAddEdge((CvGraph*)graph.ToPointer(), start_idx, end_idx, (CvGraphEdge*)null, null);
+          return NativeMethods.cvGraphAddEdge((CvGraph*)graph.ToPointer(), start_idx, end_idx, (CvGraphEdge*)null, null);
         }
 
         /// <summary>
@@ -434,7 +434,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe  int GraphAddEdge(IntPtr graph, int start_idx, int end_idx, IntPtr edge)
         {
-            return Module1.cvGraphAddEdge((CvGraph*)graph.ToPointer(), start_idx, end_idx, (CvGraphEdge*)(edge.ToPointer()), null);
+            return NativeMethods.cvGraphAddEdge((CvGraph*)graph.ToPointer(), start_idx, end_idx, (CvGraphEdge*)(edge.ToPointer()), null);
         }
 
         /// <summary>
@@ -443,7 +443,7 @@ namespace Zennotia.ManagedCv
         public static unsafe  int GraphAddEdge(IntPtr graph, int start_idx, int end_idx, IntPtr edge, IntPtr inserted_edge)
         {
             // inserted_edge receives an edge pointer, so it must point at storage for one pointer.
-            return Module1.cvGraphAddEdge((CvGraph*)graph.ToPointer(), start_idx, end_idx, (CvGraphEdge*)(edge.ToPointer()), (CvGraphEdge**)(inserted_edge.ToPointer()));
+            return NativeMethods.cvGraphAddEdge((CvGraph*)graph.ToPointer(), start_idx, end_idx, (CvGraphEdge*)(edge.ToPointer()), (CvGraphEdge**)(inserted_edge.ToPointer()));
         }
 
 
@@ -452,7 +452,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe  int GraphAddEdgeByPtr(IntPtr graph, IntPtr start_vtx, IntPtr end_vtx)
         {
-            return Module1.cvGraphAddEdgeByPtr((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(start_vtx.ToPointer()), (CvGraphVtx*)(end_vtx.ToPointer()), (CvGraphEdge*)null, null);
+            return NativeMethods.cvGraphAddEdgeByPtr((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(start_vtx.ToPointer()), (CvGraphVtx*)(end_vtx.ToPointer()), (CvGraphEdge*)null, null);
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe  int GraphAddEdgeByPtr(IntPtr graph, IntPtr start_vtx, IntPtr end_vtx, IntPtr edge)
         {
-            return Module1.cvGraphAddEdgeByPtr((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(start_vtx.ToPointer()), (CvGraphVtx*)(end_vtx.ToPointer()), (CvGraphEdge*)(edge.ToPointer()), null);
+            return NativeMethods.cvGraphAddEdgeByPtr((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(start_vtx.ToPointer()), (CvGraphVtx*)(end_vtx.ToPointer()), (CvGraphEdge*)(edge.ToPointer()), null);
         }
 
         /// <summary>
@@ -468,7 +468,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe  int GraphAddEdgeByPtr(IntPtr graph, IntPtr start_vtx, IntPtr end_vtx, IntPtr edge, IntPtr inserted_edge)
         {
-            return Module1.cvGraphAddEdgeByPtr((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(start_vtx.ToPointer()), (CvGraphVtx*)(end_vtx.ToPointer()), (CvGraphEdge*)(edge.ToPointer()), (CvGraphEdge**)(inserted_edge.ToPointer()));
+            return NativeMethods.cvGraphAddEdgeByPtr((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(start_vtx.ToPointer()), (CvGraphVtx*)(end_vtx.ToPointer()), (CvGraphEdge*)(edge.ToPointer()), (CvGraphEdge**)(inserted_edge.ToPointer()));
         }
 
 
@@ -477,7 +477,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void GraphRemoveEdge(IntPtr graph, int start_idx, int end_idx)
         {
-                  Module1.cvGraphRemoveEdge((CvGraph*)graph.ToPointer(), start_idx, end_idx);
+                  NativeMethods.cvGraphRemoveEdge((CvGraph*)graph.ToPointer(), start_idx, end_idx);
         }
 
 
@@ -486,7 +486,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void GraphRemoveEdgeByPtr(IntPtr graph, IntPtr start_vtx, IntPtr end_vtx)
         {
-            Module1.cvGraphRemoveEdgeByPtr((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(start_vtx.ToPointer()), (CvGraphVtx*)(end_vtx.ToPointer()));
+            NativeMethods.cvGraphRemoveEdgeByPtr((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(start_vtx.ToPointer()), (CvGraphVtx*)(end_vtx.ToPointer()));
         }
 
 
@@ -496,7 +496,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr FindGraphEdge(IntPtr graph, int start_idx, int end_idx)
         {
-            return new IntPtr(Module1.cvFindGraphEdge((CvGraph*)graph.ToPointer(), start_idx, end_idx));
+            return new IntPtr(NativeMethods.cvFindGraphEdge((CvGraph*)graph.ToPointer(), start_idx, end_idx));
         }
 
         /// <summary>
@@ -504,7 +504,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr FindGraphEdgeByPtr(IntPtr graph, IntPtr start_vtx, IntPtr end_vtx)
         {
-            return new IntPtr(Module1.cvFindGraphEdgeByPtr((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(start_vtx.ToPointer()), (CvGraphVtx*)(end_vtx.ToPointer())));
+            return new IntPtr(NativeMethods.cvFindGraphEdgeByPtr((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(start_vtx.ToPointer()), (CvGraphVtx*)(end_vtx.ToPointer())));
         }
 
         /// <summary>
@@ -514,7 +514,7 @@ namespace Zennotia.ManagedCv
         {
             // This calls the same native function as FindGraphEdge under the other name, so both
             // give identical results.
-            return new IntPtr(Module1.cvFindGraphEdge((CvGraph*)graph.ToPointer(), start_idx, end_idx));
+            return new IntPtr(NativeMethods.cvFindGraphEdge((CvGraph*)graph.ToPointer(), start_idx, end_idx));
         }
 
         /// <summary>
@@ -523,7 +523,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr GraphFindEdgeByPtr(IntPtr graph, IntPtr start_vtx, IntPtr end_vtx)
         {
             // This calls the same native function as FindGraphEdgeByPtr.
-            return new IntPtr(Module1.cvFindGraphEdgeByPtr((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(start_vtx.ToPointer()), (CvGraphVtx*)(end_vtx.ToPointer())));
+            return new IntPtr(NativeMethods.cvFindGraphEdgeByPtr((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(start_vtx.ToPointer()), (CvGraphVtx*)(end_vtx.ToPointer())));
         }
 
 
@@ -532,7 +532,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void ClearGraph(IntPtr graph)
         {
-                  Module1.cvClearGraph((CvGraph*)graph.ToPointer());
+                  NativeMethods.cvClearGraph((CvGraph*)graph.ToPointer());
         }
 
         /// <summary>
@@ -540,7 +540,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe int GraphVtxDegree(IntPtr graph, int vtx_idx)
         {
-            return Module1.cvGraphVtxDegree((CvGraph*)graph.ToPointer(), vtx_idx);
+            return NativeMethods.cvGraphVtxDegree((CvGraph*)graph.ToPointer(), vtx_idx);
         }
 
         /// <summary>
@@ -548,7 +548,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe int GraphVtxDegreeByPtr(IntPtr graph, IntPtr vtx)
         {
-            return Module1.cvGraphVtxDegreeByPtr((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(vtx.ToPointer()));
+            return NativeMethods.cvGraphVtxDegreeByPtr((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(vtx.ToPointer()));
 
         }
 
@@ -560,7 +560,7 @@ namespace Zennotia.ManagedCv
         {
             // A null start vertex and a mask of -1 are passed here. The -1 sets every bit, so no
             // traversal event is masked out.
-            return new IntPtr(Module1.cvCreateGraphScanner((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(null), -1));
+            return new IntPtr(NativeMethods.cvCreateGraphScanner((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(null), -1));
         }
 
         /// <summary>
@@ -570,14 +570,14 @@ namespace Zennotia.ManagedCv
         {
             // The mask stays at -1 so every event kind is reported, and only the start vertex
             // comes from the caller.
-            return new IntPtr(Module1.cvCreateGraphScanner((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(vtx.ToPointer()), -1));
+            return new IntPtr(NativeMethods.cvCreateGraphScanner((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(vtx.ToPointer()), -1));
         }
 
         public static unsafe IntPtr CreateGraphScanner(IntPtr graph, IntPtr vtx, int mask)
         {
             // The mask is passed through unchanged, so any event whose bit is cleared here is not
             // returned by NextGraphItem.
-            return new IntPtr(Module1.cvCreateGraphScanner((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(vtx.ToPointer()), mask));
+            return new IntPtr(NativeMethods.cvCreateGraphScanner((CvGraph*)graph.ToPointer(), (CvGraphVtx*)(vtx.ToPointer()), mask));
         }
 
 
@@ -589,7 +589,7 @@ namespace Zennotia.ManagedCv
                   // This passes a pointer to the scanner pointer, not the scanner itself. The
                   // scanner argument must point at a variable holding the scanner, so the native
                   // side can free it and null the variable.
-                  Module1.cvReleaseGraphScanner((CvGraphScanner**)scanner.ToPointer());
+                  NativeMethods.cvReleaseGraphScanner((CvGraphScanner**)scanner.ToPointer());
         }
 
 
@@ -600,7 +600,7 @@ namespace Zennotia.ManagedCv
         {
             // The int returned is the kind of event just reached, taken from the bits allowed by
             // the scanner's mask. Callers loop on it until the native end value comes back.
-            return Module1.cvNextGraphItem((CvGraphScanner*)scanner.ToPointer());
+            return NativeMethods.cvNextGraphItem((CvGraphScanner*)scanner.ToPointer());
         }
 
 
@@ -609,7 +609,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr CloneGraph(IntPtr graph, IntPtr storage)
         {
-             return new IntPtr(Module1.cvCloneGraph((CvGraph*)graph.ToPointer(), (CvMemStorage*)storage.ToPointer()));
+             return new IntPtr(NativeMethods.cvCloneGraph((CvGraph*)graph.ToPointer(), (CvMemStorage*)storage.ToPointer()));
         }
 
 
@@ -618,7 +618,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe  int ClipLine(CvSize img_size, IntPtr pt1, IntPtr pt2)
         {
-             return Module1.cvClipLine(img_size, (CvPoint*)pt1.ToPointer(), (CvPoint*)pt2.ToPointer());
+             return NativeMethods.cvClipLine(img_size, (CvPoint*)pt1.ToPointer(), (CvPoint*)pt2.ToPointer());
         }
 
 
@@ -629,7 +629,7 @@ namespace Zennotia.ManagedCv
         {
           // The defaults are shear 0, thickness 1 and line type 8. The longer overloads replace
           // them one at a time in that order.
-          Module1.cvInitFont((CvFont*)font.ToPointer(), (int)font_face, hscale, vscale, 0.0, 1, 8);
+          NativeMethods.cvInitFont((CvFont*)font.ToPointer(), (int)font_face, hscale, vscale, 0.0, 1, 8);
         }
 
         /// <summary>
@@ -637,7 +637,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void InitFont(IntPtr font, FontFlag font_face, double hscale, double vscale, double shear)
         {
-            Module1.cvInitFont((CvFont*)font.ToPointer(), (int)font_face, hscale, vscale, shear, 1, 8);
+            NativeMethods.cvInitFont((CvFont*)font.ToPointer(), (int)font_face, hscale, vscale, shear, 1, 8);
         }
 
         /// <summary>
@@ -645,7 +645,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void InitFont(IntPtr font, FontFlag font_face, double hscale, double vscale, double shear, int thickness)
         {
-            Module1.cvInitFont((CvFont*)font.ToPointer(), (int)font_face, hscale, vscale, shear, thickness, 8);
+            NativeMethods.cvInitFont((CvFont*)font.ToPointer(), (int)font_face, hscale, vscale, shear, thickness, 8);
         }
 
         /// <summary>
@@ -653,7 +653,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void InitFont(IntPtr font, FontFlag font_face, double hscale, double vscale, double shear, int thickness, LineTypeFlag line_type)
         {
-             Module1.cvInitFont((CvFont*)font.ToPointer(), (int)font_face, hscale, vscale, shear, thickness, (int)line_type);
+             NativeMethods.cvInitFont((CvFont*)font.ToPointer(), (int)font_face, hscale, vscale, shear, thickness, (int)line_type);
         }
 
 
@@ -664,7 +664,7 @@ namespace Zennotia.ManagedCv
         {
              // text_string must be a null-terminated narrow string in native memory. text_size and
              // baseline must point at writable CvSize and int storage.
-             Module1.cvGetTextSize((sbyte*)text_string.ToPointer(), (CvFont*)font.ToPointer(), (CvSize*)text_size.ToPointer(), (int*)baseline.ToPointer());
+             NativeMethods.cvGetTextSize((sbyte*)text_string.ToPointer(), (CvFont*)font.ToPointer(), (CvSize*)text_size.ToPointer(), (int*)baseline.ToPointer());
         }
 
 
@@ -673,7 +673,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void LUT(IntPtr src, IntPtr dst, IntPtr lut)
         {
-                  Module1.cvLUT(src.ToPointer(), dst.ToPointer(), lut.ToPointer());
+                  NativeMethods.cvLUT(src.ToPointer(), dst.ToPointer(), lut.ToPointer());
         }
 
 
@@ -684,7 +684,7 @@ namespace Zennotia.ManagedCv
         {
              // first is an untyped tree node. max_level bounds how many levels deep the iterator
              // descends from it.
-             Module1.cvInitTreeNodeIterator((CvTreeNodeIterator*)tree_iterator.ToPointer(), first.ToPointer(), max_level);
+             NativeMethods.cvInitTreeNodeIterator((CvTreeNodeIterator*)tree_iterator.ToPointer(), first.ToPointer(), max_level);
         }
 
         /// <summary>
@@ -692,7 +692,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr NextTreeNode(IntPtr tree_iterator)
         {
-            return new IntPtr(Module1.cvNextTreeNode((CvTreeNodeIterator*)tree_iterator.ToPointer()));
+            return new IntPtr(NativeMethods.cvNextTreeNode((CvTreeNodeIterator*)tree_iterator.ToPointer()));
         }
 
         /// <summary>
@@ -700,7 +700,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr PrevTreeNode(IntPtr tree_iterator)
         {
-            return new IntPtr(Module1.cvPrevTreeNode((CvTreeNodeIterator*)tree_iterator.ToPointer()));
+            return new IntPtr(NativeMethods.cvPrevTreeNode((CvTreeNodeIterator*)tree_iterator.ToPointer()));
         }
 
 
@@ -711,7 +711,7 @@ namespace Zennotia.ManagedCv
         {
              // node, parent and frame are untyped node pointers. They must share the library's
              // common tree-node header layout.
-             Module1.cvInsertNodeIntoTree(node.ToPointer(), parent.ToPointer(), frame.ToPointer());
+             NativeMethods.cvInsertNodeIntoTree(node.ToPointer(), parent.ToPointer(), frame.ToPointer());
         }
 
 
@@ -720,7 +720,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void RemoveNodeFromTree(IntPtr node, IntPtr frame)
         {
-              Module1.cvRemoveNodeFromTree(node.ToPointer(), frame.ToPointer());
+              NativeMethods.cvRemoveNodeFromTree(node.ToPointer(), frame.ToPointer());
         }
 
 
@@ -729,7 +729,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr TreeToNodeSeq(IntPtr first, int header_size, IntPtr storage)
         {
-            return new IntPtr(Module1.cvTreeToNodeSeq(first.ToPointer(), header_size, (CvMemStorage*)storage.ToPointer()));
+            return new IntPtr(NativeMethods.cvTreeToNodeSeq(first.ToPointer(), header_size, (CvMemStorage*)storage.ToPointer()));
         }
 
 
@@ -738,7 +738,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe int RegisterModule(IntPtr module_info)
         {
-              return Module1.cvRegisterModule((CvModuleInfo*)module_info.ToPointer());
+              return NativeMethods.cvRegisterModule((CvModuleInfo*)module_info.ToPointer());
         }
 
 
@@ -747,7 +747,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static int UseOptimized(int on_off)
         {
-             return Module1.cvUseOptimized(on_off);
+             return NativeMethods.cvUseOptimized(on_off);
         }
 
 
@@ -758,7 +758,7 @@ namespace Zennotia.ManagedCv
         {
              // version and loaded_addon_plugins receive string pointers, so each must address
              // storage for one pointer. The strings themselves stay owned by the native library.
-             Module1.cvGetModuleInfo((sbyte*)module_name.ToPointer(), (sbyte**)version.ToPointer(), (sbyte**)loaded_addon_plugins.ToPointer());
+             NativeMethods.cvGetModuleInfo((sbyte*)module_name.ToPointer(), (sbyte**)version.ToPointer(), (sbyte**)loaded_addon_plugins.ToPointer());
         }
 
 
@@ -767,7 +767,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ErrorCode GetErrStatus()
         {
-             return (ErrorCode)Module1.cvGetErrStatus();
+             return (ErrorCode)NativeMethods.cvGetErrStatus();
         }
 
         /// <summary>
@@ -775,7 +775,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static void SetErrStatus(ErrorCode status)
         {
-                  Module1.cvSetErrStatus((int)status);
+                  NativeMethods.cvSetErrStatus((int)status);
         }
 
 
@@ -784,7 +784,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ErrorMode GetErrMode()
         {
-            return (ErrorMode)Module1.cvGetErrMode();
+            return (ErrorMode)NativeMethods.cvGetErrMode();
         }
 
         /// <summary>
@@ -792,7 +792,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static int SetErrMode(ErrorMode mode)
         {
-                 return Module1.cvSetErrMode((int)mode);
+                 return NativeMethods.cvSetErrMode((int)mode);
         }
 
 
@@ -803,7 +803,7 @@ namespace Zennotia.ManagedCv
         {
             // Depending on the current error mode, this call may not return normally. Code after
             // it should not rely on running.
-            Module1.cvError(status, (sbyte*)func_name.ToPointer(), (sbyte*)err_msg.ToPointer(), (sbyte*)file_name.ToPointer(), line);
+            NativeMethods.cvError(status, (sbyte*)func_name.ToPointer(), (sbyte*)err_msg.ToPointer(), (sbyte*)file_name.ToPointer(), line);
         }
 
         /// <summary>
@@ -812,7 +812,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr ErrorStr(ErrorCode status)
         {
              // The string returned belongs to the native library and must not be freed.
-             return new IntPtr(Module1.cvErrorStr((int)status));
+             return new IntPtr(NativeMethods.cvErrorStr((int)status));
         }
 
         /// <summary>
@@ -822,7 +822,7 @@ namespace Zennotia.ManagedCv
         {
             // Each argument receives a value written through it, so each must address writable
             // storage of the matching type. The int return is the error status.
-            return Module1.cvGetErrInfo((sbyte**)errcode_desc.ToPointer(), (sbyte**)description.ToPointer(), (sbyte**)filename.ToPointer(), (int*)line.ToPointer());
+            return NativeMethods.cvGetErrInfo((sbyte**)errcode_desc.ToPointer(), (sbyte**)description.ToPointer(), (sbyte**)filename.ToPointer(), (int*)line.ToPointer());
         }
 
 
@@ -831,7 +831,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ErrorCode ErrorFromIppStatus(int ipp_status)
         {   
-            return (ErrorCode)Module1.cvErrorFromIppStatus(ipp_status);
+            return (ErrorCode)NativeMethods.cvErrorFromIppStatus(ipp_status);
         }
 
 
@@ -840,7 +840,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe int NulDevReport(int status, IntPtr func_name, IntPtr err_msg, IntPtr file_name, int line, IntPtr userdata)
         {
-             return Module1.cvNulDevReport(status, (sbyte*)func_name.ToPointer(), (sbyte*)err_msg.ToPointer(), (sbyte*)file_name.ToPointer(), line, userdata.ToPointer());
+             return NativeMethods.cvNulDevReport(status, (sbyte*)func_name.ToPointer(), (sbyte*)err_msg.ToPointer(), (sbyte*)file_name.ToPointer(), line, userdata.ToPointer());
         }
 
         /// <summary>
@@ -848,7 +848,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe  int StdErrReport(int status, IntPtr func_name, IntPtr err_msg, IntPtr file_name, int line, IntPtr userdata)
         {
-             return Module1.cvStdErrReport(status, (sbyte*)func_name.ToPointer(), (sbyte*)err_msg.ToPointer(), (sbyte*)file_name.ToPointer(), line, userdata.ToPointer());
+             return NativeMethods.cvStdErrReport(status, (sbyte*)func_name.ToPointer(), (sbyte*)err_msg.ToPointer(), (sbyte*)file_name.ToPointer(), line, userdata.ToPointer());
         }
 
         /// <summary>
@@ -856,7 +856,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe  int GuiBoxReport(int status, IntPtr func_name, IntPtr err_msg, IntPtr file_name, int line, IntPtr userdata)
         {
-             return Module1.cvGuiBoxReport(status, (sbyte*)func_name.ToPointer(), (sbyte*)err_msg.ToPointer(), (sbyte*)file_name.ToPointer(), line, userdata.ToPointer());
+             return NativeMethods.cvGuiBoxReport(status, (sbyte*)func_name.ToPointer(), (sbyte*)err_msg.ToPointer(), (sbyte*)file_name.ToPointer(), line, userdata.ToPointer());
         }
 
 
@@ -867,7 +867,7 @@ namespace Zennotia.ManagedCv
         {
               // Zero for every hook restores the library's default allocators. Blocks allocated
               // under a custom manager should be freed before this is called.
-              Module1.cvSetMemoryManager(null, null, null);
+              NativeMethods.cvSetMemoryManager(null, null, null);
         }
 
 
@@ -876,7 +876,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr OpenFileStorage(IntPtr filename, IntPtr memstorage, int flags)
         {
-             return new IntPtr(Module1.cvOpenFileStorage((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), flags));
+             return new IntPtr(NativeMethods.cvOpenFileStorage((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), flags));
         }
 
         /// <summary>
@@ -887,7 +887,7 @@ namespace Zennotia.ManagedCv
                   // As with the scanner release, fs must point at a variable holding the storage
                   // pointer, not the storage pointer itself. Passing the storage pointer directly
                   // hands the native side the wrong level of indirection.
-                  Module1.cvReleaseFileStorage((CvFileStorage**)fs.ToPointer());
+                  NativeMethods.cvReleaseFileStorage((CvFileStorage**)fs.ToPointer());
         }
 
 
@@ -896,7 +896,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr AttrValue(IntPtr attr, IntPtr attr_name)
         {
-             return new IntPtr(Module1.cvAttrValue((CvAttrList*)attr.ToPointer(), (sbyte*)attr_name.ToPointer()));
+             return new IntPtr(NativeMethods.cvAttrValue((CvAttrList*)attr.ToPointer(), (sbyte*)attr_name.ToPointer()));
         }
 
 
@@ -907,7 +907,7 @@ namespace Zennotia.ManagedCv
         {
             // An empty attribute list is built on every call, so there are no attributes. A null
             // type name leaves the type to be taken from the flags.
-            Module1.cvStartWriteStruct((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), struct_flags, (sbyte*)null, Module1.cvAttrList(null, null));
+            NativeMethods.cvStartWriteStruct((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), struct_flags, (sbyte*)null, NativeMethods.cvAttrList(null, null));
         }
 
         /// <summary>
@@ -915,7 +915,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void StartWriteStruct(IntPtr fs, IntPtr name, int struct_flags, IntPtr type_name)
         {
-            Module1.cvStartWriteStruct((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), struct_flags, (sbyte*)type_name.ToPointer(), Module1.cvAttrList(null, null));
+            NativeMethods.cvStartWriteStruct((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), struct_flags, (sbyte*)type_name.ToPointer(), NativeMethods.cvAttrList(null, null));
         }
 
         /// <summary>
@@ -923,7 +923,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void StartWriteStruct(IntPtr fs, IntPtr name, int struct_flags, IntPtr type_name, CvAttrList attributes)
         {
-            Module1.cvStartWriteStruct((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), struct_flags, (sbyte*)type_name.ToPointer(), attributes);
+            NativeMethods.cvStartWriteStruct((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), struct_flags, (sbyte*)type_name.ToPointer(), attributes);
         }
 
 
@@ -932,7 +932,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void EndWriteStruct(IntPtr fs)
         {
-                  Module1.cvEndWriteStruct((CvFileStorage*)fs.ToPointer());
+                  NativeMethods.cvEndWriteStruct((CvFileStorage*)fs.ToPointer());
         }
 
 
@@ -941,7 +941,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void WriteInt(IntPtr fs, IntPtr name, int value)
         {
-                  Module1.cvWriteInt((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), value);
+                  NativeMethods.cvWriteInt((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), value);
         }
 
 
@@ -950,7 +950,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void WriteReal(IntPtr fs, IntPtr name, double value)
         {
-                  Module1.cvWriteReal((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), value);
+                  NativeMethods.cvWriteReal((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), value);
         }
 
 
@@ -960,7 +960,7 @@ namespace Zennotia.ManagedCv
         public static unsafe  void WriteString(IntPtr fs, IntPtr name, IntPtr str)
         {
             // The trailing 0 writes the string unquoted unless the format itself demands quotes.
-            Module1.cvWriteString((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), (sbyte*)str.ToPointer(), 0);
+            NativeMethods.cvWriteString((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), (sbyte*)str.ToPointer(), 0);
         }
 
         /// <summary>
@@ -968,7 +968,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void WriteString(IntPtr fs, IntPtr name, IntPtr str, int quote)
         {
-                  Module1.cvWriteString((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), (sbyte*)str.ToPointer(), quote);
+                  NativeMethods.cvWriteString((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), (sbyte*)str.ToPointer(), quote);
         }
 
 
@@ -978,7 +978,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void WriteComment(IntPtr fs, IntPtr comment, int eol_comment)
         {
-                  Module1.cvWriteComment((CvFileStorage*)fs.ToPointer(), (sbyte*)comment.ToPointer(), eol_comment);
+                  NativeMethods.cvWriteComment((CvFileStorage*)fs.ToPointer(), (sbyte*)comment.ToPointer(), eol_comment);
         }
 
 
@@ -989,7 +989,7 @@ namespace Zennotia.ManagedCv
         {
              // An empty attribute list is built, so the object is written with its default
              // settings.
-             Module1.cvWrite((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), ptr.ToPointer(), Module1.cvAttrList(null, null));
+             NativeMethods.cvWrite((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), ptr.ToPointer(), NativeMethods.cvAttrList(null, null));
         }
            
         /// <summary>
@@ -997,7 +997,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Write(IntPtr fs, IntPtr name, IntPtr ptr, CvAttrList attributes)
         {
-                  Module1.cvWrite((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), ptr.ToPointer(), attributes);
+                  NativeMethods.cvWrite((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), ptr.ToPointer(), attributes);
         }
 
 
@@ -1006,7 +1006,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void StartNextStream(IntPtr fs)
         {
-             Module1.cvStartNextStream((CvFileStorage*)fs.ToPointer());
+             NativeMethods.cvStartNextStream((CvFileStorage*)fs.ToPointer());
         }
 
 
@@ -1017,7 +1017,7 @@ namespace Zennotia.ManagedCv
         {
              // dt is a text format string describing the element types. len counts elements, not
              // bytes.
-             Module1.cvWriteRawData((CvFileStorage*)fs.ToPointer(), src.ToPointer(), len, (sbyte*)dt.ToPointer());
+             NativeMethods.cvWriteRawData((CvFileStorage*)fs.ToPointer(), src.ToPointer(), len, (sbyte*)dt.ToPointer());
         }
 
 
@@ -1028,7 +1028,7 @@ namespace Zennotia.ManagedCv
         {
             // A length of -1 makes the native side measure the name as a null-terminated string.
             // The 0 means a missing key is not created, so the result can be zero.
-            return new IntPtr(Module1.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), -1, 0));
+            return new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), -1, 0));
         }
 
         /// <summary>
@@ -1036,7 +1036,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe  IntPtr GetHashedKey(IntPtr fs, IntPtr name, int len)
         {
-            return new IntPtr(Module1.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), len, 0));
+            return new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), len, 0));
         }
 
         /// <summary>
@@ -1044,7 +1044,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe  IntPtr GetHashedKey(IntPtr fs, IntPtr name, int len, int create_missing)
         {
-            return new IntPtr(Module1.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), len, create_missing));
+            return new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), len, create_missing));
         }
 
 
@@ -1054,7 +1054,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr GetRootFileNode(IntPtr fs)
         {
              // Stream 0 is the first top-level stream of the storage.
-             return new IntPtr(Module1.cvGetRootFileNode((CvFileStorage*)fs.ToPointer(), 0));
+             return new IntPtr(NativeMethods.cvGetRootFileNode((CvFileStorage*)fs.ToPointer(), 0));
         }
 
         /// <summary>
@@ -1062,7 +1062,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe  IntPtr GetRootFileNode(IntPtr fs, int stream_index)
         {
-             return new IntPtr(Module1.cvGetRootFileNode((CvFileStorage*)fs.ToPointer(), stream_index));
+             return new IntPtr(NativeMethods.cvGetRootFileNode((CvFileStorage*)fs.ToPointer(), stream_index));
         }
 
 
@@ -1073,7 +1073,7 @@ namespace Zennotia.ManagedCv
         {
               // The 0 means a missing node is not created, so a zero IntPtr comes back when the
               // key is absent.
-              return new IntPtr(Module1.cvGetFileNode((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (CvStringHashNode*)key.ToPointer(),0));
+              return new IntPtr(NativeMethods.cvGetFileNode((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (CvStringHashNode*)key.ToPointer(),0));
         }
 
         /// <summary>
@@ -1081,7 +1081,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe  IntPtr GetFileNode(IntPtr fs, IntPtr map, IntPtr key, int create_missing)
         {
-              return new IntPtr(Module1.cvGetFileNode((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (CvStringHashNode*)key.ToPointer(), create_missing));
+              return new IntPtr(NativeMethods.cvGetFileNode((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (CvStringHashNode*)key.ToPointer(), create_missing));
         }
 
 
@@ -1090,7 +1090,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe  IntPtr GetFileNodeByName(IntPtr fs, IntPtr map, IntPtr name)
         {
-              return new IntPtr(Module1.cvGetFileNodeByName((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (sbyte*)name.ToPointer()));
+              return new IntPtr(NativeMethods.cvGetFileNodeByName((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (sbyte*)name.ToPointer()));
         }
 
 
@@ -1101,7 +1101,7 @@ namespace Zennotia.ManagedCv
         {
               // Passing 0 for the attribute output means no attribute list is returned. The
               // decoded object is then owned by the caller.
-              return new IntPtr(Module1.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), null));
+              return new IntPtr(NativeMethods.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), null));
         }
     }
 }

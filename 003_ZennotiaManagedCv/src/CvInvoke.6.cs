@@ -16,8 +16,8 @@ namespace Zennotia.ManagedCv
         public static unsafe Int32 FindContours(IntPtr image, IntPtr storage, IntPtr first_contour, Int32 header_size)
         {
             Int32 returnValue;
-            CvPoint offset = Module1.cvPoint(0, 0);
-            returnValue = Module1.cvFindContours(image.ToPointer(), (CvMemStorage*)(storage.ToPointer()), (CvSeq**)(first_contour.ToPointer()), header_size, (Int32)ContourRetrMode.List, (Int32)ContourApproxMethod.ApproxSimple, offset);
+            CvPoint offset = NativeMethods.cvPoint(0, 0);
+            returnValue = NativeMethods.cvFindContours(image.ToPointer(), (CvMemStorage*)(storage.ToPointer()), (CvSeq**)(first_contour.ToPointer()), header_size, (Int32)ContourRetrMode.List, (Int32)ContourApproxMethod.ApproxSimple, offset);
             return returnValue;
         }
 
@@ -28,8 +28,8 @@ namespace Zennotia.ManagedCv
         public static unsafe Int32 FindContours(IntPtr image, IntPtr storage, IntPtr first_contour, Int32 header_size, ContourRetrMode mode)
         {
             Int32 returnValue;
-            CvPoint offset = Module1.cvPoint(0, 0);
-            returnValue = Module1.cvFindContours(image.ToPointer(), (CvMemStorage*)(storage.ToPointer()), (CvSeq**)(first_contour.ToPointer()), header_size, (Int32)mode, (Int32)ContourApproxMethod.ApproxSimple, offset);
+            CvPoint offset = NativeMethods.cvPoint(0, 0);
+            returnValue = NativeMethods.cvFindContours(image.ToPointer(), (CvMemStorage*)(storage.ToPointer()), (CvSeq**)(first_contour.ToPointer()), header_size, (Int32)mode, (Int32)ContourApproxMethod.ApproxSimple, offset);
             return returnValue;
         }
 
@@ -40,8 +40,8 @@ namespace Zennotia.ManagedCv
         public static unsafe Int32 FindContours(IntPtr image, IntPtr storage, IntPtr first_contour, Int32 header_size, ContourRetrMode mode, ContourApproxMethod method)
         {
             Int32 returnValue;
-            CvPoint offset = Module1.cvPoint(0, 0);
-            returnValue = Module1.cvFindContours(image.ToPointer(), (CvMemStorage*)(storage.ToPointer()), (CvSeq**)(first_contour.ToPointer()), header_size, (Int32)mode, (Int32)method, offset);
+            CvPoint offset = NativeMethods.cvPoint(0, 0);
+            returnValue = NativeMethods.cvFindContours(image.ToPointer(), (CvMemStorage*)(storage.ToPointer()), (CvSeq**)(first_contour.ToPointer()), header_size, (Int32)mode, (Int32)method, offset);
             return returnValue;
         }
 
@@ -55,8 +55,8 @@ namespace Zennotia.ManagedCv
         {
             IntPtr returnValue;
             _CvContourScanner* result;
-            CvPoint offset = Module1.cvPoint(0, 0);
-            result = Module1.cvStartFindContours(image.ToPointer(), (CvMemStorage*)(storage.ToPointer()), sizeof(CvContour), (Int32)ContourRetrMode.List, (Int32)ContourApproxMethod.ApproxSimple, offset);
+            CvPoint offset = NativeMethods.cvPoint(0, 0);
+            result = NativeMethods.cvStartFindContours(image.ToPointer(), (CvMemStorage*)(storage.ToPointer()), sizeof(CvContour), (Int32)ContourRetrMode.List, (Int32)ContourApproxMethod.ApproxSimple, offset);
             returnValue = (IntPtr)((void*)result);
             return returnValue;
         }
@@ -69,8 +69,8 @@ namespace Zennotia.ManagedCv
         {
             IntPtr returnValue;
             _CvContourScanner* result;
-            CvPoint offset = Module1.cvPoint(0, 0);
-            result = Module1.cvStartFindContours(image.ToPointer(), (CvMemStorage*)(storage.ToPointer()), header_size, (Int32)ContourRetrMode.List, (Int32)ContourApproxMethod.ApproxSimple, offset);
+            CvPoint offset = NativeMethods.cvPoint(0, 0);
+            result = NativeMethods.cvStartFindContours(image.ToPointer(), (CvMemStorage*)(storage.ToPointer()), header_size, (Int32)ContourRetrMode.List, (Int32)ContourApproxMethod.ApproxSimple, offset);
             returnValue = (IntPtr)((void*)result);
             return returnValue;
         }
@@ -83,8 +83,8 @@ namespace Zennotia.ManagedCv
         {
             IntPtr returnValue;
             _CvContourScanner* result;
-            CvPoint offset = Module1.cvPoint(0, 0);
-            result = Module1.cvStartFindContours(image.ToPointer(), (CvMemStorage*)(storage.ToPointer()), header_size, (Int32)mode, (Int32)ContourApproxMethod.ApproxSimple, offset);
+            CvPoint offset = NativeMethods.cvPoint(0, 0);
+            result = NativeMethods.cvStartFindContours(image.ToPointer(), (CvMemStorage*)(storage.ToPointer()), header_size, (Int32)mode, (Int32)ContourApproxMethod.ApproxSimple, offset);
             returnValue = (IntPtr)((void*)result);
             return returnValue;
         }
@@ -97,8 +97,8 @@ namespace Zennotia.ManagedCv
         {
             IntPtr returnValue;
             _CvContourScanner* result;
-            CvPoint offset = Module1.cvPoint(0, 0);
-            result = Module1.cvStartFindContours(image.ToPointer(), (CvMemStorage*)(storage.ToPointer()), header_size, (Int32)mode, (Int32)method, offset);
+            CvPoint offset = NativeMethods.cvPoint(0, 0);
+            result = NativeMethods.cvStartFindContours(image.ToPointer(), (CvMemStorage*)(storage.ToPointer()), header_size, (Int32)mode, (Int32)method, offset);
             returnValue = (IntPtr)((void*)result);
             return returnValue;
         }
@@ -110,7 +110,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr FindNextContour(IntPtr scanner)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvFindNextContour((_CvContourScanner*)(scanner.ToPointer())));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvFindNextContour((_CvContourScanner*)(scanner.ToPointer())));
             returnValue = result;
             return returnValue;
         }
@@ -121,7 +121,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void SubstituteContour(IntPtr scanner, IntPtr new_contour)
         {
-            Module1.cvSubstituteContour((_CvContourScanner*)(scanner.ToPointer()), (CvSeq*)(new_contour.ToPointer()));
+            NativeMethods.cvSubstituteContour((_CvContourScanner*)(scanner.ToPointer()), (CvSeq*)(new_contour.ToPointer()));
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr EndFindContours(IntPtr scanner)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvEndFindContours((_CvContourScanner**)(scanner.ToPointer())));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvEndFindContours((_CvContourScanner**)(scanner.ToPointer())));
             returnValue = result;
             return returnValue;
         }
@@ -145,7 +145,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr ApproxChains(IntPtr src_seq, IntPtr storage)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)ContourApproxMethod.ApproxSimple, 0.00000, 0, 0));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)ContourApproxMethod.ApproxSimple, 0.00000, 0, 0));
             returnValue = result;
             return returnValue;
         }
@@ -153,7 +153,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr ApproxChains(IntPtr src_seq, IntPtr storage, ContourApproxMethod method)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, 0.00000, 0, 0));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, 0.00000, 0, 0));
             returnValue = result;
             return returnValue;
         }
@@ -161,7 +161,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr ApproxChains(IntPtr src_seq, IntPtr storage, ContourApproxMethod method, Double parameter)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, 0, 0));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, 0, 0));
             returnValue = result;
             return returnValue;
         }
@@ -169,7 +169,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr ApproxChains(IntPtr src_seq, IntPtr storage, ContourApproxMethod method, Double parameter, Int32 minimal_perimeter)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, minimal_perimeter, 0));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, minimal_perimeter, 0));
             returnValue = result;
             return returnValue;
         }
@@ -181,7 +181,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr ApproxChains(IntPtr src_seq, IntPtr storage, ContourApproxMethod method, Double parameter, Int32 minimal_perimeter, [MarshalAs(UnmanagedType.U1)] Boolean recursive)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, minimal_perimeter, recursive ? 1 : 0));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, minimal_perimeter, recursive ? 1 : 0));
             returnValue = result;
             return returnValue;
         }
@@ -192,7 +192,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void StartReadChainPoints(IntPtr chain, IntPtr reader)
         {
-            Module1.cvStartReadChainPoints((CvChain*)(chain.ToPointer()), (CvChainPtReader*)(reader.ToPointer()));
+            NativeMethods.cvStartReadChainPoints((CvChain*)(chain.ToPointer()), (CvChainPtReader*)(reader.ToPointer()));
         }
 
         /// <summary>
@@ -202,13 +202,13 @@ namespace Zennotia.ManagedCv
         public static unsafe Int32 EstimateRigidTransform(IntPtr A, IntPtr B, IntPtr M, [MarshalAs(UnmanagedType.U1)] Boolean full_affine)
         {
             Int32 returnValue;
-            returnValue = Module1.cvEstimateRigidTransform(A.ToPointer(), B.ToPointer(), (CvMat*)(M.ToPointer()), full_affine ? 1 : 0);
+            returnValue = NativeMethods.cvEstimateRigidTransform(A.ToPointer(), B.ToPointer(), (CvMat*)(M.ToPointer()), full_affine ? 1 : 0);
             return returnValue;
         }
 
         public static unsafe void UpdateMotionHistory(IntPtr silhouette, IntPtr mhi, Double timestamp, Double duration)
         {
-            Module1.cvUpdateMotionHistory(silhouette.ToPointer(), mhi.ToPointer(), timestamp, duration);
+            NativeMethods.cvUpdateMotionHistory(silhouette.ToPointer(), mhi.ToPointer(), timestamp, duration);
         }
 
         /// <summary>
@@ -216,12 +216,12 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void CalcMotionGradient(IntPtr mhi, IntPtr mask, IntPtr orientation, Double delta1, Double delta2)
         {
-            Module1.cvCalcMotionGradient(mhi.ToPointer(), mask.ToPointer(), orientation.ToPointer(), delta1, delta2, (Int32)ApertureSize.Size3x3);
+            NativeMethods.cvCalcMotionGradient(mhi.ToPointer(), mask.ToPointer(), orientation.ToPointer(), delta1, delta2, (Int32)ApertureSize.Size3x3);
         }
 
         public static unsafe void CalcMotionGradient(IntPtr mhi, IntPtr mask, IntPtr orientation, Double delta1, Double delta2, ApertureSize aperture_size)
         {
-            Module1.cvCalcMotionGradient(mhi.ToPointer(), mask.ToPointer(), orientation.ToPointer(), delta1, delta2, (Int32)aperture_size);
+            NativeMethods.cvCalcMotionGradient(mhi.ToPointer(), mask.ToPointer(), orientation.ToPointer(), delta1, delta2, (Int32)aperture_size);
         }
 
         /// <summary>
@@ -231,7 +231,7 @@ namespace Zennotia.ManagedCv
         public static unsafe Double CalcGlobalOrientation(IntPtr orientation, IntPtr mask, IntPtr mhi, Double timestamp, Double duration)
         {
             Double returnValue;
-            returnValue = Module1.cvCalcGlobalOrientation(orientation.ToPointer(), mask.ToPointer(), mhi.ToPointer(), timestamp, duration);
+            returnValue = NativeMethods.cvCalcGlobalOrientation(orientation.ToPointer(), mask.ToPointer(), mhi.ToPointer(), timestamp, duration);
             return returnValue;
         }
 
@@ -241,7 +241,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr SegmentMotion(IntPtr mhi, IntPtr seg_mask, IntPtr storage, Double timestamp, Double seg_thresh)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvSegmentMotion(mhi.ToPointer(), seg_mask.ToPointer(), (CvMemStorage*)(storage.ToPointer()), timestamp, seg_thresh));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvSegmentMotion(mhi.ToPointer(), seg_mask.ToPointer(), (CvMemStorage*)(storage.ToPointer()), timestamp, seg_thresh));
             returnValue = result;
             return returnValue;
         }
@@ -252,7 +252,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Acc(IntPtr image, IntPtr sum)
         {
-            Module1.cvAcc(image.ToPointer(), sum.ToPointer(), null);
+            NativeMethods.cvAcc(image.ToPointer(), sum.ToPointer(), null);
         }
 
         /// <summary>
@@ -261,7 +261,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Acc(IntPtr image, IntPtr sum, IntPtr mask)
         {
-            Module1.cvAcc(image.ToPointer(), sum.ToPointer(), mask.ToPointer());
+            NativeMethods.cvAcc(image.ToPointer(), sum.ToPointer(), mask.ToPointer());
         }
 
         /// <summary>
@@ -269,12 +269,12 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void SquareAcc(IntPtr image, IntPtr sqsum)
         {
-            Module1.cvSquareAcc(image.ToPointer(), sqsum.ToPointer(), null);
+            NativeMethods.cvSquareAcc(image.ToPointer(), sqsum.ToPointer(), null);
         }
 
         public static unsafe void SquareAcc(IntPtr image, IntPtr sqsum, IntPtr mask)
         {
-            Module1.cvSquareAcc(image.ToPointer(), sqsum.ToPointer(), mask.ToPointer());
+            NativeMethods.cvSquareAcc(image.ToPointer(), sqsum.ToPointer(), mask.ToPointer());
         }
 
         /// <summary>
@@ -282,12 +282,12 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void MultiplyAcc(IntPtr image1, IntPtr image2, IntPtr acc)
         {
-            Module1.cvMultiplyAcc(image1.ToPointer(), image2.ToPointer(), acc.ToPointer(), null);
+            NativeMethods.cvMultiplyAcc(image1.ToPointer(), image2.ToPointer(), acc.ToPointer(), null);
         }
 
         public static unsafe void MultiplyAcc(IntPtr image1, IntPtr image2, IntPtr acc, IntPtr mask)
         {
-            Module1.cvMultiplyAcc(image1.ToPointer(), image2.ToPointer(), acc.ToPointer(), mask.ToPointer());
+            NativeMethods.cvMultiplyAcc(image1.ToPointer(), image2.ToPointer(), acc.ToPointer(), mask.ToPointer());
         }
 
         /// <summary>
@@ -295,12 +295,12 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void RunningAvg(IntPtr image, IntPtr acc, Double alpha)
         {
-            Module1.cvRunningAvg(image.ToPointer(), acc.ToPointer(), alpha, null);
+            NativeMethods.cvRunningAvg(image.ToPointer(), acc.ToPointer(), alpha, null);
         }
 
         public static unsafe void RunningAvg(IntPtr image, IntPtr acc, Double alpha, IntPtr mask)
         {
-            Module1.cvRunningAvg(image.ToPointer(), acc.ToPointer(), alpha, mask.ToPointer());
+            NativeMethods.cvRunningAvg(image.ToPointer(), acc.ToPointer(), alpha, mask.ToPointer());
         }
 
         /// <summary>
@@ -310,7 +310,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr CreateConDensation(Int32 dynam_params, Int32 measure_params, Int32 sample_count)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvCreateConDensation(dynam_params, measure_params, sample_count));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvCreateConDensation(dynam_params, measure_params, sample_count));
             returnValue = result;
             return returnValue;
         }
@@ -321,12 +321,12 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void ReleaseConDensation(IntPtr condens)
         {
-            Module1.cvReleaseConDensation((CvConDensation**)(condens.ToPointer()));
+            NativeMethods.cvReleaseConDensation((CvConDensation**)(condens.ToPointer()));
         }
 
         public static unsafe void ConDensUpdateByTime(IntPtr condens)
         {
-            Module1.cvConDensUpdateByTime((CvConDensation*)(condens.ToPointer()));
+            NativeMethods.cvConDensUpdateByTime((CvConDensation*)(condens.ToPointer()));
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void ConDensInitSampleSet(IntPtr condens, IntPtr lower_bound, IntPtr upper_bound)
         {
-            Module1.cvConDensInitSampleSet((CvConDensation*)(condens.ToPointer()), (CvMat*)(lower_bound.ToPointer()), (CvMat*)(upper_bound.ToPointer()));
+            NativeMethods.cvConDensInitSampleSet((CvConDensation*)(condens.ToPointer()), (CvMat*)(lower_bound.ToPointer()), (CvMat*)(upper_bound.ToPointer()));
         }
 
         /// <summary>
@@ -343,7 +343,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr CreateKalman(Int32 dynam_params, Int32 measure_params)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvCreateKalman(dynam_params, measure_params, 0));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvCreateKalman(dynam_params, measure_params, 0));
             returnValue = result;
             return returnValue;
         }
@@ -351,7 +351,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr CreateKalman(Int32 dynam_params, Int32 measure_params, Int32 control_params)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvCreateKalman(dynam_params, measure_params, control_params));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvCreateKalman(dynam_params, measure_params, control_params));
             returnValue = result;
             return returnValue;
         }
@@ -363,7 +363,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void ReleaseKalman(IntPtr kalman)
         {
-            Module1.cvReleaseKalman((CvKalman**)(kalman.ToPointer()));
+            NativeMethods.cvReleaseKalman((CvKalman**)(kalman.ToPointer()));
         }
 
         /// <summary>
@@ -374,7 +374,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr KalmanPredict(IntPtr kalman)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvKalmanPredict((CvKalman*)(kalman.ToPointer()), null));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvKalmanPredict((CvKalman*)(kalman.ToPointer()), null));
             returnValue = result;
             return returnValue;
         }
@@ -382,7 +382,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr KalmanPredict(IntPtr kalman, IntPtr control)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvKalmanPredict((CvKalman*)(kalman.ToPointer()), (CvMat*)(control.ToPointer())));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvKalmanPredict((CvKalman*)(kalman.ToPointer()), (CvMat*)(control.ToPointer())));
             returnValue = result;
             return returnValue;
         }
@@ -393,7 +393,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr KalmanCorrect(IntPtr kalman, IntPtr measurement)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvKalmanCorrect((CvKalman*)(kalman.ToPointer()), (CvMat*)(measurement.ToPointer())));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvKalmanCorrect((CvKalman*)(kalman.ToPointer()), (CvMat*)(measurement.ToPointer())));
             returnValue = result;
             return returnValue;
         }
@@ -405,19 +405,19 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr CreateSubdiv2D(Int32 subdiv_type, Int32 header_size, Int32 vtx_size, Int32 quadedge_size, IntPtr storage)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvCreateSubdiv2D(subdiv_type, header_size, vtx_size, quadedge_size, (CvMemStorage*)(storage.ToPointer())));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvCreateSubdiv2D(subdiv_type, header_size, vtx_size, quadedge_size, (CvMemStorage*)(storage.ToPointer())));
             returnValue = result;
             return returnValue;
         }
 
         public static unsafe void CalcSubdivVoronoi2D(IntPtr subdiv)
         {
-            Module1.cvCalcSubdivVoronoi2D((CvSubdiv2D*)(subdiv.ToPointer()));
+            NativeMethods.cvCalcSubdivVoronoi2D((CvSubdiv2D*)(subdiv.ToPointer()));
         }
 
         public static unsafe void ClearSubdivVoronoi2D(IntPtr subdiv)
         {
-            Module1.cvClearSubdivVoronoi2D((CvSubdiv2D*)(subdiv.ToPointer()));
+            NativeMethods.cvClearSubdivVoronoi2D((CvSubdiv2D*)(subdiv.ToPointer()));
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr ApproxPoly(IntPtr src_seq, Int32 header_size, IntPtr storage, PolyAproxMethod method, Double parameter)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvApproxPoly(src_seq.ToPointer(), header_size, (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, 0));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvApproxPoly(src_seq.ToPointer(), header_size, (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, 0));
             returnValue = result;
             return returnValue;
         }
@@ -434,7 +434,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr ApproxPoly(IntPtr src_seq, Int32 header_size, IntPtr storage, PolyAproxMethod method, Double parameter, Int32 parameter2)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvApproxPoly(src_seq.ToPointer(), header_size, (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, parameter2));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvApproxPoly(src_seq.ToPointer(), header_size, (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, parameter2));
             returnValue = result;
             return returnValue;
         }
@@ -446,7 +446,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr FindDominantPoints(IntPtr contour, IntPtr storage)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)FindDominantMethod.IPAN, 0.00000, 0.00000, 0.00000, 0.00000));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)FindDominantMethod.IPAN, 0.00000, 0.00000, 0.00000, 0.00000));
             returnValue = result;
             return returnValue;
         }
@@ -454,7 +454,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr FindDominantPoints(IntPtr contour, IntPtr storage, FindDominantMethod method)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, 0.00000, 0.00000, 0.00000, 0.00000));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, 0.00000, 0.00000, 0.00000, 0.00000));
             returnValue = result;
             return returnValue;
         }
@@ -462,7 +462,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr FindDominantPoints(IntPtr contour, IntPtr storage, FindDominantMethod method, Double parameter1)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter1, 0.00000, 0.00000, 0.00000));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter1, 0.00000, 0.00000, 0.00000));
             returnValue = result;
             return returnValue;
         }
@@ -470,7 +470,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr FindDominantPoints(IntPtr contour, IntPtr storage, FindDominantMethod method, Double parameter1, Double parameter2)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter1, parameter2, 0.00000, 0.00000));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter1, parameter2, 0.00000, 0.00000));
             returnValue = result;
             return returnValue;
         }
@@ -478,7 +478,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr FindDominantPoints(IntPtr contour, IntPtr storage, FindDominantMethod method, Double parameter1, Double parameter2, Double parameter3)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter1, parameter2, parameter3, 0.00000));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter1, parameter2, parameter3, 0.00000));
             returnValue = result;
             return returnValue;
         }
@@ -486,7 +486,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr FindDominantPoints(IntPtr contour, IntPtr storage, FindDominantMethod method, Double parameter1, Double parameter2, Double parameter3, Double parameter4)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter1, parameter2, parameter3, parameter4));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter1, parameter2, parameter3, parameter4));
             returnValue = result;
             return returnValue;
         }
@@ -499,8 +499,8 @@ namespace Zennotia.ManagedCv
         public static unsafe Double ArcLength(IntPtr curve)
         {
             Double returnValue;
-            CvSlice slice = Module1.cvSlice(0, 1073741823);
-            returnValue = Module1.cvArcLength(curve.ToPointer(), slice, -1);
+            CvSlice slice = NativeMethods.cvSlice(0, 1073741823);
+            returnValue = NativeMethods.cvArcLength(curve.ToPointer(), slice, -1);
             return returnValue;
         }
 
@@ -511,8 +511,8 @@ namespace Zennotia.ManagedCv
         public static unsafe Double ContourPerimeter(IntPtr curve)
         {
             Double returnValue;
-            CvSlice slice = Module1.cvSlice(0, 1073741823);
-            returnValue = Module1.cvArcLength(curve.ToPointer(), slice, 1);
+            CvSlice slice = NativeMethods.cvSlice(0, 1073741823);
+            returnValue = NativeMethods.cvArcLength(curve.ToPointer(), slice, 1);
             return returnValue;
         }
 
@@ -522,8 +522,8 @@ namespace Zennotia.ManagedCv
         public static unsafe Double ContourArea(IntPtr contour)
         {
             Double returnValue;
-            CvSlice slice = Module1.cvSlice(0, 1073741823);
-            returnValue = Module1.cvContourArea(contour.ToPointer(), slice);
+            CvSlice slice = NativeMethods.cvSlice(0, 1073741823);
+            returnValue = NativeMethods.cvContourArea(contour.ToPointer(), slice);
             return returnValue;
         }
 
@@ -534,7 +534,7 @@ namespace Zennotia.ManagedCv
         public static unsafe Int32 MinEnclosingCircle(IntPtr points, IntPtr center, IntPtr radius)
         {
             Int32 returnValue;
-            returnValue = Module1.cvMinEnclosingCircle(points.ToPointer(), (CvPoint2D32f*)(center.ToPointer()), (Single*)(radius.ToPointer()));
+            returnValue = NativeMethods.cvMinEnclosingCircle(points.ToPointer(), (CvPoint2D32f*)(center.ToPointer()), (Single*)(radius.ToPointer()));
             return returnValue;
         }
 
@@ -544,21 +544,21 @@ namespace Zennotia.ManagedCv
         public static unsafe Double MatchShapes(IntPtr object1, IntPtr object2, ContourMatchMethod method)
         {
             Double returnValue;
-            returnValue = Module1.cvMatchShapes(object1.ToPointer(), object2.ToPointer(), (Int32)method, 0.00000);
+            returnValue = NativeMethods.cvMatchShapes(object1.ToPointer(), object2.ToPointer(), (Int32)method, 0.00000);
             return returnValue;
         }
 
         public static unsafe Double MatchShapes(IntPtr object1, IntPtr object2, ContourMatchMethod method, Double parameter)
         {
             Double returnValue;
-            returnValue = Module1.cvMatchShapes(object1.ToPointer(), object2.ToPointer(), (Int32)method, parameter);
+            returnValue = NativeMethods.cvMatchShapes(object1.ToPointer(), object2.ToPointer(), (Int32)method, parameter);
             return returnValue;
         }
 
         public static unsafe IntPtr CreateContourTree(IntPtr contour, IntPtr storage, Double threshold)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvCreateContourTree((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), threshold));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvCreateContourTree((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), threshold));
             returnValue = result;
             return returnValue;
         }
@@ -570,13 +570,13 @@ namespace Zennotia.ManagedCv
         public static unsafe Double MatchContourTrees(IntPtr tree1, IntPtr tree2, ContourTreeMatchMethod method, Double threshold)
         {
             Double returnValue;
-            returnValue = Module1.cvMatchContourTrees((CvContourTree*)(tree1.ToPointer()), (CvContourTree*)(tree2.ToPointer()), (Int32)method, threshold);
+            returnValue = NativeMethods.cvMatchContourTrees((CvContourTree*)(tree1.ToPointer()), (CvContourTree*)(tree2.ToPointer()), (Int32)method, threshold);
             return returnValue;
         }
 
         public static unsafe void CalcPGH(IntPtr contour, IntPtr hist)
         {
-            Module1.cvCalcPGH((CvSeq*)(contour.ToPointer()), (CvHistogram*)(hist.ToPointer()));
+            NativeMethods.cvCalcPGH((CvSeq*)(contour.ToPointer()), (CvHistogram*)(hist.ToPointer()));
         }
 
         /// <summary>
@@ -586,7 +586,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr ConvexHull2(IntPtr input)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvConvexHull2(input.ToPointer(), null, (Int32)OrientationType.Clockwise, 0));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvConvexHull2(input.ToPointer(), null, (Int32)OrientationType.Clockwise, 0));
             returnValue = result;
             return returnValue;
         }
@@ -594,7 +594,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr ConvexHull2(IntPtr input, IntPtr hull_storage)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvConvexHull2(input.ToPointer(), hull_storage.ToPointer(), (Int32)OrientationType.Clockwise, 0));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvConvexHull2(input.ToPointer(), hull_storage.ToPointer(), (Int32)OrientationType.Clockwise, 0));
             returnValue = result;
             return returnValue;
         }
@@ -602,7 +602,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr ConvexHull2(IntPtr input, IntPtr hull_storage, OrientationType orientation)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvConvexHull2(input.ToPointer(), hull_storage.ToPointer(), (Int32)orientation, 0));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvConvexHull2(input.ToPointer(), hull_storage.ToPointer(), (Int32)orientation, 0));
             returnValue = result;
             return returnValue;
         }
@@ -613,7 +613,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr ConvexHull2(IntPtr input, IntPtr hull_storage, OrientationType orientation, [MarshalAs(UnmanagedType.U1)] Boolean return_points)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvConvexHull2(input.ToPointer(), hull_storage.ToPointer(), (Int32)orientation, return_points ? 1 : 0));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvConvexHull2(input.ToPointer(), hull_storage.ToPointer(), (Int32)orientation, return_points ? 1 : 0));
             returnValue = result;
             return returnValue;
         }
@@ -621,7 +621,7 @@ namespace Zennotia.ManagedCv
         public static unsafe Int32 CheckContourConvexity(IntPtr contour)
         {
             Int32 returnValue;
-            returnValue = Module1.cvCheckContourConvexity(contour.ToPointer());
+            returnValue = NativeMethods.cvCheckContourConvexity(contour.ToPointer());
             return returnValue;
         }
 
@@ -631,7 +631,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr ConvexityDefects(IntPtr contour, IntPtr convexhull)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvConvexityDefects(contour.ToPointer(), convexhull.ToPointer(), null));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvConvexityDefects(contour.ToPointer(), convexhull.ToPointer(), null));
             returnValue = result;
             return returnValue;
         }
@@ -639,7 +639,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr ConvexityDefects(IntPtr contour, IntPtr convexhull, IntPtr storage)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvConvexityDefects(contour.ToPointer(), convexhull.ToPointer(), (CvMemStorage*)(storage.ToPointer())));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvConvexityDefects(contour.ToPointer(), convexhull.ToPointer(), (CvMemStorage*)(storage.ToPointer())));
             returnValue = result;
             return returnValue;
         }
@@ -652,7 +652,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr PointSeqFromMat(SeqFlag seq_kind, IntPtr mat, IntPtr contour_header, IntPtr block)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvPointSeqFromMat((Int32)seq_kind, mat.ToPointer(), (CvContour*)(contour_header.ToPointer()), (CvSeqBlock*)(block.ToPointer())));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvPointSeqFromMat((Int32)seq_kind, mat.ToPointer(), (CvContour*)(contour_header.ToPointer()), (CvSeqBlock*)(block.ToPointer())));
             returnValue = result;
             return returnValue;
         }
@@ -664,7 +664,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr CreateHist(Int32 dims, IntPtr sizes, HistType type)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvCreateHist(dims, (Int32*)(sizes.ToPointer()), (Int32)type, null, 1));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvCreateHist(dims, (Int32*)(sizes.ToPointer()), (Int32)type, null, 1));
             returnValue = result;
             return returnValue;
         }
@@ -672,7 +672,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr CreateHist(Int32 dims, IntPtr sizes, HistType type, IntPtr ranges)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvCreateHist(dims, (Int32*)(sizes.ToPointer()), (Int32)type, (Single**)(ranges.ToPointer()), 1));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvCreateHist(dims, (Int32*)(sizes.ToPointer()), (Int32)type, (Single**)(ranges.ToPointer()), 1));
             returnValue = result;
             return returnValue;
         }
@@ -683,7 +683,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr CreateHist(Int32 dims, IntPtr sizes, HistType type, IntPtr ranges, [MarshalAs(UnmanagedType.U1)] Boolean uniform)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvCreateHist(dims, (Int32*)(sizes.ToPointer()), (Int32)type, (Single**)(ranges.ToPointer()), uniform ? 1 : 0));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvCreateHist(dims, (Int32*)(sizes.ToPointer()), (Int32)type, (Single**)(ranges.ToPointer()), uniform ? 1 : 0));
             returnValue = result;
             return returnValue;
         }
@@ -693,12 +693,12 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void SetHistBinRanges(IntPtr hist, IntPtr ranges)
         {
-            Module1.cvSetHistBinRanges((CvHistogram*)(hist.ToPointer()), (Single**)(ranges.ToPointer()), 1);
+            NativeMethods.cvSetHistBinRanges((CvHistogram*)(hist.ToPointer()), (Single**)(ranges.ToPointer()), 1);
         }
 
         public static unsafe void SetHistBinRanges(IntPtr hist, IntPtr ranges, [MarshalAs(UnmanagedType.U1)] Boolean uniform)
         {
-            Module1.cvSetHistBinRanges((CvHistogram*)(hist.ToPointer()), (Single**)(ranges.ToPointer()), uniform ? 1 : 0);
+            NativeMethods.cvSetHistBinRanges((CvHistogram*)(hist.ToPointer()), (Single**)(ranges.ToPointer()), uniform ? 1 : 0);
         }
 
         /// <summary>
@@ -708,7 +708,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr MakeHistHeaderForArray(Int32 dims, IntPtr sizes, IntPtr hist, IntPtr data)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvMakeHistHeaderForArray(dims, (Int32*)(sizes.ToPointer()), (CvHistogram*)(hist.ToPointer()), (Single*)(data.ToPointer()), null, 1));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvMakeHistHeaderForArray(dims, (Int32*)(sizes.ToPointer()), (CvHistogram*)(hist.ToPointer()), (Single*)(data.ToPointer()), null, 1));
             returnValue = result;
             return returnValue;
         }
@@ -716,7 +716,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr MakeHistHeaderForArray(Int32 dims, IntPtr sizes, IntPtr hist, IntPtr data, IntPtr ranges)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvMakeHistHeaderForArray(dims, (Int32*)(sizes.ToPointer()), (CvHistogram*)(hist.ToPointer()), (Single*)(data.ToPointer()), (Single**)(ranges.ToPointer()), 1));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvMakeHistHeaderForArray(dims, (Int32*)(sizes.ToPointer()), (CvHistogram*)(hist.ToPointer()), (Single*)(data.ToPointer()), (Single**)(ranges.ToPointer()), 1));
             returnValue = result;
             return returnValue;
         }
@@ -724,7 +724,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr MakeHistHeaderForArray(Int32 dims, IntPtr sizes, IntPtr hist, IntPtr data, IntPtr ranges, [MarshalAs(UnmanagedType.U1)] Boolean uniform)
         {
             IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)Module1.cvMakeHistHeaderForArray(dims, (Int32*)(sizes.ToPointer()), (CvHistogram*)(hist.ToPointer()), (Single*)(data.ToPointer()), (Single**)(ranges.ToPointer()), uniform ? 1 : 0));
+            IntPtr result = (IntPtr)((void*)NativeMethods.cvMakeHistHeaderForArray(dims, (Int32*)(sizes.ToPointer()), (CvHistogram*)(hist.ToPointer()), (Single*)(data.ToPointer()), (Single**)(ranges.ToPointer()), uniform ? 1 : 0));
             returnValue = result;
             return returnValue;
         }
@@ -735,12 +735,12 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void ReleaseHist(IntPtr hist)
         {
-            Module1.cvReleaseHist((CvHistogram**)(hist.ToPointer()));
+            NativeMethods.cvReleaseHist((CvHistogram**)(hist.ToPointer()));
         }
 
         public static unsafe void ClearHist(IntPtr hist)
         {
-            Module1.cvClearHist((CvHistogram*)(hist.ToPointer()));
+            NativeMethods.cvClearHist((CvHistogram*)(hist.ToPointer()));
         }
 
         /// <summary>
@@ -749,7 +749,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void GetMinMaxHistValue(IntPtr hist, IntPtr min_value, IntPtr max_value)
         {
-            Module1.cvGetMinMaxHistValue((CvHistogram*)(hist.ToPointer()), (Single*)(min_value.ToPointer()), (Single*)(max_value.ToPointer()), null, null);
+            NativeMethods.cvGetMinMaxHistValue((CvHistogram*)(hist.ToPointer()), (Single*)(min_value.ToPointer()), (Single*)(max_value.ToPointer()), null, null);
         }
 
         /// <summary>
@@ -757,28 +757,28 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void GetMinMaxHistValue(IntPtr hist, IntPtr min_value, IntPtr max_value, IntPtr min_idx)
         {
-            Module1.cvGetMinMaxHistValue((CvHistogram*)(hist.ToPointer()), (Single*)(min_value.ToPointer()), (Single*)(max_value.ToPointer()), (Int32*)(min_idx.ToPointer()), null);
+            NativeMethods.cvGetMinMaxHistValue((CvHistogram*)(hist.ToPointer()), (Single*)(min_value.ToPointer()), (Single*)(max_value.ToPointer()), (Int32*)(min_idx.ToPointer()), null);
         }
 
         public static unsafe void GetMinMaxHistValue(IntPtr hist, IntPtr min_value, IntPtr max_value, IntPtr min_idx, IntPtr max_idx)
         {
-            Module1.cvGetMinMaxHistValue((CvHistogram*)(hist.ToPointer()), (Single*)(min_value.ToPointer()), (Single*)(max_value.ToPointer()), (Int32*)(min_idx.ToPointer()), (Int32*)(max_idx.ToPointer()));
+            NativeMethods.cvGetMinMaxHistValue((CvHistogram*)(hist.ToPointer()), (Single*)(min_value.ToPointer()), (Single*)(max_value.ToPointer()), (Int32*)(min_idx.ToPointer()), (Int32*)(max_idx.ToPointer()));
         }
 
         public static unsafe void NormalizeHist(IntPtr hist, Double factor)
         {
-            Module1.cvNormalizeHist((CvHistogram*)(hist.ToPointer()), factor);
+            NativeMethods.cvNormalizeHist((CvHistogram*)(hist.ToPointer()), factor);
         }
 
         public static unsafe void ThreshHist(IntPtr hist, Double threshold)
         {
-            Module1.cvThreshHist((CvHistogram*)(hist.ToPointer()), threshold);
+            NativeMethods.cvThreshHist((CvHistogram*)(hist.ToPointer()), threshold);
         }
 
         public static unsafe Double CompareHist(IntPtr hist1, IntPtr hist2, CompareHistMethod method)
         {
             Double returnValue;
-            returnValue = Module1.cvCompareHist((CvHistogram*)(hist1.ToPointer()), (CvHistogram*)(hist2.ToPointer()), (Int32)method);
+            returnValue = NativeMethods.cvCompareHist((CvHistogram*)(hist1.ToPointer()), (CvHistogram*)(hist2.ToPointer()), (Int32)method);
             return returnValue;
         }
 
@@ -788,7 +788,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void CopyHist(IntPtr src, IntPtr dst)
         {
-            Module1.cvCopyHist((CvHistogram*)(src.ToPointer()), (CvHistogram**)(dst.ToPointer()));
+            NativeMethods.cvCopyHist((CvHistogram*)(src.ToPointer()), (CvHistogram**)(dst.ToPointer()));
         }
 
         /// <summary>
@@ -796,7 +796,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void CalcBayesianProb(IntPtr src, Int32 number, IntPtr dst)
         {
-            Module1.cvCalcBayesianProb((CvHistogram**)(src.ToPointer()), number, (CvHistogram**)(dst.ToPointer()));
+            NativeMethods.cvCalcBayesianProb((CvHistogram**)(src.ToPointer()), number, (CvHistogram**)(dst.ToPointer()));
         }
 
         /// <summary>
@@ -805,22 +805,22 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void CalcArrHist(IntPtr arr, IntPtr hist)
         {
-            Module1.cvCalcArrHist((void**)(arr.ToPointer()), (CvHistogram*)(hist.ToPointer()), 0, null);
+            NativeMethods.cvCalcArrHist((void**)(arr.ToPointer()), (CvHistogram*)(hist.ToPointer()), 0, null);
         }
 
         public static unsafe void CalcArrHist(IntPtr arr, IntPtr hist, [MarshalAs(UnmanagedType.U1)] Boolean accumulate)
         {
-            Module1.cvCalcArrHist((void**)(arr.ToPointer()), (CvHistogram*)(hist.ToPointer()), accumulate ? 1 : 0, null);
+            NativeMethods.cvCalcArrHist((void**)(arr.ToPointer()), (CvHistogram*)(hist.ToPointer()), accumulate ? 1 : 0, null);
         }
 
         public static unsafe void CalcArrHist(IntPtr arr, IntPtr hist, [MarshalAs(UnmanagedType.U1)] Boolean accumulate, IntPtr mask)
         {
-            Module1.cvCalcArrHist((void**)(arr.ToPointer()), (CvHistogram*)(hist.ToPointer()), accumulate ? 1 : 0, mask.ToPointer());
+            NativeMethods.cvCalcArrHist((void**)(arr.ToPointer()), (CvHistogram*)(hist.ToPointer()), accumulate ? 1 : 0, mask.ToPointer());
         }
 
         public static unsafe void CalcArrBackProject(IntPtr image, IntPtr dst, IntPtr hist)
         {
-            Module1.cvCalcArrBackProject((void**)(image.ToPointer()), dst.ToPointer(), (CvHistogram*)(hist.ToPointer()));
+            NativeMethods.cvCalcArrBackProject((void**)(image.ToPointer()), dst.ToPointer(), (CvHistogram*)(hist.ToPointer()));
         }
 
         /// <summary>
@@ -829,7 +829,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void CalcBackProject(IntPtr image, IntPtr dst, IntPtr hist)
         {
-            Module1.cvCalcArrBackProject((void**)(image.ToPointer()), dst.ToPointer(), (CvHistogram*)(hist.ToPointer()));
+            NativeMethods.cvCalcArrBackProject((void**)(image.ToPointer()), dst.ToPointer(), (CvHistogram*)(hist.ToPointer()));
         }
 
         /// <summary>
@@ -837,17 +837,17 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void CalcProbDensity(IntPtr hist1, IntPtr hist2, IntPtr dst_hist)
         {
-            Module1.cvCalcProbDensity((CvHistogram*)(hist1.ToPointer()), (CvHistogram*)(hist2.ToPointer()), (CvHistogram*)(dst_hist.ToPointer()), 255.00000);
+            NativeMethods.cvCalcProbDensity((CvHistogram*)(hist1.ToPointer()), (CvHistogram*)(hist2.ToPointer()), (CvHistogram*)(dst_hist.ToPointer()), 255.00000);
         }
 
         public static unsafe void CalcProbDensity(IntPtr hist1, IntPtr hist2, IntPtr dst_hist, Double scale)
         {
-            Module1.cvCalcProbDensity((CvHistogram*)(hist1.ToPointer()), (CvHistogram*)(hist2.ToPointer()), (CvHistogram*)(dst_hist.ToPointer()), scale);
+            NativeMethods.cvCalcProbDensity((CvHistogram*)(hist1.ToPointer()), (CvHistogram*)(hist2.ToPointer()), (CvHistogram*)(dst_hist.ToPointer()), scale);
         }
 
         public static unsafe void EqualizeHist(IntPtr src, IntPtr dst)
         {
-            Module1.cvEqualizeHist(src.ToPointer(), dst.ToPointer());
+            NativeMethods.cvEqualizeHist(src.ToPointer(), dst.ToPointer());
         }
 
         /// <summary>
@@ -856,7 +856,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void CalcImageHomography(IntPtr line, IntPtr center, IntPtr intrinsic, IntPtr homography)
         {
-            Module1.cvCalcImageHomography((Single*)(line.ToPointer()), (CvPoint3D32f*)(center.ToPointer()), (Single*)(intrinsic.ToPointer()), (Single*)(homography.ToPointer()));
+            NativeMethods.cvCalcImageHomography((Single*)(line.ToPointer()), (CvPoint3D32f*)(center.ToPointer()), (Single*)(intrinsic.ToPointer()), (Single*)(homography.ToPointer()));
         }
 
         /// <summary>
@@ -865,17 +865,17 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void DistTransform(IntPtr src, IntPtr dst)
         {
-            Module1.cvDistTransform(src.ToPointer(), dst.ToPointer(), (Int32)DistanceType.L2, (Int32)DistanceTransformMask.Mask3x3, null, null);
+            NativeMethods.cvDistTransform(src.ToPointer(), dst.ToPointer(), (Int32)DistanceType.L2, (Int32)DistanceTransformMask.Mask3x3, null, null);
         }
 
         public static unsafe void DistTransform(IntPtr src, IntPtr dst, DistanceType distance_type)
         {
-            Module1.cvDistTransform(src.ToPointer(), dst.ToPointer(), (Int32)distance_type, (Int32)DistanceTransformMask.Mask3x3, null, null);
+            NativeMethods.cvDistTransform(src.ToPointer(), dst.ToPointer(), (Int32)distance_type, (Int32)DistanceTransformMask.Mask3x3, null, null);
         }
 
         public static unsafe void DistTransform(IntPtr src, IntPtr dst, DistanceType distance_type, DistanceTransformMask mask_size)
         {
-            Module1.cvDistTransform(src.ToPointer(), dst.ToPointer(), (Int32)distance_type, (Int32)mask_size, null, null);
+            NativeMethods.cvDistTransform(src.ToPointer(), dst.ToPointer(), (Int32)distance_type, (Int32)mask_size, null, null);
         }
 
         /// <summary>
@@ -883,12 +883,12 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void DistTransform(IntPtr src, IntPtr dst, DistanceType distance_type, DistanceTransformMask mask_size, IntPtr mask)
         {
-            Module1.cvDistTransform(src.ToPointer(), dst.ToPointer(), (Int32)distance_type, (Int32)mask_size, (Single*)(mask.ToPointer()), null);
+            NativeMethods.cvDistTransform(src.ToPointer(), dst.ToPointer(), (Int32)distance_type, (Int32)mask_size, (Single*)(mask.ToPointer()), null);
         }
 
         public static unsafe void DistTransform(IntPtr src, IntPtr dst, DistanceType distance_type, DistanceTransformMask mask_size, IntPtr mask, IntPtr labels)
         {
-            Module1.cvDistTransform(src.ToPointer(), dst.ToPointer(), (Int32)distance_type, (Int32)mask_size, (Single*)(mask.ToPointer()), labels.ToPointer());
+            NativeMethods.cvDistTransform(src.ToPointer(), dst.ToPointer(), (Int32)distance_type, (Int32)mask_size, (Single*)(mask.ToPointer()), labels.ToPointer());
         }
 
         /// <summary>
@@ -897,7 +897,7 @@ namespace Zennotia.ManagedCv
         public static unsafe Double Threshold(IntPtr src, IntPtr dst, Double threshold, Double max_value, ThreshTypeFlag threshold_type)
         {
             Double returnValue;
-            returnValue = Module1.cvThreshold(src.ToPointer(), dst.ToPointer(), threshold, max_value, (Int32)threshold_type);
+            returnValue = NativeMethods.cvThreshold(src.ToPointer(), dst.ToPointer(), threshold, max_value, (Int32)threshold_type);
             return returnValue;
         }
 
@@ -907,7 +907,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void AdaptiveThreshold(IntPtr src, IntPtr dst, Double max_value)
         {
-            Module1.cvAdaptiveThreshold(src.ToPointer(), dst.ToPointer(), max_value, (Int32)AdaptiveThresholdMethod.Mean, (Int32)ThreshTypeFlag.Binary, 3, 5.00000);
+            NativeMethods.cvAdaptiveThreshold(src.ToPointer(), dst.ToPointer(), max_value, (Int32)AdaptiveThresholdMethod.Mean, (Int32)ThreshTypeFlag.Binary, 3, 5.00000);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Zennotia.ManagedCv
             nint nuint;
             // Wraps the native root node address without copying; it becomes invalid once the tree
             // is released.
-            nint intPtr = new IntPtr(Module1.getRoot((CvDTree*)m_pStatModel));
+            nint intPtr = new IntPtr(NativeMethods.getRoot((CvDTree*)m_pStatModel));
             nuint = intPtr;
             return nuint;
         }
@@ -28,7 +28,7 @@ namespace Zennotia.ManagedCv
         public unsafe int get_pruned_tree_idx()
         {
             // Reads the index directly from the native tree.
-            int num = Module1.getPrunedTreeIdx((CvDTree*)m_pStatModel);
+            int num = NativeMethods.getPrunedTreeIdx((CvDTree*)m_pStatModel);
             return num;
         }
 
@@ -40,7 +40,7 @@ namespace Zennotia.ManagedCv
             nint nuint;
             // Returns the training data address the native tree holds, and the caller does not own
             // it.
-            nint intPtr = new IntPtr(Module1.getTreeTrainData((CvDTree*)m_pStatModel));
+            nint intPtr = new IntPtr(NativeMethods.getTreeTrainData((CvDTree*)m_pStatModel));
             nuint = intPtr;
             return nuint;
         }

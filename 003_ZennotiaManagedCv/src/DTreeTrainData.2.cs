@@ -7,7 +7,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         private unsafe void ReleaseTrainData()
         {
-            Module1.releaseTrainData(m_pDTreeTrainData);
+            NativeMethods.releaseTrainData(m_pDTreeTrainData);
             m_pDTreeTrainData = null;
         }
     }

@@ -16,7 +16,7 @@ namespace Zennotia.ManagedCv
         public unsafe int get_nclusters()
         {
             // Reads the cluster count directly from the native expectation maximization model.
-            int num = Module1.getNclusters((CvEM*)m_pStatModel);
+            int num = NativeMethods.getNclusters((CvEM*)m_pStatModel);
             return num;
         }
 
@@ -28,7 +28,7 @@ namespace Zennotia.ManagedCv
             nint nuint;
             // Wraps the native matrix address without copying; the pointer stays valid only while
             // this model is alive and undisposed.
-            nint intPtr = new IntPtr(Module1.getMeans((CvEM*)m_pStatModel));
+            nint intPtr = new IntPtr(NativeMethods.getMeans((CvEM*)m_pStatModel));
             nuint = intPtr;
             return nuint;
         }
@@ -41,7 +41,7 @@ namespace Zennotia.ManagedCv
             nint nuint;
             // The returned address points into memory the native model owns, so callers must not
             // free it.
-            nint intPtr = new IntPtr(Module1.getCovs((CvEM*)m_pStatModel));
+            nint intPtr = new IntPtr(NativeMethods.getCovs((CvEM*)m_pStatModel));
             nuint = intPtr;
             return nuint;
         }
@@ -53,7 +53,7 @@ namespace Zennotia.ManagedCv
         {
             nint nuint;
             // The address is only as valid as the native model behind it.
-            nint intPtr = new IntPtr(Module1.getWeights((CvEM*)m_pStatModel));
+            nint intPtr = new IntPtr(NativeMethods.getWeights((CvEM*)m_pStatModel));
             nuint = intPtr;
             return nuint;
         }
@@ -66,7 +66,7 @@ namespace Zennotia.ManagedCv
             nint nuint;
             // Returns the raw native address, which may be zero when the native side holds no
             // matrix.
-            nint intPtr = new IntPtr(Module1.getProbs((CvEM*)m_pStatModel));
+            nint intPtr = new IntPtr(NativeMethods.getProbs((CvEM*)m_pStatModel));
             nuint = intPtr;
             return nuint;
         }
@@ -77,7 +77,7 @@ namespace Zennotia.ManagedCv
         public unsafe double get_log_likelihood()
         {
             // Reads the double straight from the native model.
-            double num = Module1.getLogLikelihood((CvEM*)m_pStatModel);
+            double num = NativeMethods.getLogLikelihood((CvEM*)m_pStatModel);
             return num;
         }
         #endregion

@@ -3,7 +3,6 @@
 global using Zennotia.ManagedCv.Lite.Win32;
 global using Zennotia.ManagedCvTypes;
 global using static Zennotia.ManagedCv.Lite.Win32.NativeMethods;
-global using Module1 = Zennotia.ManagedCv.Lite.Win32.NativeMethods;
 global using CvInvokeImpl = Zennotia.ManagedCv.Lite.Win32.NativeMethods;
 global using Native = Zennotia.ManagedCv.Lite.Win32.NativeMethods;
 global using cxcore = Zennotia.ManagedCv.Lite.Win32.NativeMethods;

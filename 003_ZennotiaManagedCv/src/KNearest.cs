@@ -16,7 +16,7 @@ namespace Zennotia.ManagedCv
         {
             // Every getter casts the shared base pointer to the concrete native type; the pointer
             // must already point at a native model of that type.
-            int num = Module1.getMaxK((CvKNearest*)m_pStatModel);
+            int num = NativeMethods.getMaxK((CvKNearest*)m_pStatModel);
             return num;
         }
 
@@ -27,7 +27,7 @@ namespace Zennotia.ManagedCv
         {
             // Reads from the native model through the stored pointer, so calling this after
             // Dispose reads a released object.
-            int num = Module1.getvarCount_v8((CvKNearest*)m_pStatModel);
+            int num = NativeMethods.getvarCount_v8((CvKNearest*)m_pStatModel);
             return num;
         }
 
@@ -38,7 +38,7 @@ namespace Zennotia.ManagedCv
         {
             // The count comes straight from the native model with no managed caching, so it
             // reflects the model's state at call time.
-            int num = Module1.getSampleCount((CvKNearest*)m_pStatModel);
+            int num = NativeMethods.getSampleCount((CvKNearest*)m_pStatModel);
             return num;
         }
 
@@ -50,7 +50,7 @@ namespace Zennotia.ManagedCv
         {
             // The native result is marshalled as a one-byte boolean, matching the return attribute
             // above.
-            bool flag = Module1.isRegression((CvKNearest*)m_pStatModel);
+            bool flag = NativeMethods.isRegression((CvKNearest*)m_pStatModel);
             return flag;
         }
 #endregion

@@ -7,7 +7,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe MLData()
         {
-            m_pMlData = Module1.mlDataCreate();
+            m_pMlData = NativeMethods.mlDataCreate();
         }
 
         /// <summary>
@@ -15,7 +15,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         private unsafe void ReleaseMlData()
         {
-            Module1.mlDataRelease(m_pMlData);
+            NativeMethods.mlDataRelease(m_pMlData);
             m_pMlData = null;
         }
     }

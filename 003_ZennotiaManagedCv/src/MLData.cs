@@ -26,7 +26,7 @@ namespace Zennotia.ManagedCv
         {
             int flag;
             // The native call returns zero on success, and this method turns that zero into true.
-            if (Module1.mlDataReadCSV2(m_pMlData, (sbyte*)filename.ToPointer()) == 0)
+            if (NativeMethods.mlDataReadCSV2(m_pMlData, (sbyte*)filename.ToPointer()) == 0)
             {
                 flag = 1;
             }
@@ -45,7 +45,7 @@ namespace Zennotia.ManagedCv
             nint nuint;
             // Wraps the native matrix address without copying; it is valid only until the data
             // object is released.
-            nint intPtr = new IntPtr(Module1.mlDataGetValues2(m_pMlData));
+            nint intPtr = new IntPtr(NativeMethods.mlDataGetValues2(m_pMlData));
             nuint = intPtr;
             return nuint;
         }
@@ -56,7 +56,7 @@ namespace Zennotia.ManagedCv
         public unsafe nint get_responses()
         {
             nint nuint;
-            nint intPtr = new IntPtr(Module1.mlDataGetResponses2(m_pMlData));
+            nint intPtr = new IntPtr(NativeMethods.mlDataGetResponses2(m_pMlData));
             nuint = intPtr;
             return nuint;
         }
@@ -67,7 +67,7 @@ namespace Zennotia.ManagedCv
         public unsafe nint get_missing()
         {
             nint nuint;
-            nint intPtr = new IntPtr(Module1.mlDataGetMissing2(m_pMlData));
+            nint intPtr = new IntPtr(NativeMethods.mlDataGetMissing2(m_pMlData));
             nuint = intPtr;
             return nuint;
         }
@@ -78,7 +78,7 @@ namespace Zennotia.ManagedCv
         public unsafe void set_response_idx(int idx)
         {
             // Changes which column the native loader treats as the response.
-            Module1.mlDataSetResponseIdx2(m_pMlData, idx);
+            NativeMethods.mlDataSetResponseIdx2(m_pMlData, idx);
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe int get_response_idx()
         {
-            int num = Module1.mlDataGetResponseIdx2(m_pMlData);
+            int num = NativeMethods.mlDataGetResponseIdx2(m_pMlData);
             return num;
         }
 
@@ -96,7 +96,7 @@ namespace Zennotia.ManagedCv
         public unsafe nint get_train_sample_idx()
         {
             nint nuint;
-            nint intPtr = new IntPtr(Module1.mlDataGetTrainSampleIdx2(m_pMlData));
+            nint intPtr = new IntPtr(NativeMethods.mlDataGetTrainSampleIdx2(m_pMlData));
             nuint = intPtr;
             return nuint;
         }
@@ -107,7 +107,7 @@ namespace Zennotia.ManagedCv
         public unsafe nint get_test_sample_idx()
         {
             nint nuint;
-            nint intPtr = new IntPtr(Module1.mlDataGetTestSampleIdx2(m_pMlData));
+            nint intPtr = new IntPtr(NativeMethods.mlDataGetTestSampleIdx2(m_pMlData));
             nuint = intPtr;
             return nuint;
         }
@@ -118,7 +118,7 @@ namespace Zennotia.ManagedCv
         public unsafe void mix_train_and_test_idx()
         {
             // Merges the current split back together so a new train and test split can be drawn.
-            Module1.mlDataMixTrainAndTestIdx2(m_pMlData);
+            NativeMethods.mlDataMixTrainAndTestIdx2(m_pMlData);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace Zennotia.ManagedCv
         {
             // The pointer must point to a native split descriptor; it is passed through without
             // any check.
-            Module1.mlDataSetTrainTestSplit2(m_pMlData, (CvTrainTestSplit*)spl.ToPointer());
+            NativeMethods.mlDataSetTrainTestSplit2(m_pMlData, (CvTrainTestSplit*)spl.ToPointer());
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace Zennotia.ManagedCv
         public unsafe nint get_var_idx()
         {
             nint nuint;
-            nint intPtr = new IntPtr(Module1.mlDataGetVarIdx2(m_pMlData));
+            nint intPtr = new IntPtr(NativeMethods.mlDataGetVarIdx2(m_pMlData));
             nuint = intPtr;
             return nuint;
         }
@@ -148,7 +148,7 @@ namespace Zennotia.ManagedCv
         public unsafe void chahge_var_idx(int vi, [MarshalAs(UnmanagedType.U1)] bool state)
         {
             // Passes the flag through unchanged to the native side for the given variable index.
-            Module1.mlDataChangeVarIdx2(m_pMlData, vi, state);
+            NativeMethods.mlDataChangeVarIdx2(m_pMlData, vi, state);
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace Zennotia.ManagedCv
         public unsafe nint get_var_types()
         {
             nint nuint;
-            nint intPtr = new IntPtr(Module1.mlDataGetVarTypes2(m_pMlData));
+            nint intPtr = new IntPtr(NativeMethods.mlDataGetVarTypes2(m_pMlData));
             nuint = intPtr;
             return nuint;
         }
@@ -167,7 +167,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe int get_var_type(int var_idx)
         {
-            int num = Module1.mlDataGetVarType2(m_pMlData, var_idx);
+            int num = NativeMethods.mlDataGetVarType2(m_pMlData, var_idx);
             return num;
         }
 
@@ -178,7 +178,7 @@ namespace Zennotia.ManagedCv
         {
             // The pointer must point to a null-terminated byte string; it is passed to native code
             // as is.
-            Module1.mlDataSetVarTypes2(m_pMlData, (sbyte*)str.ToPointer());
+            NativeMethods.mlDataSetVarTypes2(m_pMlData, (sbyte*)str.ToPointer());
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace Zennotia.ManagedCv
         {
             // Sends the enum's integer value to native code, so the enum values must match the
             // native type codes.
-            Module1.mlDataChangeVarType2(m_pMlData, var_idx, (int)type);
+            NativeMethods.mlDataChangeVarType2(m_pMlData, var_idx, (int)type);
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace Zennotia.ManagedCv
         public unsafe void set_delimiter(sbyte ch)
         {
             // Takes a single signed byte, so only one-byte characters can serve as the delimiter.
-            Module1.mlDataSetDelimiter2(m_pMlData, ch);
+            NativeMethods.mlDataSetDelimiter2(m_pMlData, ch);
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe sbyte get_delimiter()
         {
-            sbyte num = Module1.mlDataGetDelimiter2(m_pMlData);
+            sbyte num = NativeMethods.mlDataGetDelimiter2(m_pMlData);
             return num;
         }
 
@@ -215,7 +215,7 @@ namespace Zennotia.ManagedCv
         public unsafe void set_miss_ch(sbyte ch)
         {
             // Takes a single signed byte, so only a one-byte character can mark missing data.
-            Module1.mlDataSetMissCh2(m_pMlData, ch);
+            NativeMethods.mlDataSetMissCh2(m_pMlData, ch);
         }
 
         /// <summary>
@@ -223,7 +223,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe sbyte get_miss_ch()
         {
-            sbyte num = Module1.mlDataGetMissCh2(m_pMlData);
+            sbyte num = NativeMethods.mlDataGetMissCh2(m_pMlData);
             return num;
         }
 #endregion

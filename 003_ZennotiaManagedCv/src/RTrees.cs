@@ -17,7 +17,7 @@ namespace Zennotia.ManagedCv
         {
             nint nuint;
             // The mask address belongs to the native forest and must not be freed by the caller.
-            nint intPtr = new IntPtr(Module1.getActiveVarMask((CvRTrees*)m_pStatModel));
+            nint intPtr = new IntPtr(NativeMethods.getActiveVarMask((CvRTrees*)m_pStatModel));
             nuint = intPtr;
             return nuint;
         }
@@ -30,7 +30,7 @@ namespace Zennotia.ManagedCv
             nint nuint;
             // Exposes the forest's own generator by address, so using it changes the forest's
             // random state.
-            nint intPtr = new IntPtr(Module1.getRNG((CvRTrees*)m_pStatModel));
+            nint intPtr = new IntPtr(NativeMethods.getRNG((CvRTrees*)m_pStatModel));
             nuint = intPtr;
             return nuint;
         }
@@ -41,7 +41,7 @@ namespace Zennotia.ManagedCv
         public unsafe int get_tree_count()
         {
             // Reads the tree count directly from the native forest.
-            int num = Module1.getTreeCount((CvRTrees*)m_pStatModel);
+            int num = NativeMethods.getTreeCount((CvRTrees*)m_pStatModel);
             return num;
         }
 
@@ -53,7 +53,7 @@ namespace Zennotia.ManagedCv
             nint nuint;
             // The index goes to native code unchecked; callers should keep it in the range 0 to
             // get_tree_count() - 1.
-            nint intPtr = new IntPtr(Module1.getTree((CvRTrees*)m_pStatModel, i));
+            nint intPtr = new IntPtr(NativeMethods.getTree((CvRTrees*)m_pStatModel, i));
             nuint = intPtr;
             return nuint;
         }

@@ -7,7 +7,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         private unsafe void ReleaseStatModel()
         {
-            Module1.releaseStatModel(m_pStatModel);
+            NativeMethods.releaseStatModel(m_pStatModel);
             m_pStatModel = null;
         }
     }

@@ -22,7 +22,7 @@ namespace Zennotia.ManagedCv
         {
             // Passing 0 as the upper bound means a caller who sets CheckArrFlag's range bit gets a
             // [min_val, 0) window; use the four-argument overload to give a real upper bound.
-            int result = (int)Module1.cvCheckArr(
+            int result = (int)NativeMethods.cvCheckArr(
                 arr.ToCvArrPointer(),
                 (int)flags,
                 min_val,
@@ -42,7 +42,7 @@ namespace Zennotia.ManagedCv
         {
             // The result is the native int cast as is. OpenCV returns nonzero when every element
             // passes the checks.
-            int result = (int)Module1.cvCheckArr(
+            int result = (int)NativeMethods.cvCheckArr(
                 arr.ToCvArrPointer(),
                 (int)flags,
                 min_val,
@@ -57,7 +57,7 @@ namespace Zennotia.ManagedCv
 
             // Null destination and null index matrix, as cvSort's defaults: OpenCV never writes
             // to src (it is const), so this call produces no output.
-            Module1.cvSort(src.ToCvArrPointer(), null, null, 0);
+            NativeMethods.cvSort(src.ToCvArrPointer(), null, null, 0);
             return;
         }
 
@@ -67,7 +67,7 @@ namespace Zennotia.ManagedCv
         {
 
             // No index matrix is requested, so only the sorted values are written to dst.
-            Module1.cvSort(src.ToCvArrPointer(), dst.ToCvArrPointer(), null, 0);
+            NativeMethods.cvSort(src.ToCvArrPointer(), dst.ToCvArrPointer(), null, 0);
             return;
         }
 
@@ -77,7 +77,7 @@ namespace Zennotia.ManagedCv
             EArray idxmat)
         {
 
-            Module1.cvSort(
+            NativeMethods.cvSort(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 idxmat.ToCvArrPointer(),
@@ -92,7 +92,7 @@ namespace Zennotia.ManagedCv
             SortFlag flags)
         {
 
-            Module1.cvSort(
+            NativeMethods.cvSort(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 idxmat.ToCvArrPointer(),
@@ -108,7 +108,7 @@ namespace Zennotia.ManagedCv
 
             // The int result comes straight from OpenCV: the number of real roots found, or -1
             // when every coefficient is zero.
-            int result = Module1.cvSolveCubic(
+            int result = NativeMethods.cvSolveCubic(
                 coeffs.ToCvMatPointer(),
                 roots.ToCvMatPointer());
             return result;
@@ -120,7 +120,7 @@ namespace Zennotia.ManagedCv
         {
             // The defaults are 20 iterations and 100 for the figure argument. The other SolvePoly
             // overloads keep 100 unless the caller passes fig.
-            Module1.cvSolvePoly(
+            NativeMethods.cvSolvePoly(
                 coeffs.ToCvMatPointer(),
                 roots2.ToCvMatPointer(),
                 20,
@@ -136,7 +136,7 @@ namespace Zennotia.ManagedCv
         {
             // Only the iteration limit is caller-controlled here. The figure argument stays at the
             // same 100 used by the two-argument overload.
-            Module1.cvSolvePoly(
+            NativeMethods.cvSolvePoly(
                 coeffs.ToCvMatPointer(),
                 roots2.ToCvMatPointer(),
                 maxiter,
@@ -150,7 +150,7 @@ namespace Zennotia.ManagedCv
             int maxiter,
             int fig)
         {
-            Module1.cvSolvePoly(
+            NativeMethods.cvSolvePoly(
                 coeffs.ToCvMatPointer(),
                 roots2.ToCvMatPointer(),
                 maxiter,
@@ -164,7 +164,7 @@ namespace Zennotia.ManagedCv
             EArray src2,
             EArray dst)
         {
-            Module1.cvCrossProduct(
+            NativeMethods.cvCrossProduct(
                 src1.ToCvArrPointer(),
                 src2.ToCvArrPointer(),
                 dst.ToCvArrPointer());
@@ -182,7 +182,7 @@ namespace Zennotia.ManagedCv
         {
             // Transpose flags 0 means none of src1, src2 or src3 is transposed. Use the GEMMOpFlag
             // overload to change that.
-            Module1.cvGEMM(
+            NativeMethods.cvGEMM(
                 src1.ToCvArrPointer(),
                 src2.ToCvArrPointer(),
                 alpha,
@@ -202,7 +202,7 @@ namespace Zennotia.ManagedCv
             EArray dst,
             GEMMOpFlag tABC)
         {
-            Module1.cvGEMM(
+            NativeMethods.cvGEMM(
                 src1.ToCvArrPointer(),
                 src2.ToCvArrPointer(),
                 alpha,
@@ -225,7 +225,7 @@ namespace Zennotia.ManagedCv
             double beta,
             EArray dst)
         {
-            Module1.cvGEMM(
+            NativeMethods.cvGEMM(
                 src1.ToCvArrPointer(),
                 src2.ToCvArrPointer(),
                 alpha,
@@ -245,7 +245,7 @@ namespace Zennotia.ManagedCv
             EArray dst,
             GEMMOpFlag tABC)
         {
-            Module1.cvGEMM(
+            NativeMethods.cvGEMM(
                 src1.ToCvArrPointer(),
                 src2.ToCvArrPointer(),
                 alpha,
@@ -263,7 +263,7 @@ namespace Zennotia.ManagedCv
             EArray dst)
         {
             // dst = src1*src2 + src3, with both alpha and beta fixed at 1.
-            Module1.cvGEMM(
+            NativeMethods.cvGEMM(
                 src1.ToCvArrPointer(),
                 src2.ToCvArrPointer(),
                 1,
@@ -281,7 +281,7 @@ namespace Zennotia.ManagedCv
         {
             // src3 is passed as null, so the beta of 1 has no term to scale and dst = src1*src2.
             // Keep alpha at 1 or the product is scaled.
-            Module1.cvGEMM(
+            NativeMethods.cvGEMM(
                 src1.ToCvArrPointer(),
                 src2.ToCvArrPointer(),
                 1,
@@ -300,7 +300,7 @@ namespace Zennotia.ManagedCv
         {
             // A null shift vector means no offset is added after the matrix is applied to each
             // element.
-            Module1.cvTransform(
+            NativeMethods.cvTransform(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 transmat.ToCvMatPointer(),
@@ -314,7 +314,7 @@ namespace Zennotia.ManagedCv
             EMat transmat,
             EMat shiftvec)
         {
-            Module1.cvTransform(
+            NativeMethods.cvTransform(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 transmat.ToCvMatPointer(),
@@ -331,7 +331,7 @@ namespace Zennotia.ManagedCv
             EArray dst,
             EMat transmat)
         {
-            Module1.cvTransform(
+            NativeMethods.cvTransform(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 transmat.ToCvMatPointer(),
@@ -345,7 +345,7 @@ namespace Zennotia.ManagedCv
             EMat transmat,
             EMat shiftvec)
         {
-            Module1.cvTransform(
+            NativeMethods.cvTransform(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 transmat.ToCvMatPointer(),
@@ -359,7 +359,7 @@ namespace Zennotia.ManagedCv
             EArray dst,
             EMat mat)
         {
-            Module1.cvPerspectiveTransform(
+            NativeMethods.cvPerspectiveTransform(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 mat.ToCvMatPointer());
@@ -374,7 +374,7 @@ namespace Zennotia.ManagedCv
         {
             // No delta is subtracted and the scale is 1, so dst is the plain product of src with
             // its transpose in the order chosen.
-            Module1.cvMulTransposed(
+            NativeMethods.cvMulTransposed(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 (int)order,
@@ -390,7 +390,7 @@ namespace Zennotia.ManagedCv
             MulTransOrder order,
             EArray delta)
         {
-            Module1.cvMulTransposed(
+            NativeMethods.cvMulTransposed(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 (int)order,
@@ -407,7 +407,7 @@ namespace Zennotia.ManagedCv
             EArray delta,
             double scale)
         {
-            Module1.cvMulTransposed(
+            NativeMethods.cvMulTransposed(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 (int)order,
@@ -421,7 +421,7 @@ namespace Zennotia.ManagedCv
             EArray src,
             EArray dst)
         {
-            Module1.cvTranspose(
+            NativeMethods.cvTranspose(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer());
             return;
@@ -433,7 +433,7 @@ namespace Zennotia.ManagedCv
             EArray dst)
         {
             // Alias of Transpose with identical arguments.
-            Module1.cvTranspose(
+            NativeMethods.cvTranspose(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer());
             return;
@@ -445,7 +445,7 @@ namespace Zennotia.ManagedCv
         {
             // Mode 0 copies the upper half over the lower half; the CompleteSymmOp overload can
             // reverse the direction.
-            Module1.cvCompleteSymm(
+            NativeMethods.cvCompleteSymm(
                 matrix.ToCvMatPointer(),
                 0);
             return;
@@ -456,7 +456,7 @@ namespace Zennotia.ManagedCv
             EMat matrix,
             CompleteSymmOp LtoR)
         {
-            Module1.cvCompleteSymm(
+            NativeMethods.cvCompleteSymm(
                 matrix.ToCvMatPointer(),
                 (int)LtoR);
             return;
@@ -469,7 +469,7 @@ namespace Zennotia.ManagedCv
 
             // Null dst makes the flip happen in place on src. Mode 0 flips around the horizontal
             // axis, turning the image upside down.
-            Module1.cvFlip(src.ToCvArrPointer(), null, 0);
+            NativeMethods.cvFlip(src.ToCvArrPointer(), null, 0);
             return;
         }
 
@@ -478,7 +478,7 @@ namespace Zennotia.ManagedCv
             EArray src,
             EArray dst)
         {
-            Module1.cvFlip(
+            NativeMethods.cvFlip(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 0);
@@ -491,7 +491,7 @@ namespace Zennotia.ManagedCv
             EArray dst,
             FlipMode flip_mode)
         {
-            Module1.cvFlip(
+            NativeMethods.cvFlip(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 (int)flip_mode);
@@ -505,7 +505,7 @@ namespace Zennotia.ManagedCv
 
             // Despite the name, this is the same call as Flip(src): mode 0, in place, a vertical
             // flip. Mirror overloads must stay in step with the Flip ones.
-            Module1.cvFlip(src.ToCvArrPointer(), null, 0);
+            NativeMethods.cvFlip(src.ToCvArrPointer(), null, 0);
             return;
         }
 
@@ -514,7 +514,7 @@ namespace Zennotia.ManagedCv
             EArray src,
             EArray dst)
         {
-            Module1.cvFlip(
+            NativeMethods.cvFlip(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 0);
@@ -527,7 +527,7 @@ namespace Zennotia.ManagedCv
             EArray dst,
             FlipMode flip_mode)
         {
-            Module1.cvFlip(
+            NativeMethods.cvFlip(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 (int)flip_mode);
@@ -541,7 +541,7 @@ namespace Zennotia.ManagedCv
         {
             // U and V are passed as null, so only the singular values are computed into W. Flags 0
             // keeps OpenCV's default, untransposed layout.
-            Module1.cvSVD(
+            NativeMethods.cvSVD(
                 A.ToCvArrPointer(),
                 W.ToCvArrPointer(),
                 null,
@@ -557,7 +557,7 @@ namespace Zennotia.ManagedCv
             EArray U)
         {
             // V stays null, so only the left singular vectors are returned.
-            Module1.cvSVD(
+            NativeMethods.cvSVD(
                 A.ToCvArrPointer(),
                 W.ToCvArrPointer(),
                 U.ToCvArrPointer(),
@@ -573,7 +573,7 @@ namespace Zennotia.ManagedCv
             EArray U,
             EArray V)
         {
-            Module1.cvSVD(
+            NativeMethods.cvSVD(
                 A.ToCvArrPointer(),
                 W.ToCvArrPointer(),
                 U.ToCvArrPointer(),
@@ -590,7 +590,7 @@ namespace Zennotia.ManagedCv
             EArray V,
             SVDFlag flags)
         {
-            Module1.cvSVD(
+            NativeMethods.cvSVD(
                 A.ToCvArrPointer(),
                 W.ToCvArrPointer(),
                 U.ToCvArrPointer(),
@@ -610,7 +610,7 @@ namespace Zennotia.ManagedCv
         {
             // W, U and V are expected in the layout the matching SVD call produced, and flags
             // should describe that same layout.
-            Module1.cvSVBkSb(
+            NativeMethods.cvSVBkSb(
                 W.ToCvArrPointer(),
                 U.ToCvArrPointer(),
                 V.ToCvArrPointer(),
@@ -628,7 +628,7 @@ namespace Zennotia.ManagedCv
 
             // Method 0 is OpenCV's LU (Gaussian elimination). The returned value is 0 when src is
             // singular, and dst is then not a usable inverse.
-            double result = Module1.cvInvert(
+            double result = NativeMethods.cvInvert(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 0);
@@ -642,7 +642,7 @@ namespace Zennotia.ManagedCv
             MatrixMethod method)
         {
 
-            double result = Module1.cvInvert(
+            double result = NativeMethods.cvInvert(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 (int)method);
@@ -655,7 +655,7 @@ namespace Zennotia.ManagedCv
             EArray dst)
         {
             // Alias of Invert with the LU default; its return value means the same thing.
-            double result = Module1.cvInvert(
+            double result = NativeMethods.cvInvert(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 0);
@@ -668,7 +668,7 @@ namespace Zennotia.ManagedCv
             EArray dst,
             MatrixMethod method)
         {
-            double result = Module1.cvInvert(
+            double result = NativeMethods.cvInvert(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 (int)method);
@@ -683,7 +683,7 @@ namespace Zennotia.ManagedCv
         {
             // Method 0 is LU. The int result is 0 when src1 is singular, so callers should check
             // it before using dst.
-            int result = Module1.cvSolve(
+            int result = NativeMethods.cvSolve(
                 src1.ToCvArrPointer(),
                 src2.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
@@ -699,7 +699,7 @@ namespace Zennotia.ManagedCv
             MatrixMethod method)
         {
 
-            int result = Module1.cvSolve(
+            int result = NativeMethods.cvSolve(
                 src1.ToCvArrPointer(),
                 src2.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
@@ -711,7 +711,7 @@ namespace Zennotia.ManagedCv
         public static unsafe double Det(
             EArray mat)
         {
-            double result = Module1.cvDet(
+            double result = NativeMethods.cvDet(
                 mat.ToCvArrPointer());
             return result;
         }
@@ -724,7 +724,7 @@ namespace Zennotia.ManagedCv
         {
             // eps of 0 with both indices at -1 asks OpenCV for its default precision and all
             // eigenpairs.
-            Module1.cvEigenVV(
+            NativeMethods.cvEigenVV(
                 mat.ToCvArrPointer(),
                 evects.ToCvArrPointer(),
                 evals.ToCvArrPointer(),
@@ -741,7 +741,7 @@ namespace Zennotia.ManagedCv
             EArray evals,
             double eps)
         {
-            Module1.cvEigenVV(
+            NativeMethods.cvEigenVV(
                 mat.ToCvArrPointer(),
                 evects.ToCvArrPointer(),
                 evals.ToCvArrPointer(),
@@ -761,7 +761,7 @@ namespace Zennotia.ManagedCv
         {
             // highindex stays at -1, so the range is not bounded above unless the six-argument
             // overload is used.
-            Module1.cvEigenVV(
+            NativeMethods.cvEigenVV(
                 mat.ToCvArrPointer(),
                 evects.ToCvArrPointer(),
                 evals.ToCvArrPointer(),
@@ -778,7 +778,7 @@ namespace Zennotia.ManagedCv
             int lowindex,
             int highindex)
         {
-            Module1.cvEigenVV(
+            NativeMethods.cvEigenVV(
                 mat.ToCvArrPointer(),
                 evects.ToCvArrPointer(),
                 evals.ToCvArrPointer(),
@@ -793,8 +793,8 @@ namespace Zennotia.ManagedCv
             EArray mat)
         {
             // The identity diagonal is set to 1 and every other element becomes 0.
-            var value = Module1.cvRealScalar(1);
-            Module1.cvSetIdentity(
+            var value = NativeMethods.cvRealScalar(1);
+            NativeMethods.cvSetIdentity(
                 mat.ToCvArrPointer(),
                 value);
             return;
@@ -809,7 +809,7 @@ namespace Zennotia.ManagedCv
             // The native return value is tested only against null. On success the same wrapper
             // object is returned, so the result aliases mat rather than being a new array; null
             // means the native call failed.
-            EArray result = Module1.cvRange(
+            EArray result = NativeMethods.cvRange(
                 mat.ToCvArrPointer(),
                 start,
                 end) == null ? null : mat;
@@ -824,7 +824,7 @@ namespace Zennotia.ManagedCv
             EArray eigenvects,
             CalPCAFlag flags)
         {
-            Module1.cvCalcPCA(
+            NativeMethods.cvCalcPCA(
                 data.ToCvArrPointer(),
                 mean.ToCvArrPointer(),
                 eigenvals.ToCvArrPointer(),
@@ -840,7 +840,7 @@ namespace Zennotia.ManagedCv
             EArray eigenvects,
             EArray result)
         {
-            Module1.cvProjectPCA(data.ToCvArrPointer(),
+            NativeMethods.cvProjectPCA(data.ToCvArrPointer(),
                 mean.ToCvArrPointer(),
                 eigenvects.ToCvArrPointer(),
                 result.ToCvArrPointer());
@@ -854,7 +854,7 @@ namespace Zennotia.ManagedCv
             EArray eigenvects,
             EArray result)
         {
-            Module1.cvBackProjectPCA(
+            NativeMethods.cvBackProjectPCA(
                 proj.ToCvArrPointer(),
                 mean.ToCvArrPointer(),
                 eigenvects.ToCvArrPointer(),
@@ -869,7 +869,7 @@ namespace Zennotia.ManagedCv
             EArray mat)
         {
 
-            double result = Module1.cvMahalanobis(
+            double result = NativeMethods.cvMahalanobis(
                 vec1.ToCvArrPointer(),
                 vec2.ToCvArrPointer(),
                 mat.ToCvArrPointer());
@@ -886,7 +886,7 @@ namespace Zennotia.ManagedCv
             EArray mat)
         {
 
-            double result = Module1.cvMahalanobis(
+            double result = NativeMethods.cvMahalanobis(
                 vec1.ToCvArrPointer(),
                 vec2.ToCvArrPointer(),
                 mat.ToCvArrPointer());
@@ -898,7 +898,7 @@ namespace Zennotia.ManagedCv
         public static unsafe int CountNonZero(
             EArray arr)
         {
-            int result = Module1.cvCountNonZero(
+            int result = NativeMethods.cvCountNonZero(
                 arr.ToCvArrPointer());
             return result;
         }
@@ -910,7 +910,7 @@ namespace Zennotia.ManagedCv
 
             // A null second array gives the absolute norm of arr1. The default norm is L2 and no
             // mask is applied.
-            double result = Module1.cvNorm(
+            double result = NativeMethods.cvNorm(
                 arr1.ToCvArrPointer(),
                 null,
                 (int)NormType.L2,
@@ -925,7 +925,7 @@ namespace Zennotia.ManagedCv
         {
 
             // With arr2 present the result is the L2 norm of the difference arr1 - arr2.
-            double result = Module1.cvNorm(
+            double result = NativeMethods.cvNorm(
                 arr1.ToCvArrPointer(),
                 arr2.ToCvArrPointer(),
                 (int)NormType.L2,
@@ -940,7 +940,7 @@ namespace Zennotia.ManagedCv
             NormType norm_type)
         {
 
-            double result = Module1.cvNorm(
+            double result = NativeMethods.cvNorm(
                 arr1.ToCvArrPointer(),
                 arr2.ToCvArrPointer(),
                 (int)norm_type,
@@ -956,7 +956,7 @@ namespace Zennotia.ManagedCv
             EArray mask)
         {
 
-            double result = Module1.cvNorm(
+            double result = NativeMethods.cvNorm(
                 arr1.ToCvArrPointer(),
                 arr2.ToCvArrPointer(),
                 (int)norm_type,
@@ -971,7 +971,7 @@ namespace Zennotia.ManagedCv
         {
             // Defaults give unit L2 norm: arg3 = 1 is the target norm and arg4 = 0 is not used by
             // the L2 mode. Both act as lower and upper bounds only with a MINMAX norm type.
-            Module1.cvNormalize(
+            NativeMethods.cvNormalize(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 1, 0,
@@ -986,7 +986,7 @@ namespace Zennotia.ManagedCv
             EArray dst,
             double arg3)
         {
-            Module1.cvNormalize(
+            NativeMethods.cvNormalize(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 arg3, 0,
@@ -1002,7 +1002,7 @@ namespace Zennotia.ManagedCv
             double arg3,
             double arg4)
         {
-            Module1.cvNormalize(
+            NativeMethods.cvNormalize(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 arg3, arg4,
@@ -1019,7 +1019,7 @@ namespace Zennotia.ManagedCv
             double arg4,
             NormType norm_type)
         {
-            Module1.cvNormalize(
+            NativeMethods.cvNormalize(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 arg3, arg4,
@@ -1037,7 +1037,7 @@ namespace Zennotia.ManagedCv
             NormType norm_type,
             EArray mask)
         {
-            Module1.cvNormalize(
+            NativeMethods.cvNormalize(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 arg3, arg4,
@@ -1053,7 +1053,7 @@ namespace Zennotia.ManagedCv
         {
             // dim -1 lets OpenCV infer the reduction direction from dst's shape; dst must be a
             // single row or column. Op 0 is a sum.
-            Module1.cvReduce(
+            NativeMethods.cvReduce(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 -1,
@@ -1067,7 +1067,7 @@ namespace Zennotia.ManagedCv
             EArray dst,
             int dim)
         {
-            Module1.cvReduce(
+            NativeMethods.cvReduce(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 dim,
@@ -1082,7 +1082,7 @@ namespace Zennotia.ManagedCv
             int dim,
             ReduceType op)
         {
-            Module1.cvReduce(
+            NativeMethods.cvReduce(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 dim,
@@ -1097,7 +1097,7 @@ namespace Zennotia.ManagedCv
             DxtFlag flags)
         {
             // nonzero_rows 0 treats every row as possibly nonzero, so no rows are skipped.
-            Module1.cvDFT(
+            NativeMethods.cvDFT(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 (int)flags,
@@ -1112,7 +1112,7 @@ namespace Zennotia.ManagedCv
             DxtFlag flags,
             int nonzero_rows)
         {
-            Module1.cvDFT(
+            NativeMethods.cvDFT(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 (int)flags,
@@ -1127,7 +1127,7 @@ namespace Zennotia.ManagedCv
             DxtFlag flags)
         {
             // FFT is the same native DFT call; the names are interchangeable.
-            Module1.cvDFT(
+            NativeMethods.cvDFT(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 (int)flags,
@@ -1142,7 +1142,7 @@ namespace Zennotia.ManagedCv
             DxtFlag flags,
             int nonzero_rows)
         {
-            Module1.cvDFT(
+            NativeMethods.cvDFT(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 (int)flags,
@@ -1157,7 +1157,7 @@ namespace Zennotia.ManagedCv
             EArray dst,
             DxtFlag flags)
         {
-            Module1.cvMulSpectrums(
+            NativeMethods.cvMulSpectrums(
                 src1.ToCvArrPointer(),
                 src2.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
@@ -1172,7 +1172,7 @@ namespace Zennotia.ManagedCv
 
             // Returns the smallest size at least size0 that the transform handles efficiently.
             // Example: 100 becomes 100, since 100 = 2*2*5*5.
-            int result = Module1.cvGetOptimalDFTSize(size0);
+            int result = NativeMethods.cvGetOptimalDFTSize(size0);
             return result;
         }
 
@@ -1182,7 +1182,7 @@ namespace Zennotia.ManagedCv
             EArray dst,
             DxtFlag flags)
         {
-            Module1.cvDCT(
+            NativeMethods.cvDCT(
                 src.ToCvArrPointer(),
                 dst.ToCvArrPointer(),
                 (int)flags);
@@ -1204,7 +1204,7 @@ namespace Zennotia.ManagedCv
         {
             // Block size 0 lets OpenCV choose its default block size. The true flag is passed for
             // every storage created in this class.
-            StorageT result = new ManagedMemStorage(Module1.cvCreateMemStorage(0), true);
+            StorageT result = new ManagedMemStorage(NativeMethods.cvCreateMemStorage(0), true);
             return result;
         }
 
@@ -1212,7 +1212,7 @@ namespace Zennotia.ManagedCv
             int block_size)
         {
 
-            StorageT result = new ManagedMemStorage(Module1.cvCreateMemStorage(
+            StorageT result = new ManagedMemStorage(NativeMethods.cvCreateMemStorage(
                 block_size), true);
             return result;
         }
@@ -1220,7 +1220,7 @@ namespace Zennotia.ManagedCv
             StorageT parent)
         {
             // The child draws its blocks from the parent, so the parent must outlive it.
-            StorageT result = new ManagedMemStorage(Module1.cvCreateChildMemStorage(
+            StorageT result = new ManagedMemStorage(NativeMethods.cvCreateChildMemStorage(
                 parent.ToCvMemStoragePointer()), true);
             return result;
         }
@@ -1229,7 +1229,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void ClearMemStorage(
             StorageT storage)
         {
-            Module1.cvClearMemStorage(
+            NativeMethods.cvClearMemStorage(
                 storage.ToCvMemStoragePointer());
             return;
         }
@@ -1239,7 +1239,7 @@ namespace Zennotia.ManagedCv
             StorageT storage,
             ManagedMemStoragePos pos)
         {
-            Module1.cvSaveMemStoragePos(
+            NativeMethods.cvSaveMemStoragePos(
                 storage.ToCvMemStoragePointer(),
                 pos.ToCvMemStoragePosPointer());
             return;
@@ -1250,7 +1250,7 @@ namespace Zennotia.ManagedCv
             StorageT storage,
             ManagedMemStoragePos pos)
         {
-            Module1.cvRestoreMemStoragePos(
+            NativeMethods.cvRestoreMemStoragePos(
                 storage.ToCvMemStoragePointer(),
                 pos.ToCvMemStoragePosPointer());
             return;
@@ -1263,7 +1263,7 @@ namespace Zennotia.ManagedCv
         {
             // Raw memory inside the storage. It stays valid until the storage is cleared, restored
             // to an earlier position, or released, and is never freed on its own.
-            IntPtr result = new IntPtr((void*)Module1.cvMemStorageAlloc(
+            IntPtr result = new IntPtr((void*)NativeMethods.cvMemStorageAlloc(
                 storage.ToCvMemStoragePointer(), size));
             return result;
         }
@@ -1277,7 +1277,7 @@ namespace Zennotia.ManagedCv
         {
             // The sequence lives inside storage and is never freed separately; clearing or
             // releasing the storage invalidates this wrapper.
-            SeqT result = new ManagedSeq(Module1.cvCreateSeq(
+            SeqT result = new ManagedSeq(NativeMethods.cvCreateSeq(
                 (int)seq_flags,
                 header_size,
                 elem_size,
@@ -1290,7 +1290,7 @@ namespace Zennotia.ManagedCv
             SeqT seq,
             int delta_elems)
         {
-            Module1.cvSetSeqBlockSize(
+            NativeMethods.cvSetSeqBlockSize(
                 seq.ToCvSeqPointer(),
                 delta_elems);
             return;
@@ -1302,7 +1302,7 @@ namespace Zennotia.ManagedCv
         {
             // A null element reserves an uninitialised slot at the end. The returned pointer is
             // where the caller must write it.
-            IntPtr result = new IntPtr((void*)Module1.cvSeqPush(
+            IntPtr result = new IntPtr((void*)NativeMethods.cvSeqPush(
                 seq.ToCvSeqPointer(),
                 null));
             return result;
@@ -1313,7 +1313,7 @@ namespace Zennotia.ManagedCv
             SeqT seq,
             IntPtr element)
         {
-            IntPtr result = new IntPtr((void*)Module1.cvSeqPush(
+            IntPtr result = new IntPtr((void*)NativeMethods.cvSeqPush(
                 seq.ToCvSeqPointer(),
                 element.ToPointer()));
             return result;
@@ -1325,7 +1325,7 @@ namespace Zennotia.ManagedCv
         {
             // As with SeqPush, a null element leaves the new front slot for the caller to fill
             // through the returned pointer.
-            IntPtr result = new IntPtr((void*)Module1.cvSeqPushFront(
+            IntPtr result = new IntPtr((void*)NativeMethods.cvSeqPushFront(
                 seq.ToCvSeqPointer(),
                 null));
             return result;
@@ -1336,7 +1336,7 @@ namespace Zennotia.ManagedCv
             SeqT seq,
             IntPtr element)
         {
-            IntPtr result = new IntPtr((void*)Module1.cvSeqPushFront(
+            IntPtr result = new IntPtr((void*)NativeMethods.cvSeqPushFront(
                 seq.ToCvSeqPointer(),
                 element.ToPointer()));
             return result;
@@ -1347,7 +1347,7 @@ namespace Zennotia.ManagedCv
             SeqT seq)
         {
             // A null buffer drops the last element without copying it out.
-            Module1.cvSeqPop(
+            NativeMethods.cvSeqPop(
                 seq.ToCvSeqPointer(),
                 null);
             return;
@@ -1360,7 +1360,7 @@ namespace Zennotia.ManagedCv
         {
             // element must point to at least the sequence's element size in bytes, or the copy
             // overruns.
-            Module1.cvSeqPop(
+            NativeMethods.cvSeqPop(
                 seq.ToCvSeqPointer(),
                 element.ToPointer());
             return;
@@ -1370,7 +1370,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void SeqPopFront(
             SeqT seq)
         {
-            Module1.cvSeqPopFront(
+            NativeMethods.cvSeqPopFront(
                 seq.ToCvSeqPointer(),
                 null);
             return;
@@ -1381,7 +1381,7 @@ namespace Zennotia.ManagedCv
             SeqT seq,
             IntPtr element)
         {
-            Module1.cvSeqPopFront(
+            NativeMethods.cvSeqPopFront(
                 seq.ToCvSeqPointer(),
                 element.ToPointer());
             return;
@@ -1395,7 +1395,7 @@ namespace Zennotia.ManagedCv
         {
             // The last argument 0 appends at the back; the bool overloads turn true into 1 for the
             // front.
-            Module1.cvSeqPushMulti(
+            NativeMethods.cvSeqPushMulti(
                 seq.ToCvSeqPointer(),
                 elements.ToPointer(),
                 count,
@@ -1410,7 +1410,7 @@ namespace Zennotia.ManagedCv
             int count,
             [MarshalAs(UnmanagedType.U1)] bool in_front)
         {
-            Module1.cvSeqPushMulti(
+            NativeMethods.cvSeqPushMulti(
                 seq.ToCvSeqPointer(),
                 elements.ToPointer(),
                 count,
@@ -1426,7 +1426,7 @@ namespace Zennotia.ManagedCv
         {
             // elements must hold count * element-size bytes; count must not exceed the sequence
             // length.
-            Module1.cvSeqPopMulti(
+            NativeMethods.cvSeqPopMulti(
                 seq.ToCvSeqPointer(),
                 elements.ToPointer(),
                 count,
@@ -1441,7 +1441,7 @@ namespace Zennotia.ManagedCv
             int count,
             [MarshalAs(UnmanagedType.U1)] bool in_front)
         {
-            Module1.cvSeqPopMulti(
+            NativeMethods.cvSeqPopMulti(
                 seq.ToCvSeqPointer(),
                 elements.ToPointer(),
                 count,
@@ -1456,7 +1456,7 @@ namespace Zennotia.ManagedCv
         {
             // Like SeqPush(seq), this leaves an uninitialised slot at before_index and returns its
             // address.
-            IntPtr result = new IntPtr((void*)Module1.cvSeqInsert(
+            IntPtr result = new IntPtr((void*)NativeMethods.cvSeqInsert(
                 seq.ToCvSeqPointer(),
                 before_index,
                 null));
@@ -1469,7 +1469,7 @@ namespace Zennotia.ManagedCv
             int before_index,
             IntPtr element)
         {
-            IntPtr result = new IntPtr((void*)Module1.cvSeqInsert(
+            IntPtr result = new IntPtr((void*)NativeMethods.cvSeqInsert(
                 seq.ToCvSeqPointer(),
                 before_index,
                 element.ToPointer()));
@@ -1481,7 +1481,7 @@ namespace Zennotia.ManagedCv
             SeqT seq,
             int index)
         {
-            Module1.cvSeqRemove(
+            NativeMethods.cvSeqRemove(
                 seq.ToCvSeqPointer(),
                 index);
             return;
@@ -1491,7 +1491,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void ClearSeq(
             SeqT seq)
         {
-            Module1.cvClearSeq(
+            NativeMethods.cvClearSeq(
                 seq.ToCvSeqPointer());
             return;
         }
@@ -1503,7 +1503,7 @@ namespace Zennotia.ManagedCv
         {
             // Negative indices count from the end in OpenCV, so -1 is the last element.
             // Out-of-range indices give a null pointer.
-            IntPtr result = new IntPtr((void*)Module1.cvGetSeqElem(
+            IntPtr result = new IntPtr((void*)NativeMethods.cvGetSeqElem(
                 seq.ToCvSeqPointer(),
                 index));
             return result;
@@ -1516,7 +1516,7 @@ namespace Zennotia.ManagedCv
         {
             // Returns -1 when element does not point into this sequence. The block out-parameter
             // is not requested.
-            int result = Module1.cvSeqElemIdx(
+            int result = NativeMethods.cvSeqElemIdx(
                 seq.ToCvSeqPointer(),
                 element.ToPointer(),
                 null);
@@ -1528,7 +1528,7 @@ namespace Zennotia.ManagedCv
             SeqT seq,
             ManagedSeqWriter writer)
         {
-            Module1.cvStartAppendToSeq(
+            NativeMethods.cvStartAppendToSeq(
                 seq.ToCvSeqPointer(),
                 writer.ToCvSeqWriterPointer());
             return;
@@ -1542,7 +1542,7 @@ namespace Zennotia.ManagedCv
             StorageT storage,
             ManagedSeqWriter writer)
         {
-            Module1.cvStartWriteSeq(
+            NativeMethods.cvStartWriteSeq(
                 (int)seq_flags,
                 header_size,
                 elem_size,
@@ -1557,7 +1557,7 @@ namespace Zennotia.ManagedCv
         {
             // The writer is finished here. Pointers it held should not be used to add more
             // elements.
-            SeqT result = new ManagedSeq(Module1.cvEndWriteSeq(
+            SeqT result = new ManagedSeq(NativeMethods.cvEndWriteSeq(
                 writer.ToCvSeqWriterPointer()));
             return result;
         }
@@ -1566,7 +1566,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void FlushSeqWriter(
             ManagedSeqWriter writer)
         {
-            Module1.cvFlushSeqWriter(
+            NativeMethods.cvFlushSeqWriter(
                 writer.ToCvSeqWriterPointer());
             return;
         }
@@ -1577,7 +1577,7 @@ namespace Zennotia.ManagedCv
             ManagedSeqReader reader)
         {
             // 0 reads forward from the first element; the bool overload switches to reverse.
-            Module1.cvStartReadSeq(
+            NativeMethods.cvStartReadSeq(
                 seq.ToCvSeqPointer(),
                 reader.ToCvSeqReaderPointer(),
                 0);
@@ -1590,7 +1590,7 @@ namespace Zennotia.ManagedCv
             ManagedSeqReader reader,
             [MarshalAs(UnmanagedType.U1)] bool reverse)
         {
-            Module1.cvStartReadSeq(
+            NativeMethods.cvStartReadSeq(
                 seq.ToCvSeqPointer(),
                 reader.ToCvSeqReaderPointer(),
                 reverse == true ? 1 : 0);
@@ -1601,7 +1601,7 @@ namespace Zennotia.ManagedCv
         public static unsafe int GetSeqReaderPos(
             ManagedSeqReader reader)
         {
-            int result = Module1.cvGetSeqReaderPos(
+            int result = NativeMethods.cvGetSeqReaderPos(
                 reader.ToCvSeqReaderPointer());
             return result;
         }
@@ -1612,7 +1612,7 @@ namespace Zennotia.ManagedCv
             int index)
         {
             // 0 makes index absolute; with is_relative it is an offset from the current position.
-            Module1.cvSetSeqReaderPos(
+            NativeMethods.cvSetSeqReaderPos(
                 reader.ToCvSeqReaderPointer(),
                 index,
                 0);
@@ -1625,7 +1625,7 @@ namespace Zennotia.ManagedCv
             int index,
             [MarshalAs(UnmanagedType.U1)] bool is_relative)
         {
-            Module1.cvSetSeqReaderPos(
+            NativeMethods.cvSetSeqReaderPos(
                 reader.ToCvSeqReaderPointer(),
                 index,
                 is_relative == true ? 1 : 0);
@@ -1639,10 +1639,10 @@ namespace Zennotia.ManagedCv
         {
             // The slice end 0x3fffffff is OpenCV's whole-sequence marker, so every element is
             // copied. elements must hold total * element-size bytes.
-            IntPtr result = new IntPtr(Module1.cvCvtSeqToArray(
+            IntPtr result = new IntPtr(NativeMethods.cvCvtSeqToArray(
                 seq.ToCvSeqPointer(),
                 elements.ToPointer(),
-                Module1.cvSlice(0,
+                NativeMethods.cvSlice(0,
                     0x3fffffff)));
             return result;
         }
@@ -1660,7 +1660,7 @@ namespace Zennotia.ManagedCv
             // The header and block are filled in the caller's seq and block objects, which wrap
             // the caller's array without copying. The same seq object is returned on success and
             // null on failure, and elements must outlive it.
-            SeqT result = ((null == Module1.cvMakeSeqHeaderForArray(
+            SeqT result = ((null == NativeMethods.cvMakeSeqHeaderForArray(
                 (int)seq_type,
                 header_size,
                 elem_size,
@@ -1678,7 +1678,7 @@ namespace Zennotia.ManagedCv
             int before_index,
             EArray from_arr)
         {
-            Module1.cvSeqInsertSlice(
+            NativeMethods.cvSeqInsertSlice(
                 seq.ToCvSeqPointer(),
                 before_index,
                 from_arr.ToCvArrPointer());
@@ -1689,7 +1689,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void SeqInvert(
             SeqT seq)
         {
-            Module1.cvSeqInvert(
+            NativeMethods.cvSeqInvert(
                 seq.ToCvSeqPointer());
             return;
         }
@@ -1700,7 +1700,7 @@ namespace Zennotia.ManagedCv
         {
             // A positive direction moves the reader to the next block, a negative one to the
             // previous block.
-            Module1.cvChangeSeqBlock(
+            NativeMethods.cvChangeSeqBlock(
                 reader.ToCvSeqReaderPointer(),
                 direction);
             return;
@@ -1710,7 +1710,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void CreateSeqBlock(
             ManagedSeqWriter writer)
         {
-            Module1.cvCreateSeqBlock(
+            NativeMethods.cvCreateSeqBlock(
                 writer.ToCvSeqWriterPointer());
             return;
         }
@@ -1727,7 +1727,7 @@ namespace Zennotia.ManagedCv
             int elem_size,
             StorageT storage)
         {
-            ManagedSet result = new ManagedSet(Module1.cvCreateSet(
+            ManagedSet result = new ManagedSet(NativeMethods.cvCreateSet(
                 set_flags,
                 header_size,
                 elem_size,
@@ -1741,7 +1741,7 @@ namespace Zennotia.ManagedCv
         {
             // With a null element the new slot is left uninitialised. The return value is the
             // index of the new element; the pointer out-parameter is not requested.
-            int result = Module1.cvSetAdd(
+            int result = NativeMethods.cvSetAdd(
                 set_header.ToCvSetPointer(),
                 null,
                 null);
@@ -1753,7 +1753,7 @@ namespace Zennotia.ManagedCv
             ManagedSet set_header,
             ManagedSetElem elem)
         {
-            int result = Module1.cvSetAdd(
+            int result = NativeMethods.cvSetAdd(
                 set_header.ToCvSetPointer(),
                 elem.ToCvSetElemPointer(),
                 null);
@@ -1766,7 +1766,7 @@ namespace Zennotia.ManagedCv
             int index)
         {
             // A freed index may be handed out again by a later SetAdd.
-            Module1.cvSetRemove(
+            NativeMethods.cvSetRemove(
                 set_header.ToCvSetPointer(),
                 index);
             return;
@@ -1776,7 +1776,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void ClearSet(
             ManagedSet set_header)
         {
-            Module1.cvClearSet(
+            NativeMethods.cvClearSet(
                 set_header.ToCvSetPointer());
             return;
         }
@@ -1791,7 +1791,7 @@ namespace Zennotia.ManagedCv
             StorageT storage)
         {
             // Vertices and edges are allocated from storage, which must outlive the graph.
-            ManagedGraph result = new ManagedGraph(Module1.cvCreateGraph(
+            ManagedGraph result = new ManagedGraph(NativeMethods.cvCreateGraph(
                 graph_flags,
                 header_size,
                 vtx_size,
@@ -1805,7 +1805,7 @@ namespace Zennotia.ManagedCv
         public static unsafe int GraphAddVtx(
             ManagedGraph graph)
         {
-            int result = Module1.cvGraphAddVtx(
+            int result = NativeMethods.cvGraphAddVtx(
                 graph.ToCvGraphPointer(),
                 null,
                 null);
@@ -1817,7 +1817,7 @@ namespace Zennotia.ManagedCv
             ManagedGraph graph,
             ManagedGraphVtx vtx)
         {
-            int result = Module1.cvGraphAddVtx(
+            int result = NativeMethods.cvGraphAddVtx(
                 graph.ToCvGraphPointer(),
                 vtx.ToCvGraphVtxPointer(),
                 null);
@@ -1830,7 +1830,7 @@ namespace Zennotia.ManagedCv
             int index)
         {
             // The result is the number of edges removed along with the vertex.
-            int result = Module1.cvGraphRemoveVtx(
+            int result = NativeMethods.cvGraphRemoveVtx(
                 graph.ToCvGraphPointer(),
                 index);
             return result;
@@ -1843,7 +1843,7 @@ namespace Zennotia.ManagedCv
         {
             // The result has the same meaning as GraphRemoveVtx, but the vertex is found by
             // pointer rather than by index.
-            int result = Module1.cvGraphRemoveVtxByPtr(
+            int result = NativeMethods.cvGraphRemoveVtxByPtr(
                 graph.ToCvGraphPointer(),
                 vtx.ToCvGraphVtxPointer());
             return result;

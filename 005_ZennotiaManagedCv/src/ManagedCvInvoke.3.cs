@@ -11,7 +11,7 @@ namespace Zennotia.ManagedCv
 
             // Passing null for the edge template and output pointer gives a default edge and
             // discards the new edge's address.
-            edge_idx = Module1.cvGraphAddEdge(graph.ToCvGraphPointer(), start_idx, end_idx, null, null);
+            edge_idx = NativeMethods.cvGraphAddEdge(graph.ToCvGraphPointer(), start_idx, end_idx, null, null);
 
             return edge_idx;
         }
@@ -22,7 +22,7 @@ namespace Zennotia.ManagedCv
             CvGraphEdge* edge_ptr = edge.ToCvGraphEdgePointer();
 
             // Edge fields are copied from edge; the output pointer is ignored.
-            edge_idx = Module1.cvGraphAddEdge(graph.ToCvGraphPointer(), start_idx, end_idx, edge_ptr, null);
+            edge_idx = NativeMethods.cvGraphAddEdge(graph.ToCvGraphPointer(), start_idx, end_idx, edge_ptr, null);
 
             return edge_idx;
         }
@@ -31,7 +31,7 @@ namespace Zennotia.ManagedCv
         {
             Int32 edge_idx;
 
-            edge_idx = Module1.cvGraphAddEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer(), null, null);
+            edge_idx = NativeMethods.cvGraphAddEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer(), null, null);
 
             return edge_idx;
         }
@@ -41,19 +41,19 @@ namespace Zennotia.ManagedCv
             Int32 edge_idx;
             CvGraphEdge* edge_ptr = edge.ToCvGraphEdgePointer();
 
-            edge_idx = Module1.cvGraphAddEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer(), edge_ptr, null);
+            edge_idx = NativeMethods.cvGraphAddEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer(), edge_ptr, null);
 
             return edge_idx;
         }
 
         public unsafe static void GraphRemoveEdge(ManagedGraph graph, Int32 start_idx, Int32 end_idx)
         {
-            Module1.cvGraphRemoveEdge(graph.ToCvGraphPointer(), start_idx, end_idx);
+            NativeMethods.cvGraphRemoveEdge(graph.ToCvGraphPointer(), start_idx, end_idx);
         }
 
         public unsafe static void GraphRemoveEdgeByPtr(ManagedGraph graph, ManagedGraphVtx start_vtx, ManagedGraphVtx end_vtx)
         {
-            Module1.cvGraphRemoveEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer());
+            NativeMethods.cvGraphRemoveEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer());
         }
 
         public unsafe static ManagedGraphEdge FindGraphEdge(ManagedGraph graph, Int32 start_idx, Int32 end_idx)
@@ -62,7 +62,7 @@ namespace Zennotia.ManagedCv
 
             // A null native result, when no edge exists, is still wrapped, so callers must check
             // it.
-            mge = new ManagedGraphEdge(Module1.cvFindGraphEdge(graph.ToCvGraphPointer(), start_idx, end_idx));
+            mge = new ManagedGraphEdge(NativeMethods.cvFindGraphEdge(graph.ToCvGraphPointer(), start_idx, end_idx));
 
             return mge;
         }
@@ -71,7 +71,7 @@ namespace Zennotia.ManagedCv
         {
             ManagedGraphEdge mge;
 
-            mge = new ManagedGraphEdge(Module1.cvFindGraphEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer()));
+            mge = new ManagedGraphEdge(NativeMethods.cvFindGraphEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer()));
 
             return mge;
         }
@@ -83,7 +83,7 @@ namespace Zennotia.ManagedCv
         {
             ManagedGraphEdge mge;
 
-            mge = new ManagedGraphEdge(Module1.cvFindGraphEdge(graph.ToCvGraphPointer(), start_idx, end_idx));
+            mge = new ManagedGraphEdge(NativeMethods.cvFindGraphEdge(graph.ToCvGraphPointer(), start_idx, end_idx));
 
 
             return mge;
@@ -96,21 +96,21 @@ namespace Zennotia.ManagedCv
         {
             ManagedGraphEdge mge;
 
-            mge = new ManagedGraphEdge(Module1.cvFindGraphEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer()));
+            mge = new ManagedGraphEdge(NativeMethods.cvFindGraphEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer()));
 
             return mge;
         }
 
         public unsafe static void ClearGraph(ManagedGraph graph)
         {
-            Module1.cvClearGraph(graph.ToCvGraphPointer());
+            NativeMethods.cvClearGraph(graph.ToCvGraphPointer());
         }
 
         public unsafe static Int32 GraphVtxDegree(ManagedGraph graph, Int32 vtx_idx)
         {
             Int32 vc;
 
-            vc = Module1.cvGraphVtxDegree(graph.ToCvGraphPointer(), vtx_idx);
+            vc = NativeMethods.cvGraphVtxDegree(graph.ToCvGraphPointer(), vtx_idx);
 
             return vc;
         }
@@ -119,7 +119,7 @@ namespace Zennotia.ManagedCv
         {
             Int32 vc;
 
-            vc = Module1.cvGraphVtxDegreeByPtr(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer());
+            vc = NativeMethods.cvGraphVtxDegreeByPtr(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer());
             return vc;
         }
 
@@ -130,7 +130,7 @@ namespace Zennotia.ManagedCv
             // Passing a null vertex and mask -1 lets the scanner start at the library's default
             // vertex and report every event kind; the true argument makes the wrapper own the
             // native scanner.
-            mgs = new ManagedGraphScanner(Module1.cvCreateGraphScanner(graph.ToCvGraphPointer(), null, -1), true);
+            mgs = new ManagedGraphScanner(NativeMethods.cvCreateGraphScanner(graph.ToCvGraphPointer(), null, -1), true);
             return mgs;
         }
 
@@ -138,7 +138,7 @@ namespace Zennotia.ManagedCv
         {
             ManagedGraphScanner mgs;
 
-            mgs = new ManagedGraphScanner(Module1.cvCreateGraphScanner(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer(), -1), true);
+            mgs = new ManagedGraphScanner(NativeMethods.cvCreateGraphScanner(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer(), -1), true);
 
             return mgs;
         }
@@ -148,7 +148,7 @@ namespace Zennotia.ManagedCv
             ManagedGraphScanner mgs;
 
             // mask chooses which traversal events NextGraphItem reports.
-            mgs = new ManagedGraphScanner(Module1.cvCreateGraphScanner(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer(), mask), true);
+            mgs = new ManagedGraphScanner(NativeMethods.cvCreateGraphScanner(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer(), mask), true);
 
             return mgs;
         }
@@ -159,7 +159,7 @@ namespace Zennotia.ManagedCv
 
             // Returns the event code for the next traversal step, taken from the library's own
             // scanner state.
-            item = Module1.cvNextGraphItem(scanner.ToCvGraphScannerPointer());
+            item = NativeMethods.cvNextGraphItem(scanner.ToCvGraphScannerPointer());
 
             return item;
         }
@@ -168,7 +168,7 @@ namespace Zennotia.ManagedCv
         {
             ManagedGraph nd;
 
-            nd = new ManagedGraph(Module1.cvCloneGraph(graph.ToCvGraphPointer(), storage.ToCvMemStoragePointer()));
+            nd = new ManagedGraph(NativeMethods.cvCloneGraph(graph.ToCvGraphPointer(), storage.ToCvMemStoragePointer()));
 
             return nd;
         }
@@ -176,39 +176,39 @@ namespace Zennotia.ManagedCv
         public unsafe static void InitFont(ref ManagedFont font, FontFlag font_face, Double hscale, Double vscale)
         {
             // Defaults are shear 0, thickness 1 and line type 8, an 8-connected line.
-            Module1.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, 0.0d, 1, 8);
+            NativeMethods.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, 0.0d, 1, 8);
 
         }
 
         public unsafe static void InitFont(ref ManagedFont font, FontFlag font_face, Double hscale, Double vscale, Double shear)
         {
             // Thickness defaults to 1 and line type to 8.
-            Module1.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, shear, 1, 8);
+            NativeMethods.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, shear, 1, 8);
 
         }
 
         public unsafe static void InitFont(ref ManagedFont font, FontFlag font_face, Double hscale, Double vscale, Double shear, Int32 thickness)
         {
             // Line type defaults to 8.
-            Module1.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, shear, thickness, 8);
+            NativeMethods.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, shear, thickness, 8);
 
         }
 
         public unsafe static void InitFont(ref ManagedFont font, FontFlag font_face, Double hscale, Double vscale, Double shear, Int32 thickness, LineTypeFlag line_type)
         {
-            Module1.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, shear, thickness, (Int32)line_type);
+            NativeMethods.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, shear, thickness, (Int32)line_type);
 
         }
 
         public unsafe static void LUT(ManagedArr src, ManagedArr dst, ManagedArr lut)
         {
-            Module1.cvLUT(src.ToCvArrPointer(), dst.ToCvArrPointer(), lut.ToCvArrPointer());
+            NativeMethods.cvLUT(src.ToCvArrPointer(), dst.ToCvArrPointer(), lut.ToCvArrPointer());
 
         }
 
         public unsafe static void InitTreeNodeIterator(ManagedTreeNodeIterator tree_iterator, IntPtr first, int max_level)
         {
-            Module1.cvInitTreeNodeIterator(tree_iterator.ToCvTreeNodeIteratorPointer(), first.ToPointer(), max_level);
+            NativeMethods.cvInitTreeNodeIterator(tree_iterator.ToCvTreeNodeIteratorPointer(), first.ToPointer(), max_level);
 
         }
 
@@ -217,7 +217,7 @@ namespace Zennotia.ManagedCv
             IntPtr iptr;
 
             // A null result ends the walk once no further node lies within max_level.
-            IntPtr rvaliptr = new IntPtr(Module1.cvNextTreeNode(tree_iterator.ToCvTreeNodeIteratorPointer()));
+            IntPtr rvaliptr = new IntPtr(NativeMethods.cvNextTreeNode(tree_iterator.ToCvTreeNodeIteratorPointer()));
 
             iptr = rvaliptr;
 
@@ -228,7 +228,7 @@ namespace Zennotia.ManagedCv
         {
             IntPtr iptr;
 
-            IntPtr rvaliptr = new IntPtr(Module1.cvPrevTreeNode(tree_iterator.ToCvTreeNodeIteratorPointer()));
+            IntPtr rvaliptr = new IntPtr(NativeMethods.cvPrevTreeNode(tree_iterator.ToCvTreeNodeIteratorPointer()));
 
             iptr = rvaliptr;
 
@@ -237,19 +237,19 @@ namespace Zennotia.ManagedCv
 
         public unsafe static void InsertNodeIntoTree(IntPtr node, IntPtr parent, IntPtr frame)
         {
-            Module1.cvInsertNodeIntoTree(node.ToPointer(), parent.ToPointer(), frame.ToPointer());
+            NativeMethods.cvInsertNodeIntoTree(node.ToPointer(), parent.ToPointer(), frame.ToPointer());
         }
 
         public unsafe static void RemoveNodeFromTree(IntPtr node, IntPtr frame)
         {
-            Module1.cvRemoveNodeFromTree(node.ToPointer(), frame.ToPointer());
+            NativeMethods.cvRemoveNodeFromTree(node.ToPointer(), frame.ToPointer());
         }
 
         public unsafe static ManagedSeq TreeToNodeSeq(IntPtr first, int header_size, ManagedMemStorage storage)
         {
             ManagedSeq mseq;
 
-            mseq = new ManagedSeq(Module1.cvTreeToNodeSeq(first.ToPointer(), header_size, storage.ToCvMemStoragePointer()));
+            mseq = new ManagedSeq(NativeMethods.cvTreeToNodeSeq(first.ToPointer(), header_size, storage.ToCvMemStoragePointer()));
 
             return mseq;
         }
@@ -258,7 +258,7 @@ namespace Zennotia.ManagedCv
         {
             int rst;
 
-            rst = Module1.cvRegisterModule((CvModuleInfo*)module_info.ToPointer());
+            rst = NativeMethods.cvRegisterModule((CvModuleInfo*)module_info.ToPointer());
 
 
             return rst;
@@ -268,14 +268,14 @@ namespace Zennotia.ManagedCv
         {
             int rst;
 
-            rst = Module1.cvUseOptimized(on_off);
+            rst = NativeMethods.cvUseOptimized(on_off);
 
             return rst;
         }
 
         public unsafe static void GetModuleInfo(IntPtr module_name, IntPtr version, IntPtr loaded_addon_plugins)
         {
-            Module1.cvGetModuleInfo((sbyte*)module_name.ToPointer(), (sbyte**)version.ToPointer(), (sbyte**)loaded_addon_plugins.ToPointer());
+            NativeMethods.cvGetModuleInfo((sbyte*)module_name.ToPointer(), (sbyte**)version.ToPointer(), (sbyte**)loaded_addon_plugins.ToPointer());
 
         }
 
@@ -284,14 +284,14 @@ namespace Zennotia.ManagedCv
             ErrorCode errCode;
 
 
-            errCode = (ErrorCode)Module1.cvGetErrStatus();
+            errCode = (ErrorCode)NativeMethods.cvGetErrStatus();
 
             return errCode;
         }
 
         public static void SetErrStatus(ErrorCode status)
         {
-            Module1.cvSetErrStatus((Int32)status);
+            NativeMethods.cvSetErrStatus((Int32)status);
 
 
         }
@@ -300,7 +300,7 @@ namespace Zennotia.ManagedCv
         {
             ErrorMode errMode;
 
-            errMode = (ErrorMode)Module1.cvGetErrMode();
+            errMode = (ErrorMode)NativeMethods.cvGetErrMode();
 
             return errMode;
         }
@@ -309,7 +309,7 @@ namespace Zennotia.ManagedCv
         {
             int rst;
 
-            rst = Module1.cvSetErrMode((Int32)mode);
+            rst = NativeMethods.cvSetErrMode((Int32)mode);
 
             return rst;
         }
@@ -318,7 +318,7 @@ namespace Zennotia.ManagedCv
         {
             String str;
 
-            IntPtr retPtr = new IntPtr(Module1.cvErrorStr((Int32)status));
+            IntPtr retPtr = new IntPtr(NativeMethods.cvErrorStr((Int32)status));
 
             // The native string is copied into a managed string; the returned pointer is not freed
             // here.
@@ -331,7 +331,7 @@ namespace Zennotia.ManagedCv
         {
             ErrorCode errCode;
 
-            errCode = (ErrorCode)Module1.cvErrorFromIppStatus(ipp_status);
+            errCode = (ErrorCode)NativeMethods.cvErrorFromIppStatus(ipp_status);
 
             return errCode;
         }
@@ -340,7 +340,7 @@ namespace Zennotia.ManagedCv
         {
             int rst;
 
-            rst = Module1.cvNulDevReport(status, (sbyte*)func_name.ToPointer(), (sbyte*)err_msg.ToPointer(), (sbyte*)file_name.ToPointer(), line, userdata.ToPointer());
+            rst = NativeMethods.cvNulDevReport(status, (sbyte*)func_name.ToPointer(), (sbyte*)err_msg.ToPointer(), (sbyte*)file_name.ToPointer(), line, userdata.ToPointer());
 
             return rst;
         }
@@ -349,7 +349,7 @@ namespace Zennotia.ManagedCv
         {
             int rst;
 
-            rst = Module1.cvStdErrReport(status, (sbyte*)func_name.ToPointer(), (sbyte*)err_msg.ToPointer(), (sbyte*)file_name.ToPointer(), line, userdata.ToPointer());
+            rst = NativeMethods.cvStdErrReport(status, (sbyte*)func_name.ToPointer(), (sbyte*)err_msg.ToPointer(), (sbyte*)file_name.ToPointer(), line, userdata.ToPointer());
 
 
             return rst;
@@ -359,7 +359,7 @@ namespace Zennotia.ManagedCv
         {
             int rst;
 
-            rst = Module1.cvGuiBoxReport(status, (sbyte*)func_name.ToPointer(), (sbyte*)err_msg.ToPointer(), (sbyte*)file_name.ToPointer(), line, userdata.ToPointer());
+            rst = NativeMethods.cvGuiBoxReport(status, (sbyte*)func_name.ToPointer(), (sbyte*)err_msg.ToPointer(), (sbyte*)file_name.ToPointer(), line, userdata.ToPointer());
 
 
             return rst;
@@ -368,7 +368,7 @@ namespace Zennotia.ManagedCv
         public unsafe static void SetMemoryManager()
         {
             // Three nulls restore the library's default allocator.
-            Module1.cvSetMemoryManager(null, null, null);
+            NativeMethods.cvSetMemoryManager(null, null, null);
 
         }
 
@@ -378,7 +378,7 @@ namespace Zennotia.ManagedCv
             IntPtr rst;
             IntPtr retptr;
 
-            retptr = new IntPtr(Module1.cvOpenFileStorage((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), flags));
+            retptr = new IntPtr(NativeMethods.cvOpenFileStorage((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), flags));
 
             rst = retptr;
 
@@ -390,7 +390,7 @@ namespace Zennotia.ManagedCv
 
             // Takes the address of the storage pointer, so the native call can set it to null
             // after release.
-            Module1.cvReleaseFileStorage((CvFileStorage**)fs.ToPointer());
+            NativeMethods.cvReleaseFileStorage((CvFileStorage**)fs.ToPointer());
 
 
         }
@@ -400,7 +400,7 @@ namespace Zennotia.ManagedCv
             IntPtr rst;
             IntPtr retptr;
 
-            retptr = new IntPtr(Module1.cvAttrValue((CvAttrList*)attr.ToPointer(), (sbyte*)attr_name.ToPointer()));
+            retptr = new IntPtr(NativeMethods.cvAttrValue((CvAttrList*)attr.ToPointer(), (sbyte*)attr_name.ToPointer()));
 
             rst = retptr;
 
@@ -414,9 +414,9 @@ namespace Zennotia.ManagedCv
 
             // An empty attribute list is built with two nulls because the native call takes the
             // list by value.
-            attributes = Module1.cvAttrList(null, null);
+            attributes = NativeMethods.cvAttrList(null, null);
 
-            Module1.cvStartWriteStruct((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), struct_flags, null, attributes);
+            NativeMethods.cvStartWriteStruct((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), struct_flags, null, attributes);
 
 
         }
@@ -425,10 +425,10 @@ namespace Zennotia.ManagedCv
         {
             CvAttrList attributes;
 
-            attributes = Module1.cvAttrList(null, null);
+            attributes = NativeMethods.cvAttrList(null, null);
 
 
-            Module1.cvStartWriteStruct((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), struct_flags, (sbyte*)type_name.ToPointer(), attributes);
+            NativeMethods.cvStartWriteStruct((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), struct_flags, (sbyte*)type_name.ToPointer(), attributes);
 
 
         }
@@ -436,14 +436,14 @@ namespace Zennotia.ManagedCv
         public unsafe static void EndWriteStruct(IntPtr fs)
         {
 
-            Module1.cvEndWriteStruct((CvFileStorage*)fs.ToPointer());
+            NativeMethods.cvEndWriteStruct((CvFileStorage*)fs.ToPointer());
 
         }
 
         public unsafe static void WriteInt(IntPtr fs, IntPtr name, int value)
         {
 
-            Module1.cvWriteInt((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), value);
+            NativeMethods.cvWriteInt((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), value);
 
 
         }
@@ -451,7 +451,7 @@ namespace Zennotia.ManagedCv
         public unsafe static void WriteReal(IntPtr fs, IntPtr name, double value)
         {
 
-            Module1.cvWriteReal((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), value);
+            NativeMethods.cvWriteReal((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), value);
 
 
         }
@@ -461,7 +461,7 @@ namespace Zennotia.ManagedCv
 
 
             // Quote flag 0 leaves the choice of quoting to the library.
-            Module1.cvWriteString((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), (sbyte*)str.ToPointer(), 0);
+            NativeMethods.cvWriteString((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), (sbyte*)str.ToPointer(), 0);
 
 
         }
@@ -470,7 +470,7 @@ namespace Zennotia.ManagedCv
         {
 
 
-            Module1.cvWriteString((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), (sbyte*)str.ToPointer(), quote);
+            NativeMethods.cvWriteString((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), (sbyte*)str.ToPointer(), quote);
 
 
         }
@@ -478,7 +478,7 @@ namespace Zennotia.ManagedCv
         public unsafe static void WriteComment(IntPtr fs, IntPtr comment, int eol_comment)
         {
 
-            Module1.cvWriteComment((CvFileStorage*)fs.ToPointer(), (sbyte*)comment.ToPointer(), eol_comment);
+            NativeMethods.cvWriteComment((CvFileStorage*)fs.ToPointer(), (sbyte*)comment.ToPointer(), eol_comment);
 
 
         }
@@ -487,9 +487,9 @@ namespace Zennotia.ManagedCv
         {
             CvAttrList attributes;
 
-            attributes = Module1.cvAttrList(null, null);
+            attributes = NativeMethods.cvAttrList(null, null);
 
-            Module1.cvWrite((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), ptr.ToPointer(), attributes);
+            NativeMethods.cvWrite((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), ptr.ToPointer(), attributes);
 
 
         }
@@ -497,7 +497,7 @@ namespace Zennotia.ManagedCv
         public unsafe static void Write(IntPtr fs, IntPtr name, IntPtr ptr, CvAttrList attributes)
         {
 
-            Module1.cvWrite((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), ptr.ToPointer(), attributes);
+            NativeMethods.cvWrite((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), ptr.ToPointer(), attributes);
 
 
         }
@@ -505,7 +505,7 @@ namespace Zennotia.ManagedCv
         public unsafe static void StartNextStream(IntPtr fs)
         {
 
-            Module1.cvStartNextStream((CvFileStorage*)fs.ToPointer());
+            NativeMethods.cvStartNextStream((CvFileStorage*)fs.ToPointer());
 
 
         }
@@ -513,7 +513,7 @@ namespace Zennotia.ManagedCv
         public unsafe static void WriteRawData(IntPtr fs, ManagedArr src, int len, IntPtr dt)
         {
             // The numbers are the array's elements, not its header.
-            Module1.cvWriteRawData((CvFileStorage*)fs.ToPointer(), src.ToRawDataPointer(), len, (sbyte*)dt.ToPointer());
+            NativeMethods.cvWriteRawData((CvFileStorage*)fs.ToPointer(), src.ToRawDataPointer(), len, (sbyte*)dt.ToPointer());
 
 
         }
@@ -526,7 +526,7 @@ namespace Zennotia.ManagedCv
 
             // Length -1 means the name is read up to its terminating zero byte; create_missing 0
             // means no new key is added.
-            retptr = new IntPtr(Module1.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), -1, 0));
+            retptr = new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), -1, 0));
 
             rst = retptr;
 
@@ -540,7 +540,7 @@ namespace Zennotia.ManagedCv
             IntPtr retptr;
 
 
-            retptr = new IntPtr(Module1.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), len, 0));
+            retptr = new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), len, 0));
 
             rst = retptr;
 
@@ -554,7 +554,7 @@ namespace Zennotia.ManagedCv
             IntPtr retptr;
 
 
-            retptr = new IntPtr(Module1.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), len, create_missing));
+            retptr = new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), len, create_missing));
 
             rst = retptr;
 
@@ -568,7 +568,7 @@ namespace Zennotia.ManagedCv
 
 
             // Stream 0 is the first stream in the file.
-            retptr = new IntPtr(Module1.cvGetRootFileNode((CvFileStorage*)fs.ToPointer(), 0));
+            retptr = new IntPtr(NativeMethods.cvGetRootFileNode((CvFileStorage*)fs.ToPointer(), 0));
 
             rst = retptr;
 
@@ -581,7 +581,7 @@ namespace Zennotia.ManagedCv
             IntPtr retptr;
 
 
-            retptr = new IntPtr(Module1.cvGetRootFileNode((CvFileStorage*)fs.ToPointer(), stream_index));
+            retptr = new IntPtr(NativeMethods.cvGetRootFileNode((CvFileStorage*)fs.ToPointer(), stream_index));
 
             rst = retptr;
 
@@ -595,7 +595,7 @@ namespace Zennotia.ManagedCv
 
 
             // create_missing 0 looks the node up without adding it.
-            retptr = new IntPtr(Module1.cvGetFileNode((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (CvStringHashNode*)key.ToPointer(), 0));
+            retptr = new IntPtr(NativeMethods.cvGetFileNode((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (CvStringHashNode*)key.ToPointer(), 0));
 
             rst = retptr;
 
@@ -608,7 +608,7 @@ namespace Zennotia.ManagedCv
             IntPtr retptr;
 
 
-            retptr = new IntPtr(Module1.cvGetFileNode((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (CvStringHashNode*)key.ToPointer(), create_missing));
+            retptr = new IntPtr(NativeMethods.cvGetFileNode((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (CvStringHashNode*)key.ToPointer(), create_missing));
 
             rst = retptr;
 
@@ -621,7 +621,7 @@ namespace Zennotia.ManagedCv
             IntPtr retptr;
 
 
-            retptr = new IntPtr(Module1.cvGetFileNodeByName((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (sbyte*)name.ToPointer()));
+            retptr = new IntPtr(NativeMethods.cvGetFileNodeByName((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (sbyte*)name.ToPointer()));
 
             rst = retptr;
 
@@ -634,7 +634,7 @@ namespace Zennotia.ManagedCv
             IntPtr retptr;
 
 
-            retptr = new IntPtr(Module1.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), null));
+            retptr = new IntPtr(NativeMethods.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), null));
 
             rst = retptr;
 
@@ -648,7 +648,7 @@ namespace Zennotia.ManagedCv
             IntPtr retptr;
 
 
-            retptr = new IntPtr(Module1.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), (CvAttrList*)attributes.ToPointer()));
+            retptr = new IntPtr(NativeMethods.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), (CvAttrList*)attributes.ToPointer()));
 
             rst = retptr;
 
@@ -661,7 +661,7 @@ namespace Zennotia.ManagedCv
         {
             // The node pointer is reinterpreted from the array wrapper; src must actually refer to
             // a file node.
-            Module1.cvStartReadRawData((CvFileStorage*)fs.ToPointer(), (CvFileNode*)src.ToCvArrPointer(), (CvSeqReader*)reader.ToPointer());
+            NativeMethods.cvStartReadRawData((CvFileStorage*)fs.ToPointer(), (CvFileNode*)src.ToCvArrPointer(), (CvSeqReader*)reader.ToPointer());
 
 
         }
@@ -669,7 +669,7 @@ namespace Zennotia.ManagedCv
         public unsafe static void ReadRawDataSlice(IntPtr fs, IntPtr reader, int count, ManagedArr dst, IntPtr dt)
         {
             // The numbers go into the array's elements, not its header.
-            Module1.cvReadRawDataSlice((CvFileStorage*)fs.ToPointer(), (CvSeqReader*)reader.ToPointer(), count, dst.ToRawDataPointer(), (sbyte*)dt.ToPointer());
+            NativeMethods.cvReadRawDataSlice((CvFileStorage*)fs.ToPointer(), (CvSeqReader*)reader.ToPointer(), count, dst.ToRawDataPointer(), (sbyte*)dt.ToPointer());
 
         }
 
@@ -677,7 +677,7 @@ namespace Zennotia.ManagedCv
         {
             // As in StartReadRawData, src must wrap a file node pointer; the numbers go into the
             // elements of dst, not its header.
-            Module1.cvReadRawData((CvFileStorage*)fs.ToPointer(), (CvFileNode*)src.ToCvArrPointer(), dst.ToRawDataPointer(), (sbyte*)dt.ToPointer());
+            NativeMethods.cvReadRawData((CvFileStorage*)fs.ToPointer(), (CvFileNode*)src.ToCvArrPointer(), dst.ToRawDataPointer(), (sbyte*)dt.ToPointer());
 
 
         }
@@ -685,7 +685,7 @@ namespace Zennotia.ManagedCv
         public unsafe static void WriteFileNode(IntPtr fs, IntPtr new_node_name, IntPtr node, int embed)
         {
 
-            Module1.cvWriteFileNode((CvFileStorage*)fs.ToPointer(), (sbyte*)new_node_name.ToPointer(), (CvFileNode*)node.ToPointer(), embed);
+            NativeMethods.cvWriteFileNode((CvFileStorage*)fs.ToPointer(), (sbyte*)new_node_name.ToPointer(), (CvFileNode*)node.ToPointer(), embed);
 
 
         }
@@ -695,7 +695,7 @@ namespace Zennotia.ManagedCv
             IntPtr rst;
             IntPtr retptr;
 
-            retptr = new IntPtr(Module1.cvGetFileNodeName((CvFileNode*)node.ToPointer()));
+            retptr = new IntPtr(NativeMethods.cvGetFileNodeName((CvFileNode*)node.ToPointer()));
 
             rst = retptr;
 
@@ -704,7 +704,7 @@ namespace Zennotia.ManagedCv
 
         public unsafe static void RegisterType(IntPtr info)
         {
-            Module1.cvRegisterType((CvTypeInfo*)info.ToPointer());
+            NativeMethods.cvRegisterType((CvTypeInfo*)info.ToPointer());
 
 
         }
@@ -712,7 +712,7 @@ namespace Zennotia.ManagedCv
         public unsafe static void UnregisterType(IntPtr type_name)
         {
 
-            Module1.cvUnregisterType((sbyte*)type_name.ToPointer());
+            NativeMethods.cvUnregisterType((sbyte*)type_name.ToPointer());
 
 
         }
@@ -722,7 +722,7 @@ namespace Zennotia.ManagedCv
             IntPtr rst;
             IntPtr retptr;
 
-            retptr = new IntPtr(Module1.cvFirstType());
+            retptr = new IntPtr(NativeMethods.cvFirstType());
 
             rst = retptr;
 
@@ -735,7 +735,7 @@ namespace Zennotia.ManagedCv
             IntPtr rst;
             IntPtr retptr;
 
-            retptr = new IntPtr(Module1.cvFindType((sbyte*)type_name.ToPointer()));
+            retptr = new IntPtr(NativeMethods.cvFindType((sbyte*)type_name.ToPointer()));
 
             rst = retptr;
 
@@ -747,7 +747,7 @@ namespace Zennotia.ManagedCv
             IntPtr rst;
             IntPtr retptr;
 
-            retptr = new IntPtr(Module1.cvTypeOf((void*)struct_ptr.ToPointer()));
+            retptr = new IntPtr(NativeMethods.cvTypeOf((void*)struct_ptr.ToPointer()));
 
             rst = retptr;
 
@@ -758,7 +758,7 @@ namespace Zennotia.ManagedCv
         {
             // Takes a pointer to the object pointer, so the native release can clear the caller's
             // pointer.
-            Module1.cvRelease((void**)struct_ptr.ToPointer());
+            NativeMethods.cvRelease((void**)struct_ptr.ToPointer());
 
 
         }
@@ -768,7 +768,7 @@ namespace Zennotia.ManagedCv
             IntPtr rst;
             IntPtr retptr;
 
-            retptr = new IntPtr(Module1.cvClone((void*)struct_ptr.ToPointer()));
+            retptr = new IntPtr(NativeMethods.cvClone((void*)struct_ptr.ToPointer()));
 
             rst = retptr;
 
@@ -779,10 +779,10 @@ namespace Zennotia.ManagedCv
         {
             CvAttrList attributes;
 
-            attributes = Module1.cvAttrList(null, null);
+            attributes = NativeMethods.cvAttrList(null, null);
 
             // No name, no comment and an empty attribute list.
-            Module1.cvSave((sbyte*)filename.ToPointer(), struct_ptr.ToPointer(), null, null, attributes);
+            NativeMethods.cvSave((sbyte*)filename.ToPointer(), struct_ptr.ToPointer(), null, null, attributes);
 
         }
 
@@ -790,25 +790,25 @@ namespace Zennotia.ManagedCv
         {
             CvAttrList attributes;
 
-            attributes = Module1.cvAttrList(null, null);
+            attributes = NativeMethods.cvAttrList(null, null);
 
-            Module1.cvSave((sbyte*)filename.ToPointer(), struct_ptr.ToPointer(), (sbyte*)name.ToPointer(), null, attributes);
+            NativeMethods.cvSave((sbyte*)filename.ToPointer(), struct_ptr.ToPointer(), (sbyte*)name.ToPointer(), null, attributes);
         }
 
         public unsafe static void Save(IntPtr filename, IntPtr struct_ptr, IntPtr name, IntPtr comment)
         {
             CvAttrList attributes;
 
-            attributes = Module1.cvAttrList(null, null);
+            attributes = NativeMethods.cvAttrList(null, null);
 
-            Module1.cvSave((sbyte*)filename.ToPointer(), struct_ptr.ToPointer(), (sbyte*)name.ToPointer(), (sbyte*)comment.ToPointer(), attributes);
+            NativeMethods.cvSave((sbyte*)filename.ToPointer(), struct_ptr.ToPointer(), (sbyte*)name.ToPointer(), (sbyte*)comment.ToPointer(), attributes);
 
         }
 
         public unsafe static void Save(IntPtr filename, IntPtr struct_ptr, IntPtr name, IntPtr comment, CvAttrList attributes)
         {
 
-            Module1.cvSave((sbyte*)filename.ToPointer(), struct_ptr.ToPointer(), (sbyte*)name.ToPointer(), (sbyte*)comment.ToPointer(), attributes);
+            NativeMethods.cvSave((sbyte*)filename.ToPointer(), struct_ptr.ToPointer(), (sbyte*)name.ToPointer(), (sbyte*)comment.ToPointer(), attributes);
 
 
         }
@@ -819,7 +819,7 @@ namespace Zennotia.ManagedCv
             IntPtr retptr;
 
             // Null storage, name and real_name ask for the first top-level object.
-            retptr = new IntPtr(Module1.cvLoad((sbyte*)filename.ToPointer(), null, null, null));
+            retptr = new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), null, null, null));
 
             rst = retptr;
 
@@ -831,7 +831,7 @@ namespace Zennotia.ManagedCv
             IntPtr rst;
             IntPtr retptr;
 
-            retptr = new IntPtr(Module1.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), null, null));
+            retptr = new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), null, null));
 
             rst = retptr;
 
@@ -843,7 +843,7 @@ namespace Zennotia.ManagedCv
             IntPtr rst;
             IntPtr retptr;
 
-            retptr = new IntPtr(Module1.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)name.ToPointer(), null));
+            retptr = new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)name.ToPointer(), null));
 
             rst = retptr;
 
@@ -855,7 +855,7 @@ namespace Zennotia.ManagedCv
             IntPtr rst;
             IntPtr retptr;
 
-            retptr = new IntPtr(Module1.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)name.ToPointer(), (sbyte**)real_name.ToPointer()));
+            retptr = new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)name.ToPointer(), (sbyte**)real_name.ToPointer()));
 
             rst = retptr;
 
@@ -867,7 +867,7 @@ namespace Zennotia.ManagedCv
         {
             Int64 tickcnt;
 
-            tickcnt = Module1.cvGetTickCount();
+            tickcnt = NativeMethods.cvGetTickCount();
 
             return tickcnt;
         }
@@ -877,7 +877,7 @@ namespace Zennotia.ManagedCv
             Double frate;
 
 
-            frate = Module1.cvGetTickFrequency();
+            frate = NativeMethods.cvGetTickFrequency();
 
             return frate;
         }
@@ -886,7 +886,7 @@ namespace Zennotia.ManagedCv
         {
             int rst;
 
-            rst = Module1.cvGetNumThreads();
+            rst = NativeMethods.cvGetNumThreads();
 
             return rst;
         }
@@ -894,20 +894,20 @@ namespace Zennotia.ManagedCv
         public static void SetNumThreads()
         {
             // A negative count restores OpenCV 4.6's default (2.x used 0, which 4.6 takes as one thread).
-            Module1.cvSetNumThreads(-1);
+            NativeMethods.cvSetNumThreads(-1);
 
         }
 
         public static void SetNumThreads(Int32 threads)
         {
-            Module1.cvSetNumThreads(threads);
+            NativeMethods.cvSetNumThreads(threads);
 
         }
 
         public static Int32 GetThreadNum()
         {
             int thrnum;
-            thrnum = Module1.cvGetThreadNum();
+            thrnum = NativeMethods.cvGetThreadNum();
 
             return thrnum;
         }
@@ -919,7 +919,7 @@ namespace Zennotia.ManagedCv
 
             // The graph's vertices live in its set, so the set lookup by index gives the vertex or
             // null for a free slot.
-            retptr = new IntPtr(Module1.cvGetSetElem((CvSet*)graph.ToPointer(), idx));
+            retptr = new IntPtr(NativeMethods.cvGetSetElem((CvSet*)graph.ToPointer(), idx));
 
             rst = retptr;
 
@@ -998,14 +998,14 @@ namespace Zennotia.ManagedCv
 
         public unsafe static void DecRefData(ManagedArr arr)
         {
-            Module1.cvDecRefData(arr.ToCvArrPointer());
+            NativeMethods.cvDecRefData(arr.ToCvArrPointer());
         }
 
         public unsafe static int IncRefData(ManagedArr arr)
         {
             int rst;
 
-            rst = Module1.cvIncRefData(arr.ToCvArrPointer());
+            rst = NativeMethods.cvIncRefData(arr.ToCvArrPointer());
             return rst;
         }
 
@@ -1015,7 +1015,7 @@ namespace Zennotia.ManagedCv
 
             // The false flag marks the returned header as not owned, since it points at submat's
             // header and arr's data.
-            mat = new ManagedMat(Module1.cvGetRow(arr.ToCvArrPointer(), submat.ToCvMatPointer(), row), false);
+            mat = new ManagedMat(NativeMethods.cvGetRow(arr.ToCvArrPointer(), submat.ToCvMatPointer(), row), false);
             return mat;
         }
 
@@ -1024,7 +1024,7 @@ namespace Zennotia.ManagedCv
             ManagedMat mat;
 
             // Same as GetRow: the result shares arr's data through submat and is not owned.
-            mat = new ManagedMat(Module1.cvGetCol(arr.ToCvArrPointer(), submat.ToCvMatPointer(), col), false);
+            mat = new ManagedMat(NativeMethods.cvGetCol(arr.ToCvArrPointer(), submat.ToCvMatPointer(), col), false);
             return mat;
         }
 
@@ -1032,7 +1032,7 @@ namespace Zennotia.ManagedCv
         {
             ManagedSparseNode mn;
 
-            mn = new ManagedSparseNode(Module1.cvGetNextSparseNode(mat_iterator.ToCvSparseMatIteratorPointer()));
+            mn = new ManagedSparseNode(NativeMethods.cvGetNextSparseNode(mat_iterator.ToCvSparseMatIteratorPointer()));
 
             return mn;
         }
@@ -1042,7 +1042,7 @@ namespace Zennotia.ManagedCv
             ManagedSeq mseq;
 
             // Null storage puts the copy in the source sequence's own storage.
-            mseq = new ManagedSeq(Module1.cvCloneSeq(seq.ToCvSeqPointer(), null));
+            mseq = new ManagedSeq(NativeMethods.cvCloneSeq(seq.ToCvSeqPointer(), null));
 
             return mseq;
         }
@@ -1051,7 +1051,7 @@ namespace Zennotia.ManagedCv
         {
             ManagedSeq mseq;
 
-            mseq = new ManagedSeq(Module1.cvCloneSeq(seq.ToCvSeqPointer(), storage.ToCvMemStoragePointer()));
+            mseq = new ManagedSeq(NativeMethods.cvCloneSeq(seq.ToCvSeqPointer(), storage.ToCvMemStoragePointer()));
 
             return mseq;
         }
@@ -1060,7 +1060,7 @@ namespace Zennotia.ManagedCv
         {
             ManagedSetElem elem;
 
-            elem = new ManagedSetElem(Module1.cvSetNew(set_header.ToCvSetPointer()));
+            elem = new ManagedSetElem(NativeMethods.cvSetNew(set_header.ToCvSetPointer()));
 
 
             return elem;
@@ -1068,7 +1068,7 @@ namespace Zennotia.ManagedCv
 
         public unsafe static void SetRemoveByPtr(ManagedSet set_header, ManagedSetElem elem)
         {
-            Module1.cvSetRemoveByPtr(set_header.ToCvSetPointer(), (void*)elem.ToCvSetElemPointer());
+            NativeMethods.cvSetRemoveByPtr(set_header.ToCvSetPointer(), (void*)elem.ToCvSetElemPointer());
 
         }
 
@@ -1076,7 +1076,7 @@ namespace Zennotia.ManagedCv
         {
             ManagedSetElem elem;
 
-            elem = new ManagedSetElem(Module1.cvGetSetElem(set_header.ToCvSetPointer(), index));
+            elem = new ManagedSetElem(NativeMethods.cvGetSetElem(set_header.ToCvSetPointer(), index));
 
 
             return elem;
@@ -1088,7 +1088,7 @@ namespace Zennotia.ManagedCv
             int rst;
 
             // Returns 0 when the node is null or holds no number.
-            rst = Module1.cvReadInt(node.ToCvFileNodePointer(), 0);
+            rst = NativeMethods.cvReadInt(node.ToCvFileNodePointer(), 0);
 
             return rst;
         }
@@ -1098,7 +1098,7 @@ namespace Zennotia.ManagedCv
 
             int rst;
 
-            rst = Module1.cvReadInt(node.ToCvFileNodePointer(), default_value);
+            rst = NativeMethods.cvReadInt(node.ToCvFileNodePointer(), default_value);
 
             return rst;
         }
@@ -1109,7 +1109,7 @@ namespace Zennotia.ManagedCv
             double rst;
 
             // Returns 0.0 when the node is null or holds no number.
-            rst = Module1.cvReadReal(node.ToCvFileNodePointer(), 0.0);
+            rst = NativeMethods.cvReadReal(node.ToCvFileNodePointer(), 0.0);
 
             return rst;
         }
@@ -1119,7 +1119,7 @@ namespace Zennotia.ManagedCv
 
             double rst;
 
-            rst = Module1.cvReadReal(node.ToCvFileNodePointer(), default_value);
+            rst = NativeMethods.cvReadReal(node.ToCvFileNodePointer(), default_value);
 
             return rst;
         }
@@ -1128,7 +1128,7 @@ namespace Zennotia.ManagedCv
         {
             String str;
 
-            IntPtr instr = new IntPtr(Module1.cvReadString(node.ToCvFileNodePointer(), null));
+            IntPtr instr = new IntPtr(NativeMethods.cvReadString(node.ToCvFileNodePointer(), null));
 
             // Copies the text out of the native node; a null result gives a null string.
             str = Marshal.PtrToStringAnsi(instr);
@@ -1200,14 +1200,14 @@ namespace Zennotia.ManagedCv
         {
             // Defaults are smooth type 2 with a 3 by 3 aperture; the zero size and sigma let the
             // library pick its own values for them.
-            Module1.cvSmooth(src.ToCvArrPointer(), dst.ToCvArrPointer(), 2, 3, 0, 0.0d, 0.0d);
+            NativeMethods.cvSmooth(src.ToCvArrPointer(), dst.ToCvArrPointer(), 2, 3, 0, 0.0d, 0.0d);
 
         }
 
         public unsafe static void Smooth(ManagedArr src, ManagedArr dst, SmoothType smoothtype)
         {
             // Aperture 3 with zero extra size and sigmas, as in the two-argument overload.
-            Module1.cvSmooth(src.ToCvArrPointer(), dst.ToCvArrPointer(), (int)smoothtype, 3, 0, 0.0d, 0.0d);
+            NativeMethods.cvSmooth(src.ToCvArrPointer(), dst.ToCvArrPointer(), (int)smoothtype, 3, 0, 0.0d, 0.0d);
 
 
 

@@ -13,9 +13,9 @@ namespace Zennotia.ManagedCv
             // OpenCV 4.6's cvError turns every string into std::string, so none may be null.
             fixed (byte* name = Utf8(filename), func = Utf8("cvLoadImage"), file = Utf8(""))
             {
-                IplImage* image = Module1.cvLoadImage((sbyte*)name, 1);
+                IplImage* image = NativeMethods.cvLoadImage((sbyte*)name, 1);
                 if (image == null)
-                    Module1.cvError((int)ErrorCode.StsObjectNotFound, (sbyte*)func, (sbyte*)name, (sbyte*)file, 0);
+                    NativeMethods.cvError((int)ErrorCode.StsObjectNotFound, (sbyte*)func, (sbyte*)name, (sbyte*)file, 0);
                 return new ManagedImage(image, true);
             }
         }
@@ -26,7 +26,7 @@ namespace Zennotia.ManagedCv
         public static void SaveImage(string filename, ManagedImage image)
         {
             fixed (byte* name = Utf8(filename))
-                Module1.cvSaveImage((sbyte*)name, image.ToCvArrPointer(), null);
+                NativeMethods.cvSaveImage((sbyte*)name, image.ToCvArrPointer(), null);
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace Zennotia.ManagedCv
         public static void MinMaxLoc(ManagedArr arr, out double min_val, out double max_val)
         {
             double min, max;
-            Module1.cvMinMaxLoc(arr.ToCvArrPointer(), &min, &max, null, null, null);
+            NativeMethods.cvMinMaxLoc(arr.ToCvArrPointer(), &min, &max, null, null, null);
             min_val = min;
             max_val = max;
         }
@@ -45,7 +45,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static void Line(ManagedArr img, Point2D32s pt1, Point2D32s pt2, Scalar color)
         {
-            Module1.cvLine(img.ToCvArrPointer(), pt1, pt2, color, 1, 8, 0);
+            NativeMethods.cvLine(img.ToCvArrPointer(), pt1, pt2, color, 1, 8, 0);
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace Zennotia.ManagedCv
         public static void PutText(ManagedArr img, string text, Point2D32s org, ManagedFont font, Scalar color)
         {
             fixed (byte* p = Utf8(text))
-                Module1.cvPutText(img.ToCvArrPointer(), (sbyte*)p, org, font.ToCvFontPointer(), color);
+                NativeMethods.cvPutText(img.ToCvArrPointer(), (sbyte*)p, org, font.ToCvFontPointer(), color);
         }
 
         /// <summary>
@@ -63,13 +63,13 @@ namespace Zennotia.ManagedCv
         public static void NamedWindow(string name)
         {
             fixed (byte* p = Utf8(name))
-                Module1.cvNamedWindow((sbyte*)p, 1);
+                NativeMethods.cvNamedWindow((sbyte*)p, 1);
         }
 
         public static void ShowImage(string name, ManagedArr image)
         {
             fixed (byte* p = Utf8(name))
-                Module1.cvShowImage((sbyte*)p, image.ToCvArrPointer());
+                NativeMethods.cvShowImage((sbyte*)p, image.ToCvArrPointer());
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static int WaitKey()
         {
-            return Module1.cvWaitKey(0);
+            return NativeMethods.cvWaitKey(0);
         }
 
         private static byte[] Utf8(string s)

@@ -27,7 +27,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static Int32 Round(Double value)
         {
-            Int32 result = Module1.cvRound(value);
+            Int32 result = NativeMethods.cvRound(value);
             return result;
         }
 
@@ -38,7 +38,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static Int32 Floor(Double value)
         {
-            Int32 result = Module1.cvFloor(value);
+            Int32 result = NativeMethods.cvFloor(value);
             return result;
         }
 
@@ -49,7 +49,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static Int32 Ceil(Double value)
         {
-            Int32 result = Module1.cvCeil(value);
+            Int32 result = NativeMethods.cvCeil(value);
             return result;
         }
 
@@ -62,7 +62,7 @@ namespace Zennotia.ManagedCv
         public static Boolean IsNaN(Double value)
         {
             // The native result is an int, so any non-zero value counts as true.
-            Boolean result = Module1.cvIsNaN(value) != 0;
+            Boolean result = NativeMethods.cvIsNaN(value) != 0;
             return result;
         }
 
@@ -74,7 +74,7 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public static Boolean IsInf(Double value)
         {
-            Boolean result = Module1.cvIsInf(value) != 0;
+            Boolean result = NativeMethods.cvIsInf(value) != 0;
             return result;
         }
 
@@ -106,7 +106,7 @@ namespace Zennotia.ManagedCv
         {
             // Goes through the native accessor, which expects a real floating-point matrix; row
             // and col are not checked here.
-            Double result = Module1.cvmGet(mat.ToCvMatPointer(), row, col);
+            Double result = NativeMethods.cvmGet(mat.ToCvMatPointer(), row, col);
             return result;
         }
 
@@ -120,7 +120,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void MatSet(ManagedMat mat, Int32 row, Int32 col, Double value)
         {
             // Same preconditions as MatGet.
-            Module1.cvmSet(mat.ToCvMatPointer(), row, col, value);
+            NativeMethods.cvmSet(mat.ToCvMatPointer(), row, col, value);
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace Zennotia.ManagedCv
         public static PixelDepth IplDepth(MatFlag type)
         {
             // The MatFlag is passed to the native call as a raw Int32.
-            PixelDepth result = (PixelDepth)Module1.cvIplDepth((Int32)type);
+            PixelDepth result = (PixelDepth)NativeMethods.cvIplDepth((Int32)type);
             return result;
         }
         #endregion
@@ -1200,7 +1200,7 @@ namespace Zennotia.ManagedCv
         {
             // Index handling, including negative indices and out-of-range results, is left to
             // cvGetSeqElem.
-            IntPtr result = new IntPtr(Module1.cvGetSeqElem(seq.ToCvSeqPointer(), index));
+            IntPtr result = new IntPtr(NativeMethods.cvGetSeqElem(seq.ToCvSeqPointer(), index));
             return result;
         }
 
@@ -1214,7 +1214,7 @@ namespace Zennotia.ManagedCv
         public static unsafe IntPtr GET_SEQ_ELEM(ManagedSeq seq, Int32 index)
         {
             // Same call as SEQ_ELEM; both must stay in step.
-            IntPtr result = new IntPtr(Module1.cvGetSeqElem(seq.ToCvSeqPointer(), index));
+            IntPtr result = new IntPtr(NativeMethods.cvGetSeqElem(seq.ToCvSeqPointer(), index));
             return result;
         }
         #endregion
@@ -1236,7 +1236,7 @@ namespace Zennotia.ManagedCv
             if (readerPointer->ptr >= readerPointer->block_max)
             {
                 // Direction 1 moves the reader forward one block.
-                Module1.cvChangeSeqBlock((void*) readerPointer, 1);
+                NativeMethods.cvChangeSeqBlock((void*) readerPointer, 1);
             }
         }
 
@@ -1254,7 +1254,7 @@ namespace Zennotia.ManagedCv
             if (readerPointer->ptr < readerPointer->block_min)
             {
                 // Direction -1 moves the reader back one block.
-                Module1.cvChangeSeqBlock((void*) readerPointer, -1);
+                NativeMethods.cvChangeSeqBlock((void*) readerPointer, -1);
             }
         }
         #endregion

@@ -112,7 +112,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static nint Alloc(uint size)
         {
-            return new IntPtr(Module1.cvAlloc(size));
+            return new IntPtr(NativeMethods.cvAlloc(size));
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace Zennotia.ManagedCv
         {
             // ptr here is the block itself, unlike Free, which takes the address of a variable
             // that holds it.
-            Module1.cvFree_(ptr.ToPointer());
+            NativeMethods.cvFree_(ptr.ToPointer());
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace Zennotia.ManagedCv
         {
             // ptr is the address of a slot that holds the block pointer, not the block itself. The
             // stored pointer is read through it and freed, and the slot is then written.
-            Module1.cvFree_(*(void**)ptr.ToPointer());
+            NativeMethods.cvFree_(*(void**)ptr.ToPointer());
             *(void**)ptr.ToPointer() = null;
         }
 
@@ -154,7 +154,7 @@ namespace Zennotia.ManagedCv
             // Only the header is allocated here, with no pixel data. The true flag marks the
             // result as created by this call, whereas the Init* and Get* wrappers that reuse a
             // caller's header pass false.
-            return new ManagedImage(Module1.cvCreateImageHeader(Module1.cvSize(size.Width, size.Height), (int)depth, channels), true);
+            return new ManagedImage(NativeMethods.cvCreateImageHeader(NativeMethods.cvSize(size.Width, size.Height), (int)depth, channels), true);
         }
 
         /// <summary>
@@ -162,10 +162,10 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedImage InitImageHeader(ManagedImage image, Size2D32s size, PixelDepth depth, int channels)
         {
-            CvSize cvSize = Module1.cvSize(size.Width, size.Height);
+            CvSize cvSize = NativeMethods.cvSize(size.Width, size.Height);
             // Origin 0 and alignment 4 are passed as defaults, so this equals the longer overloads
             // called with those values.
-            return new ManagedImage(Module1.cvInitImageHeader(image.ToIplImagePointer(), cvSize, (int)depth, channels, 0, 4), false);
+            return new ManagedImage(NativeMethods.cvInitImageHeader(image.ToIplImagePointer(), cvSize, (int)depth, channels, 0, 4), false);
         }
 
         /// <summary>
@@ -173,8 +173,8 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedImage InitImageHeader(ManagedImage image, Size2D32s size, PixelDepth depth, int channels, ImageOrigin origin)
         {
-            CvSize cvSize = Module1.cvSize(size.Width, size.Height);
-            return new ManagedImage(Module1.cvInitImageHeader(image.ToIplImagePointer(), cvSize, (int)depth, channels, (int)origin, 4), false);
+            CvSize cvSize = NativeMethods.cvSize(size.Width, size.Height);
+            return new ManagedImage(NativeMethods.cvInitImageHeader(image.ToIplImagePointer(), cvSize, (int)depth, channels, (int)origin, 4), false);
         }
 
         /// <summary>
@@ -182,8 +182,8 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedImage InitImageHeader(ManagedImage image, Size2D32s size, PixelDepth depth, int channels, ImageOrigin origin, ImageAlign align)
         {
-            CvSize cvSize = Module1.cvSize(size.Width, size.Height);
-            return new ManagedImage(Module1.cvInitImageHeader(image.ToIplImagePointer(), cvSize, (int)depth, channels, (int)origin, (int)align), false);
+            CvSize cvSize = NativeMethods.cvSize(size.Width, size.Height);
+            return new ManagedImage(NativeMethods.cvInitImageHeader(image.ToIplImagePointer(), cvSize, (int)depth, channels, (int)origin, (int)align), false);
         }
 
         /// <summary>
@@ -193,7 +193,7 @@ namespace Zennotia.ManagedCv
         {
             // Header and pixel buffer are created together. Each row is padded to the default
             // alignment, so a 3-pixel 8-bit single-channel row takes 4 bytes, not 3.
-            return new ManagedImage(Module1.cvCreateImage(Module1.cvSize(size.Width, size.Height), (int)depth, channels), true);
+            return new ManagedImage(NativeMethods.cvCreateImage(NativeMethods.cvSize(size.Width, size.Height), (int)depth, channels), true);
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace Zennotia.ManagedCv
         {
             // The copy carries its own data, so later changes to the source image do not affect
             // it.
-            return new ManagedImage(Module1.cvCloneImage(image.ToIplImagePointer()), true);
+            return new ManagedImage(NativeMethods.cvCloneImage(image.ToIplImagePointer()), true);
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static  void ResetImageROI(ManagedImage image)
         {
-            Module1.cvResetImageROI(image.ToIplImagePointer());
+            NativeMethods.cvResetImageROI(image.ToIplImagePointer());
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace Zennotia.ManagedCv
         {
             // Channel indices start at 1 and 0 selects all channels. For a 3-channel image the
             // valid values are 0 to 3.
-            Module1.cvSetImageCOI(image.ToIplImagePointer(), coi);
+            NativeMethods.cvSetImageCOI(image.ToIplImagePointer(), coi);
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static int GetImageCOI (ManagedImage image)
         {
-            return Module1.cvGetImageCOI(image.ToIplImagePointer());
+            return NativeMethods.cvGetImageCOI(image.ToIplImagePointer());
         }
 
         #endregion
@@ -241,7 +241,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedMat CreateMatHeader(int rows, int cols, MatFlag type)
         {
-            return new ManagedMat(Module1.cvCreateMatHeader(rows, cols, (int)type), true);
+            return new ManagedMat(NativeMethods.cvCreateMatHeader(rows, cols, (int)type), true);
         }
 
         /// <summary>
@@ -252,7 +252,7 @@ namespace Zennotia.ManagedCv
             // A null data pointer leaves the header without data. int.MaxValue is the library's
             // auto-step value, so the step is computed from cols and type: 3 columns of 32-bit
             // float single channel give 12 bytes.
-            return new ManagedMat(Module1.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, null, int.MaxValue), false);
+            return new ManagedMat(NativeMethods.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, null, int.MaxValue), false);
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedMat InitMatHeader(ManagedMat mat, int rows, int cols, MatFlag type, ManagedArr data)
         {
-            return new ManagedMat(Module1.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, data.ToRawDataPointer(), int.MaxValue), false);
+            return new ManagedMat(NativeMethods.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, data.ToRawDataPointer(), int.MaxValue), false);
         }
 
         /// <summary>
@@ -270,7 +270,7 @@ namespace Zennotia.ManagedCv
         {
             // An explicit step lets rows be padded. With 3 float columns and step 16, each row
             // skips 4 trailing bytes.
-            return new ManagedMat(Module1.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, data.ToRawDataPointer(), step), false);
+            return new ManagedMat(NativeMethods.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, data.ToRawDataPointer(), step), false);
         }
 
         /// <summary>
@@ -278,7 +278,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedMat CreateMat(int rows, int cols, MatFlag type)
         {
-            return new ManagedMat(Module1.cvCreateMat(rows, cols, (int)type), true);
+            return new ManagedMat(NativeMethods.cvCreateMat(rows, cols, (int)type), true);
         }
 
         /// <summary>
@@ -286,7 +286,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedMat CloneMat(ManagedMat mat)
         {
-            return new ManagedMat(Module1.cvCloneMat(mat.ToCvMatPointer()), true);
+            return new ManagedMat(NativeMethods.cvCloneMat(mat.ToCvMatPointer()), true);
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace Zennotia.ManagedCv
         {
             // Delta 1 takes every row in the half-open span. With start 0, end 6 and delta 2, the
             // rows taken are 0, 2 and 4.
-            return new ManagedMat(Module1.cvGetRows(arr.ToCvArrPointer(), submat.ToCvMatPointer(), start_row, end_row, 1), false);
+            return new ManagedMat(NativeMethods.cvGetRows(arr.ToCvArrPointer(), submat.ToCvMatPointer(), start_row, end_row, 1), false);
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedMat GetRows(ManagedArr arr, ManagedMat submat, int start_row, int end_row, int delta_row)
         {
-            return new ManagedMat(Module1.cvGetRows(arr.ToCvArrPointer(), submat.ToCvMatPointer(), start_row, end_row, delta_row), false);
+            return new ManagedMat(NativeMethods.cvGetRows(arr.ToCvArrPointer(), submat.ToCvMatPointer(), start_row, end_row, delta_row), false);
         }
 
         /// <summary>
@@ -313,7 +313,7 @@ namespace Zennotia.ManagedCv
         public static ManagedMat GetCols(ManagedArr arr, ManagedMat submat, int start_col, int end_col)
         {
             // The span is half-open: start 1 and end 3 selects columns 1 and 2.
-            return new ManagedMat(Module1.cvGetCols(arr.ToCvArrPointer(), submat.ToCvMatPointer(), start_col, end_col), false);
+            return new ManagedMat(NativeMethods.cvGetCols(arr.ToCvArrPointer(), submat.ToCvMatPointer(), start_col, end_col), false);
         }
 
         /// <summary>
@@ -323,7 +323,7 @@ namespace Zennotia.ManagedCv
         {
             // 0 is the main diagonal. Positive values select diagonals above it and negative
             // values select those below.
-            return new ManagedMat(Module1.cvGetDiag(arr.ToCvArrPointer(), submat.ToCvMatPointer(), 0), false);
+            return new ManagedMat(NativeMethods.cvGetDiag(arr.ToCvArrPointer(), submat.ToCvMatPointer(), 0), false);
         }
 
         /// <summary>
@@ -331,7 +331,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedMat GetDiag(ManagedArr arr, ManagedMat submat, int diag)
         {
-            return new ManagedMat(Module1.cvGetDiag(arr.ToCvArrPointer(), submat.ToCvMatPointer(), diag), false);
+            return new ManagedMat(NativeMethods.cvGetDiag(arr.ToCvArrPointer(), submat.ToCvMatPointer(), diag), false);
         }
 
         /// <summary>
@@ -339,7 +339,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static void ScalarToRawData(IntPtr scalar, ManagedArr data, int type)
         {
-            Module1.cvScalarToRawData((CvScalar*)scalar.ToPointer(), data.ToRawDataPointer(), type, 0);
+            NativeMethods.cvScalarToRawData((CvScalar*)scalar.ToPointer(), data.ToRawDataPointer(), type, 0);
         }
 
         /// <summary>
@@ -348,7 +348,7 @@ namespace Zennotia.ManagedCv
         public static void ScalarToRawData(IntPtr scalar, ManagedArr data, int type, bool extend_to_12)
         {
             // The bool is mapped to the 1 or 0 that the native call expects.
-            Module1.cvScalarToRawData((CvScalar*)scalar.ToPointer(), data.ToRawDataPointer(), type, extend_to_12 ? 1 : 0);
+            NativeMethods.cvScalarToRawData((CvScalar*)scalar.ToPointer(), data.ToRawDataPointer(), type, extend_to_12 ? 1 : 0);
         }
 
         /// <summary>
@@ -357,7 +357,7 @@ namespace Zennotia.ManagedCv
         public static void RawDataToScalar(ManagedArr data, int type, IntPtr scalar)
         {
             // The array's first element is read as one element of the given type.
-            Module1.cvRawDataToScalar(data.ToRawDataPointer(), type, (CvScalar*)scalar.ToPointer());
+            NativeMethods.cvRawDataToScalar(data.ToRawDataPointer(), type, (CvScalar*)scalar.ToPointer());
         }
 
         /// <summary>
@@ -365,7 +365,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedMatND CloneMatND(ManagedMatND mat)
         {
-            return new ManagedMatND(Module1.cvCloneMatND(mat.ToCvMatNDPointer()), true);
+            return new ManagedMatND(NativeMethods.cvCloneMatND(mat.ToCvMatNDPointer()), true);
         }
 
         /// <summary>
@@ -373,7 +373,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedSparseMat CloneSparseMat(ManagedSparseMat mat)
         {
-            return new ManagedSparseMat(Module1.cvCloneSparseMat(mat.ToCvSparseMatPointer()), true);
+            return new ManagedSparseMat(NativeMethods.cvCloneSparseMat(mat.ToCvSparseMatPointer()), true);
         }
 
         /// <summary>
@@ -381,7 +381,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedSparseNode InitSparseMatIterator(ManagedSparseMat mat, ManagedSparseMatIterator mat_iterator)
         {
-            return new ManagedSparseNode(Module1.cvInitSparseMatIterator(mat.ToCvSparseMatPointer(), mat_iterator.ToCvSparseMatIteratorPointer()));
+            return new ManagedSparseNode(NativeMethods.cvInitSparseMatIterator(mat.ToCvSparseMatPointer(), mat_iterator.ToCvSparseMatIteratorPointer()));
         }
 
         /// <summary>
@@ -390,7 +390,7 @@ namespace Zennotia.ManagedCv
         public static int NextNArraySlice(ManagedNArrayIterator array_iterator)
         {
             // The iterator moves in place. The return value is 0 once no slices remain.
-            return Module1.cvNextNArraySlice(array_iterator.ToCvNArrayIteratorPointer());
+            return NativeMethods.cvNextNArraySlice(array_iterator.ToCvNArrayIteratorPointer());
         }
 
         /// <summary>
@@ -398,7 +398,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static MatFlag GetElemType(ManagedArr arr)
         {
-            return (MatFlag)Module1.cvGetElemType(arr.ToCvArrPointer());
+            return (MatFlag)NativeMethods.cvGetElemType(arr.ToCvArrPointer());
         }
 
         /// <summary>
@@ -407,7 +407,7 @@ namespace Zennotia.ManagedCv
         public static int GetDims(ManagedArr arr)
         {
             // 0 means the per-dimension sizes are not returned, only the count.
-            return Module1.cvGetDims(arr.ToCvArrPointer(), null);
+            return NativeMethods.cvGetDims(arr.ToCvArrPointer(), null);
         }
 
         /// <summary>
@@ -415,7 +415,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static int GetDimSize(ManagedArr arr, int index)
         {
-            return Module1.cvGetDimSize(arr.ToCvArrPointer(), index);
+            return NativeMethods.cvGetDimSize(arr.ToCvArrPointer(), index);
         }
 
         /// <summary>
@@ -424,7 +424,7 @@ namespace Zennotia.ManagedCv
         public static nint Ptr1D(ManagedArr arr, int idx0)
         {
             // The trailing 0 means the element type is not requested back.
-            return new IntPtr(Module1.cvPtr1D(arr.ToCvArrPointer(), idx0, null));
+            return new IntPtr(NativeMethods.cvPtr1D(arr.ToCvArrPointer(), idx0, null));
         }
 
         /// <summary>
@@ -432,7 +432,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static nint Ptr2D(ManagedArr arr, int idx0, int idx1)
         {
-            return new IntPtr(Module1.cvPtr2D(arr.ToCvArrPointer(), idx0, idx1, null));
+            return new IntPtr(NativeMethods.cvPtr2D(arr.ToCvArrPointer(), idx0, idx1, null));
         }
 
         /// <summary>
@@ -440,7 +440,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static nint Ptr3D(ManagedArr arr, int idx0, int idx1, int idx2)
         {
-            return new IntPtr(Module1.cvPtr3D(arr.ToCvArrPointer(), idx0, idx1, idx2, null));
+            return new IntPtr(NativeMethods.cvPtr3D(arr.ToCvArrPointer(), idx0, idx1, idx2, null));
         }
 
         /// <summary>
@@ -448,7 +448,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static double GetReal1D(ManagedArr arr, int idx0)
         {
-            return Module1.cvGetReal1D(arr.ToCvArrPointer(), idx0);
+            return NativeMethods.cvGetReal1D(arr.ToCvArrPointer(), idx0);
         }
 
         /// <summary>
@@ -456,7 +456,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static double GetReal2D(ManagedArr arr, int idx0, int idx1)
         {
-            return Module1.cvGetReal2D(arr.ToCvArrPointer(), idx0, idx1);
+            return NativeMethods.cvGetReal2D(arr.ToCvArrPointer(), idx0, idx1);
         }
 
         /// <summary>
@@ -464,7 +464,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static double GetReal3D(ManagedArr arr, int idx0, int idx1, int idx2)
         {
-            return Module1.cvGetReal3D(arr.ToCvArrPointer(), idx0, idx1, idx2);
+            return NativeMethods.cvGetReal3D(arr.ToCvArrPointer(), idx0, idx1, idx2);
         }
 
         /// <summary>
@@ -472,7 +472,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static void SetReal1D(ManagedArr arr, int idx0, double value)
         {
-            Module1.cvSetReal1D(arr.ToCvArrPointer(), idx0, value);
+            NativeMethods.cvSetReal1D(arr.ToCvArrPointer(), idx0, value);
         }
 
         /// <summary>
@@ -480,7 +480,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static void SetReal2D(ManagedArr arr, int idx0, int idx1, double value)
         {
-            Module1.cvSetReal2D(arr.ToCvArrPointer(), idx0, idx1, value);
+            NativeMethods.cvSetReal2D(arr.ToCvArrPointer(), idx0, idx1, value);
         }
 
         /// <summary>
@@ -488,7 +488,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static void SetReal3D(ManagedArr arr, int idx0, int idx1, int idx2, double value)
         {
-            Module1.cvSetReal3D(arr.ToCvArrPointer(), idx0, idx1, idx2, value);
+            NativeMethods.cvSetReal3D(arr.ToCvArrPointer(), idx0, idx1, idx2, value);
         }
 
         /// <summary>
@@ -498,7 +498,7 @@ namespace Zennotia.ManagedCv
         {
             // Both trailing arguments are 0, so no channel of interest is returned and the
             // N-dimensional conversion option is off.
-            return new ManagedMat(Module1.cvGetMat(arr.ToCvArrPointer(), header.ToCvMatPointer(), null, 0), false);
+            return new ManagedMat(NativeMethods.cvGetMat(arr.ToCvArrPointer(), header.ToCvMatPointer(), null, 0), false);
         }
 
         /// <summary>
@@ -506,7 +506,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static  ManagedImage GetImage(ManagedArr arr, ManagedImage image_header)
         {
-            return new ManagedImage(Module1.cvGetImage(arr.ToCvArrPointer(), image_header.ToIplImagePointer()), false);
+            return new ManagedImage(NativeMethods.cvGetImage(arr.ToCvArrPointer(), image_header.ToIplImagePointer()), false);
         }
 
         /// <summary>
@@ -516,7 +516,7 @@ namespace Zennotia.ManagedCv
         {
             // New rows 0 keeps the row count. A 4x3 three-channel matrix reshaped to 1 channel
             // becomes 4x9 over the same data.
-            return new ManagedMat(Module1.cvReshape(arr.ToCvArrPointer(), header.ToCvMatPointer(), new_cn, 0), false);
+            return new ManagedMat(NativeMethods.cvReshape(arr.ToCvArrPointer(), header.ToCvMatPointer(), new_cn, 0), false);
         }
         /// <summary>
         /// Changes shape of matrix/image without copying data.
@@ -525,7 +525,7 @@ namespace Zennotia.ManagedCv
         {
             // The total element count must stay the same. A 4x3 single-channel matrix can become 2
             // rows of 6 or 6 rows of 2.
-            return new ManagedMat(Module1.cvReshape(arr.ToCvArrPointer(), header.ToCvMatPointer(), new_cn, new_rows), false);
+            return new ManagedMat(NativeMethods.cvReshape(arr.ToCvArrPointer(), header.ToCvMatPointer(), new_cn, new_rows), false);
         } 
 
         /// <summary>
@@ -535,7 +535,7 @@ namespace Zennotia.ManagedCv
         {
             // The source is tiled across the destination: a 2x2 source repeated into 4x6 fills it
             // with 2 by 3 copies.
-            Module1.cvRepeat(src.ToCvArrPointer(), dst.ToCvArrPointer());
+            NativeMethods.cvRepeat(src.ToCvArrPointer(), dst.ToCvArrPointer());
         }
 
         /// <summary>
@@ -543,7 +543,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static void CreateData(ManagedArr arr)
         {
-            Module1.cvCreateData(arr.ToCvArrPointer());
+            NativeMethods.cvCreateData(arr.ToCvArrPointer());
         }
 
         /// <summary>
@@ -551,7 +551,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static void ReleaseData(ref ManagedArr arr)
         {
-            Module1.cvReleaseData(arr.ToCvArrPointer());
+            NativeMethods.cvReleaseData(arr.ToCvArrPointer());
         }
 
         /// <summary>
@@ -559,7 +559,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void SetData(ManagedArr arr, ManagedArr data, int step)
         {
-            Module1.cvSetData(arr.ToCvArrPointer(), data.ToRawDataPointer(), step);
+            NativeMethods.cvSetData(arr.ToCvArrPointer(), data.ToRawDataPointer(), step);
         }
 
         /// <summary>
@@ -568,7 +568,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Copy(ManagedArr src, ManagedArr dst)
         {
             // A null mask copies every element.
-            Module1.cvCopy(src.ToCvArrPointer(), dst.ToCvArrPointer(), null);
+            NativeMethods.cvCopy(src.ToCvArrPointer(), dst.ToCvArrPointer(), null);
         }
 
         /// <summary>
@@ -578,7 +578,7 @@ namespace Zennotia.ManagedCv
         {
             // Only elements where the mask is nonzero are copied. The other destination elements
             // keep their values.
-            Module1.cvCopy(src.ToCvArrPointer(), dst.ToCvArrPointer(), mask.ToCvArrPointer());
+            NativeMethods.cvCopy(src.ToCvArrPointer(), dst.ToCvArrPointer(), mask.ToCvArrPointer());
         }
 
         /// <summary>
@@ -586,7 +586,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void SetZero(ManagedArr arr)
         {
-            Module1.cvSetZero(arr.ToCvArrPointer());
+            NativeMethods.cvSetZero(arr.ToCvArrPointer());
         }
 
         /// <summary>
@@ -595,7 +595,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Zero(ManagedArr arr)
         {
             // Same call as SetZero, kept as a second name.
-            Module1.cvSetZero(arr.ToCvArrPointer());
+            NativeMethods.cvSetZero(arr.ToCvArrPointer());
         }
 
         /// <summary>
@@ -603,7 +603,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Split(ManagedArr src, ManagedArr dst0, ManagedArr dst1, ManagedArr dst2, ManagedArr dst3)
         {
-            Module1.cvSplit(src.ToCvArrPointer(), dst0.ToCvArrPointer(), dst1.ToCvArrPointer(), dst2.ToCvArrPointer(), dst3.ToCvArrPointer());
+            NativeMethods.cvSplit(src.ToCvArrPointer(), dst0.ToCvArrPointer(), dst1.ToCvArrPointer(), dst2.ToCvArrPointer(), dst3.ToCvArrPointer());
         }
 
         /// <summary>
@@ -611,7 +611,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Merge(ManagedArr src0, ManagedArr src1, ManagedArr src2, ManagedArr src3, ManagedArr dst)
         {
-            Module1.cvMerge(src0.ToCvArrPointer(), src1.ToCvArrPointer(), src2.ToCvArrPointer(), src3.ToCvArrPointer(), dst.ToCvArrPointer());
+            NativeMethods.cvMerge(src0.ToCvArrPointer(), src1.ToCvArrPointer(), src2.ToCvArrPointer(), src3.ToCvArrPointer(), dst.ToCvArrPointer());
         }
 
         /// <summary>
@@ -621,7 +621,7 @@ namespace Zennotia.ManagedCv
         {
             // Each element becomes src*scale+shift, so scale 1 and shift 0 converts types only.
             // With scale 0.5 and shift 10, a value of 100 becomes 60.
-            Module1.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), 1.0, 0.0);
+            NativeMethods.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), 1.0, 0.0);
         }
 
         /// <summary>
@@ -629,7 +629,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void ConvertScale(ManagedArr src, ManagedArr dst, double scale)
         {
-            Module1.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, 0);
+            NativeMethods.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, 0);
         }
 
         /// <summary>
@@ -637,7 +637,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void ConvertScale(ManagedArr src, ManagedArr dst, double scale, double shift)
         {
-            Module1.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, shift);
+            NativeMethods.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, shift);
         }
 
         /// <summary>
@@ -646,7 +646,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void CvtScale(ManagedArr src, ManagedArr dst)
         {
             // Same call as ConvertScale under another name.
-            Module1.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), 1.0, 0.0);
+            NativeMethods.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), 1.0, 0.0);
         }
 
         /// <summary>
@@ -654,7 +654,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void CvtScale(ManagedArr src, ManagedArr dst, double scale)
         {
-            Module1.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, 0);
+            NativeMethods.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, 0);
         }
 
         /// <summary>
@@ -662,7 +662,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void CvtScale(ManagedArr src, ManagedArr dst, double scale, double shift)
         {
-            Module1.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, shift);
+            NativeMethods.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, shift);
         }
 
         /// <summary>
@@ -671,7 +671,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Scale(ManagedArr src, ManagedArr dst)
         {
             // Same call as ConvertScale, so a shift is also applied despite the name.
-            Module1.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), 1.0, 0.0);
+            NativeMethods.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), 1.0, 0.0);
         }
 
         /// <summary>
@@ -679,7 +679,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Scale(ManagedArr src, ManagedArr dst, double scale)
         {
-            Module1.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, 0);
+            NativeMethods.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, 0);
         }
 
         /// <summary>
@@ -687,7 +687,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Scale(ManagedArr src, ManagedArr dst, double scale, double shift)
         {
-            Module1.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, shift);
+            NativeMethods.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, shift);
         }
 
         /// <summary>
@@ -697,7 +697,7 @@ namespace Zennotia.ManagedCv
         {
             // Same call as ConvertScale with scale 1 and shift 0, so only the element type
             // changes.
-            Module1.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), 1.0, 0.0);
+            NativeMethods.cvConvertScale(src.ToCvArrPointer(), dst.ToCvArrPointer(), 1.0, 0.0);
         }
 
         /// <summary>
@@ -707,7 +707,7 @@ namespace Zennotia.ManagedCv
         {
             // The absolute value is taken after scaling and shifting, then stored as 8-bit with
             // saturation. With scale 1, -100 becomes 100 and 300 becomes 255.
-            Module1.cvConvertScaleAbs(src.ToCvArrPointer(), dst.ToCvArrPointer(), 1.0, 0.0);
+            NativeMethods.cvConvertScaleAbs(src.ToCvArrPointer(), dst.ToCvArrPointer(), 1.0, 0.0);
         }
 
         /// <summary>
@@ -715,7 +715,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void ConvertScaleAbs(ManagedArr src, ManagedArr dst, double scale)
         {
-            Module1.cvConvertScaleAbs(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, 0.0);
+            NativeMethods.cvConvertScaleAbs(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, 0.0);
         }
 
         /// <summary>
@@ -723,7 +723,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void ConvertScaleAbs(ManagedArr src, ManagedArr dst, double scale, double shift)
         {
-            Module1.cvConvertScaleAbs(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, shift);
+            NativeMethods.cvConvertScaleAbs(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, shift);
         }
         /// <summary>
         /// Converts input array elements to another 8-bit unsigned integer format with optional linear transformation.
@@ -731,7 +731,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void CvtScaleAbs(ManagedArr src, ManagedArr dst)
         {
             // Same call as ConvertScaleAbs under another name.
-            Module1.cvConvertScaleAbs(src.ToCvArrPointer(), dst.ToCvArrPointer(), 1.0, 0.0);
+            NativeMethods.cvConvertScaleAbs(src.ToCvArrPointer(), dst.ToCvArrPointer(), 1.0, 0.0);
         }
 
         /// <summary>
@@ -739,7 +739,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void CvtScaleAbs(ManagedArr src, ManagedArr dst, double scale)
         {
-            Module1.cvConvertScaleAbs(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, 0.0);
+            NativeMethods.cvConvertScaleAbs(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, 0.0);
         }
 
         /// <summary>
@@ -747,7 +747,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void CvtScaleAbs(ManagedArr src, ManagedArr dst, double scale, double shift)
         {
-            Module1.cvConvertScaleAbs(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, shift);
+            NativeMethods.cvConvertScaleAbs(src.ToCvArrPointer(), dst.ToCvArrPointer(), scale, shift);
         }
 
         /// <summary>
@@ -756,7 +756,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Add(ManagedArr src1, ManagedArr src2, ManagedArr dst)
         {
             // A null mask adds at every element.
-            Module1.cvAdd(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), null);
+            NativeMethods.cvAdd(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), null);
         }
 
         /// <summary>
@@ -765,7 +765,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Add(ManagedArr src1, ManagedArr src2, ManagedArr dst, ManagedArr mask)
         {
             // Only elements where the mask is nonzero are written.
-            Module1.cvAdd(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), mask.ToCvArrPointer());
+            NativeMethods.cvAdd(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), mask.ToCvArrPointer());
         }
 
         /// <summary>
@@ -774,7 +774,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Sub(ManagedArr src1, ManagedArr src2, ManagedArr dst)
         {
             // A null mask subtracts at every element, giving dst = src1 - src2.
-            Module1.cvSub(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), null);
+            NativeMethods.cvSub(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), null);
         }
 
         /// <summary>
@@ -782,7 +782,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Sub(ManagedArr src1, ManagedArr src2, ManagedArr dst, ManagedArr mask)
         {
-            Module1.cvSub(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), mask.ToCvArrPointer());
+            NativeMethods.cvSub(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), mask.ToCvArrPointer());
         }
 
         /// <summary>
@@ -791,7 +791,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Mul(ManagedArr src1, ManagedArr src2, ManagedArr dst)
         {
             // The result is scale*src1*src2. With elements 3 and 4 and scale 0.5, the result is 6.
-            Module1.cvMul(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), 1.0);
+            NativeMethods.cvMul(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), 1.0);
         }
 
         /// <summary>
@@ -799,7 +799,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Mul(ManagedArr src1, ManagedArr src2, ManagedArr dst, double scale)
         {
-            Module1.cvMul(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), scale);
+            NativeMethods.cvMul(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), scale);
         }
 
         /// <summary>
@@ -809,7 +809,7 @@ namespace Zennotia.ManagedCv
         {
             // The result is scale*src1/src2. With 8 and 2 and scale 1 it is 4, and where the
             // divisor is 0 the result is 0.
-            Module1.cvDiv(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), 1.0);
+            NativeMethods.cvDiv(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), 1.0);
         }
 
         /// <summary>
@@ -817,7 +817,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Div(ManagedArr src1, ManagedArr src2, ManagedArr dst, double scale)
         {
-            Module1.cvDiv(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), scale);
+            NativeMethods.cvDiv(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), scale);
         }
 
 
@@ -828,8 +828,8 @@ namespace Zennotia.ManagedCv
         {
             // The real value goes into the first component of the scalar, so each element becomes
             // src1*value+src2. With 2, 3 and 1 the result is 7.
-            CvScalar scalar = Module1.cvRealScalar(real_scalar);
-            Module1.cvScaleAdd(src1.ToCvArrPointer(), scalar, src2.ToCvArrPointer(), dst.ToCvArrPointer());
+            CvScalar scalar = NativeMethods.cvRealScalar(real_scalar);
+            NativeMethods.cvScaleAdd(src1.ToCvArrPointer(), scalar, src2.ToCvArrPointer(), dst.ToCvArrPointer());
         }
 
         /// <summary>
@@ -839,7 +839,7 @@ namespace Zennotia.ManagedCv
         {
             // Each element becomes src1*alpha + src2*beta + gamma. With 10, 0.5, 20, 0.25 and 1
             // the result is 11.
-            Module1.cvAddWeighted(src1.ToCvArrPointer(), alpha, src2.ToCvArrPointer(), beta, gamma, dst.ToCvArrPointer());
+            NativeMethods.cvAddWeighted(src1.ToCvArrPointer(), alpha, src2.ToCvArrPointer(), beta, gamma, dst.ToCvArrPointer());
         }
 
         /// <summary>
@@ -849,7 +849,7 @@ namespace Zennotia.ManagedCv
         {
             // All elements of both arrays are multiplied pairwise and summed: (1,2)·(3,4) gives
             // 11.
-            return Module1.cvDotProduct(src1.ToCvArrPointer(), src2.ToCvArrPointer());
+            return NativeMethods.cvDotProduct(src1.ToCvArrPointer(), src2.ToCvArrPointer());
         }
 
         /// <summary>
@@ -858,7 +858,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void And(ManagedArr src1, ManagedArr src2, ManagedArr dst)
         {
             // A null mask applies the operation everywhere.
-            Module1.cvAnd(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), null);
+            NativeMethods.cvAnd(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), null);
         }
 
         /// <summary>
@@ -866,7 +866,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void And(ManagedArr src1, ManagedArr src2, ManagedArr dst, ManagedArr mask)
         {
-            Module1.cvAnd(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), mask.ToCvArrPointer());
+            NativeMethods.cvAnd(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), mask.ToCvArrPointer());
         }
 
         /// <summary>
@@ -875,7 +875,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Or(ManagedArr src1, ManagedArr src2, ManagedArr dst)
         {
             // A null mask applies the operation everywhere.
-            Module1.cvOr(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), null);
+            NativeMethods.cvOr(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), null);
         }
 
         /// <summary>
@@ -883,7 +883,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Or(ManagedArr src1, ManagedArr src2, ManagedArr dst, ManagedArr mask)
         {
-            Module1.cvOr(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), mask.ToCvArrPointer());
+            NativeMethods.cvOr(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), mask.ToCvArrPointer());
         }
 
         /// <summary>
@@ -892,7 +892,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Xor(ManagedArr src1, ManagedArr src2, ManagedArr dst)
         {
             // A null mask applies the operation everywhere.
-            Module1.cvXor(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), null);
+            NativeMethods.cvXor(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), null);
         }
 
         /// <summary>
@@ -900,7 +900,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Xor(ManagedArr src1, ManagedArr src2, ManagedArr dst, ManagedArr mask)
         {
-            Module1.cvXor(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), mask.ToCvArrPointer());
+            NativeMethods.cvXor(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), mask.ToCvArrPointer());
         }
 
         /// <summary>
@@ -908,7 +908,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Not(ManagedArr src, ManagedArr dst)
         {
-            Module1.cvNot(src.ToCvArrPointer(), dst.ToCvArrPointer());
+            NativeMethods.cvNot(src.ToCvArrPointer(), dst.ToCvArrPointer());
         }
 
         /// <summary>
@@ -918,7 +918,7 @@ namespace Zennotia.ManagedCv
         {
             // Both bounds are inclusive (OpenCV 4). The output is 255 where
             // the value is in range and 0 elsewhere.
-            Module1.cvInRange(src.ToCvArrPointer(), lower.ToCvArrPointer(), upper.ToCvArrPointer(), dst.ToCvArrPointer());
+            NativeMethods.cvInRange(src.ToCvArrPointer(), lower.ToCvArrPointer(), upper.ToCvArrPointer(), dst.ToCvArrPointer());
         }
 
         /// <summary>
@@ -927,7 +927,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Cmp(ManagedArr src1, ManagedArr src2, ManagedArr dst, ArrCmpOption cmp_op)
         {
             // The output is an 8-bit mask with 255 where the comparison holds and 0 elsewhere.
-            Module1.cvCmp(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), (int)cmp_op);
+            NativeMethods.cvCmp(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer(), (int)cmp_op);
         }
 
         /// <summary>
@@ -936,7 +936,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void CmpS(ManagedArr src, double value, ManagedArr dst, ArrCmpOption cmp_op)
         {
             // The same mask rule as Cmp, with every element compared against one value.
-            Module1.cvCmpS(src.ToCvArrPointer(), value, dst.ToCvArrPointer(), (int)cmp_op);
+            NativeMethods.cvCmpS(src.ToCvArrPointer(), value, dst.ToCvArrPointer(), (int)cmp_op);
         }
 
         /// <summary>
@@ -944,7 +944,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Min(ManagedArr src1, ManagedArr src2, ManagedArr dst)
         {
-            Module1.cvMin(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer());
+            NativeMethods.cvMin(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer());
         }
 
         /// <summary>
@@ -952,7 +952,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Max(ManagedArr src1, ManagedArr src2, ManagedArr dst)
         {
-            Module1.cvMax(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer());
+            NativeMethods.cvMax(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer());
         }
 
         /// <summary>
@@ -961,7 +961,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void MinS(ManagedArr src, double value, ManagedArr dst)
         {
             // With value 5, elements 3 and 9 become 3 and 5.
-            Module1.cvMinS(src.ToCvArrPointer(), value , dst.ToCvArrPointer());
+            NativeMethods.cvMinS(src.ToCvArrPointer(), value , dst.ToCvArrPointer());
         }
 
         /// <summary>
@@ -970,7 +970,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void MaxS(ManagedArr src, double value, ManagedArr dst)
         {
             // With value 5, elements 3 and 9 become 5 and 9.
-            Module1.cvMaxS(src.ToCvArrPointer(), value, dst.ToCvArrPointer());
+            NativeMethods.cvMaxS(src.ToCvArrPointer(), value, dst.ToCvArrPointer());
         }
 
         /// <summary>
@@ -979,7 +979,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void AbsDiff(ManagedArr src1, ManagedArr src2, ManagedArr dst)
         {
             // The result is |src1 - src2|, so 3 and 8 give 5.
-            Module1.cvAbsDiff(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer());
+            NativeMethods.cvAbsDiff(src1.ToCvArrPointer(), src2.ToCvArrPointer(), dst.ToCvArrPointer());
         }
 
         /// <summary>
@@ -989,8 +989,8 @@ namespace Zennotia.ManagedCv
         {
             // The difference is taken from an all-zero scalar, so |x - 0| equals |x|: -7 becomes
             // 7.
-            CvScalar value = Module1.cvScalarAll(0);
-            Module1.cvAbsDiffS(src.ToCvArrPointer(), dst.ToCvArrPointer(), value);
+            CvScalar value = NativeMethods.cvScalarAll(0);
+            NativeMethods.cvAbsDiffS(src.ToCvArrPointer(), dst.ToCvArrPointer(), value);
         }
 
         /// <summary>
@@ -1000,7 +1000,7 @@ namespace Zennotia.ManagedCv
         {
             // A null angle array means only the magnitude is computed. For x=3 and y=4 the
             // magnitude is 5.
-            Module1.cvCartToPolar(x.ToCvArrPointer(), y.ToCvArrPointer(), magnitude.ToCvArrPointer(), null, 0);
+            NativeMethods.cvCartToPolar(x.ToCvArrPointer(), y.ToCvArrPointer(), magnitude.ToCvArrPointer(), null, 0);
         }
 
         /// <summary>
@@ -1008,7 +1008,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void CartToPolar(ManagedArr x, ManagedArr y, ManagedArr magnitude, ManagedArr angle)
         {
-            Module1.cvCartToPolar(x.ToCvArrPointer(), y.ToCvArrPointer(), magnitude.ToCvArrPointer(), angle.ToCvArrPointer(), 0);
+            NativeMethods.cvCartToPolar(x.ToCvArrPointer(), y.ToCvArrPointer(), magnitude.ToCvArrPointer(), angle.ToCvArrPointer(), 0);
         }
 
         /// <summary>
@@ -1018,7 +1018,7 @@ namespace Zennotia.ManagedCv
         {
             // Angles are in radians unless the flag is set, so (0,1) gives about 1.5708, or 90
             // with the flag set.
-            Module1.cvCartToPolar(x.ToCvArrPointer(), y.ToCvArrPointer(), magnitude.ToCvArrPointer(), angle.ToCvArrPointer(), angle_in_degrees ? 1 : 0);
+            NativeMethods.cvCartToPolar(x.ToCvArrPointer(), y.ToCvArrPointer(), magnitude.ToCvArrPointer(), angle.ToCvArrPointer(), angle_in_degrees ? 1 : 0);
         }
 
         /// <summary>
@@ -1028,7 +1028,7 @@ namespace Zennotia.ManagedCv
         {
             // The angle is read as radians here. Magnitude 2 at about 1.5708 gives x about 0 and y
             // 2.
-            Module1.cvPolarToCart(magnitude.ToCvArrPointer(), angle.ToCvArrPointer(), x.ToCvArrPointer(), y.ToCvArrPointer(), 0);
+            NativeMethods.cvPolarToCart(magnitude.ToCvArrPointer(), angle.ToCvArrPointer(), x.ToCvArrPointer(), y.ToCvArrPointer(), 0);
         }
 
         /// <summary>
@@ -1036,7 +1036,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void PolarToCart(ManagedArr magnitude, ManagedArr angle, ManagedArr x, ManagedArr y, bool angle_in_degrees)
         {
-            Module1.cvPolarToCart(magnitude.ToCvArrPointer(), angle.ToCvArrPointer(), x.ToCvArrPointer(), y.ToCvArrPointer(), angle_in_degrees ? 1 : 0);
+            NativeMethods.cvPolarToCart(magnitude.ToCvArrPointer(), angle.ToCvArrPointer(), x.ToCvArrPointer(), y.ToCvArrPointer(), angle_in_degrees ? 1 : 0);
         }
 
         /// <summary>
@@ -1044,7 +1044,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Pow(ManagedArr src, ManagedArr dst, double power)
         {
-            Module1.cvPow(src.ToCvArrPointer(), dst.ToCvArrPointer(), power);
+            NativeMethods.cvPow(src.ToCvArrPointer(), dst.ToCvArrPointer(), power);
         }
 
         /// <summary>
@@ -1052,7 +1052,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Exp(ManagedArr src, ManagedArr dst)
         {
-            Module1.cvExp(src.ToCvArrPointer(), dst.ToCvArrPointer());
+            NativeMethods.cvExp(src.ToCvArrPointer(), dst.ToCvArrPointer());
         }
 
         /// <summary>
@@ -1060,7 +1060,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void Log(ManagedArr src, ManagedArr dst)
         {
-            Module1.cvLog(src.ToCvArrPointer(), dst.ToCvArrPointer());
+            NativeMethods.cvLog(src.ToCvArrPointer(), dst.ToCvArrPointer());
         }
 
         /// <summary>
@@ -1069,7 +1069,7 @@ namespace Zennotia.ManagedCv
         public static float FastArctan(float y, float x)
         {
             // The result is in degrees from 0 to 360, so (1,0) gives 90.
-            return Module1.cvFastArctan(y, x);
+            return NativeMethods.cvFastArctan(y, x);
         }
 
         /// <summary>
@@ -1077,7 +1077,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static float Cbrt(float value)
         {
-            return Module1.cvCbrt(value);
+            return NativeMethods.cvCbrt(value);
         }
 
         /// <summary>
@@ -1087,7 +1087,7 @@ namespace Zennotia.ManagedCv
         {
             // Flags 0 checks only for NaN and infinity. The bounds are used only when the range
             // flag is set.
-            return Module1.cvCheckArr(arr.ToCvArrPointer(), 0, 0, 0);
+            return NativeMethods.cvCheckArr(arr.ToCvArrPointer(), 0, 0, 0);
         }
 
         /// <summary>
@@ -1095,7 +1095,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe int CheckArr(ManagedArr arr, CheckArrFlag flags)
         {
-            return Module1.cvCheckArr(arr.ToCvArrPointer(), (int)flags, 0, 0);
+            return NativeMethods.cvCheckArr(arr.ToCvArrPointer(), (int)flags, 0, 0);
         }
 
         /// <summary>
@@ -1104,7 +1104,7 @@ namespace Zennotia.ManagedCv
         public static unsafe int CheckArr(ManagedArr arr, CheckArrFlag flags, double min_val)
         {
             // max_val is passed as 0 here, so a range check compares against an upper bound of 0.
-            return Module1.cvCheckArr(arr.ToCvArrPointer(), (int)flags, min_val, 0);
+            return NativeMethods.cvCheckArr(arr.ToCvArrPointer(), (int)flags, min_val, 0);
         }
 
         /// <summary>
@@ -1112,7 +1112,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe int CheckArr(ManagedArr arr, CheckArrFlag flags, double min_val, double max_val)
         {
-            return Module1.cvCheckArr(arr.ToCvArrPointer(), (int)flags, min_val, max_val);
+            return NativeMethods.cvCheckArr(arr.ToCvArrPointer(), (int)flags, min_val, max_val);
         }
 
         /// <summary>
@@ -1121,7 +1121,7 @@ namespace Zennotia.ManagedCv
         public static unsafe int CheckArray(ManagedArr arr)
         {
             // Same call as CheckArr under another name.
-            return Module1.cvCheckArr(arr.ToCvArrPointer(), 0, 0, 0);
+            return NativeMethods.cvCheckArr(arr.ToCvArrPointer(), 0, 0, 0);
         }
 
         /// <summary>
@@ -1129,7 +1129,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe int CheckArray(ManagedArr arr, CheckArrFlag flags)
         {
-            return Module1.cvCheckArr(arr.ToCvArrPointer(), (int)flags, 0, 0);
+            return NativeMethods.cvCheckArr(arr.ToCvArrPointer(), (int)flags, 0, 0);
         }
 
         #endregion
