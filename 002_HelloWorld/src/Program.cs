@@ -1,5 +1,4 @@
 using System;
-using PixelAccessor = Zennotia.ManagedCv.IManagedArrPixelAccessor<Zennotia.ManagedCv.Bgr<byte>>;
 using System.Runtime.InteropServices;
 using Zennotia.ManagedCv;
 
@@ -35,7 +34,7 @@ namespace HelloWorld
                     // 201 pixels in a dimension paints nothing.
                     for (int i = 100; i < image.Height - 100; i++)
                         for (int j = 100; j < image.Width - 100; j++)
-                            ((PixelAccessor)accessor)[i, j] = color;
+                            accessor[i, j] = color;
                     System.Diagnostics.Trace.WriteLine(DateTime.Now.Ticks);
 
                     // Source and destination are the same image, so the 7x7 median also softens
