@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Zennotia.ManagedCv.WinForm;
 
 namespace Zennotia.ManagedCv.WinForm
 {
@@ -28,18 +27,18 @@ namespace Zennotia.ManagedCv.WinForm
 
 		public HistogramViewer()
 		{
-			bool flag = false;
+			bool initialized = false;
 			try
 			{
 				this.m_refHistogram = null;
 				this.InitializeComponent();
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
 				// If InitializeComponent throws, dispose the half-built control before the
 				// exception leaves the constructor.
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}
@@ -71,11 +70,7 @@ namespace Zennotia.ManagedCv.WinForm
 		{
 			if (this.components != null)
 			{
-				IDisposable disposable = this.components;
-				if (disposable != null)
-				{
-					disposable.Dispose();
-				}
+				this.components.Dispose();
 			}
 		}
 

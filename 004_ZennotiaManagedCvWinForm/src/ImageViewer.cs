@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
-using Zennotia.ManagedCv.WinForm;
 
 namespace Zennotia.ManagedCv.WinForm
 {
@@ -28,8 +27,7 @@ namespace Zennotia.ManagedCv.WinForm
 		{
 			get
 			{
-				System.Windows.Forms.PictureBoxSizeMode pictureBoxSizeMode = m_emPictureBoxSizeMode;
-				return pictureBoxSizeMode;
+				return m_emPictureBoxSizeMode;
 			}
 			set
 			{
@@ -60,8 +58,7 @@ namespace Zennotia.ManagedCv.WinForm
 		{
 			get
 			{
-				Color[] result = m_refPalette;
-				return result;
+				return m_refPalette;
 			}
 			set
 			{
@@ -75,19 +72,17 @@ namespace Zennotia.ManagedCv.WinForm
 
 		private static RectangleF RectangleToRectangleF(Rectangle rect)
 		{
-			RectangleF result = new RectangleF(rect.X, rect.Y, rect.Width, rect.Height);
-			return result;
+			return new RectangleF(rect.X, rect.Y, rect.Width, rect.Height);
 		}
 
 		private static Rectangle RectangleFToRectangle(RectangleF rect)
 		{
-			Rectangle result = new Rectangle((int)rect.X, (int)rect.Y, (int)rect.Width, (int)rect.Height);
-			return result;
+			return new Rectangle((int)rect.X, (int)rect.Y, (int)rect.Width, (int)rect.Height);
 		}
 
 		public ImageViewer()
 		{
-			bool flag = false;
+			bool initialized = false;
 			try
 			{
 				// Any exception during setup disposes the partly built control in the finally
@@ -104,11 +99,11 @@ namespace Zennotia.ManagedCv.WinForm
 				this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
 				this.SetStyle(ControlStyles.ResizeRedraw, true);
 				this.InitializeComponent();
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}
@@ -142,11 +137,7 @@ namespace Zennotia.ManagedCv.WinForm
 		{
 			if (this.components != null)
 			{
-				IDisposable disposable = this.components;
-				if (disposable != null)
-				{
-					disposable.Dispose();
-				}
+				this.components.Dispose();
 			}
 		}
 
@@ -217,8 +208,7 @@ namespace Zennotia.ManagedCv.WinForm
 				}
 				else
 				{
-					Size size2 = new Size(m_refImage.Width, m_refImage.Height);
-					size = size2;
+					size = new Size(m_refImage.Width, m_refImage.Height);
 				}
 				base.ClientSize = size;
 			}

@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Zennotia.ManagedCv.WinForm;
 
 namespace Zennotia.ManagedCv.WinForm
 {
@@ -12,25 +11,25 @@ namespace Zennotia.ManagedCv.WinForm
 	{
 		public static Color[] CreateGray8DepthPalette()
 		{
-			Color[] array = new Color[256];
-			for (int i = 0; i < array.Length; i++)
+			Color[] palette = new Color[256];
+			for (int i = 0; i < palette.Length; i++)
 			{
-				array[i] = Color.FromArgb(i, i, i);
+				palette[i] = Color.FromArgb(i, i, i);
 			}
-			return array;
+			return palette;
 		}
 
 		public static Color[] CreateGray16DepthPalette()
 		{
 			// One entry per 16-bit level, mapped down to 8-bit gray by dividing by 257, so 0 maps
 			// to 0, 257 to 1 and 65535 to 255.
-			Color[] array = new Color[65536];
-			for (int i = 0; i < array.Length; i++)
+			Color[] palette = new Color[65536];
+			for (int i = 0; i < palette.Length; i++)
 			{
 				int level = i / 257;
-				array[i] = Color.FromArgb(level, level, level);
+				palette[i] = Color.FromArgb(level, level, level);
 			}
-			return array;
+			return palette;
 		}
 
 		/// <summary>
@@ -83,28 +82,24 @@ namespace Zennotia.ManagedCv.WinForm
 
 		private static Bitmap BuildBitmapFromCache(ManagedMat img, Bitmap cache)
 		{
-			Bitmap bitmap = null;
-			bitmap = cache;
+			Bitmap bitmap = cache;
 			// Reuse the cached bitmap only when its format and size both match; otherwise allocate
 			// a new one. The cache that gets replaced is not disposed here.
 			if (bitmap == null || bitmap.PixelFormat != PixelFormat.Format32bppArgb || bitmap.Width != img.Width || bitmap.Height != img.Height)
 			{
 				bitmap = new Bitmap(img.Width, img.Height, PixelFormat.Format32bppArgb);
 			}
-			Bitmap result = bitmap;
-			return result;
+			return bitmap;
 		}
 
 		private static Bitmap BuildBitmapFromCache(ManagedImage img, Bitmap cache)
 		{
-			Bitmap bitmap = null;
-			bitmap = cache;
+			Bitmap bitmap = cache;
 			if (bitmap == null || bitmap.PixelFormat != PixelFormat.Format32bppArgb || bitmap.Width != img.Width || bitmap.Height != img.Height)
 			{
 				bitmap = new Bitmap(img.Width, img.Height, PixelFormat.Format32bppArgb);
 			}
-			Bitmap result = bitmap;
-			return result;
+			return bitmap;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -130,17 +125,11 @@ namespace Zennotia.ManagedCv.WinForm
 
 		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
-			ManagedArr img = null;
-			Color[] palette;
-			Bitmap bitmap;
 			// Only subclasses of ManagedArr pass this test, and only a Bitmap target is handled.
 			// Any other pair returns null, and a null value throws on GetType.
 			if (value.GetType().IsSubclassOf(typeof(ManagedArr)) && targetType == typeof(Bitmap))
 			{
-				img = (ManagedArr)value;
-				bitmap = null;
-				palette = null;
-				return Convert(img, bitmap, palette);
+				return Convert((ManagedArr)value, null, null);
 			}
 			return null;
 		}
