@@ -440,7 +440,7 @@ namespace WpfSample
                     // Example: min 2 and max 12 give a factor of 25.5, so a distance of 6 maps to
                     // (6-2)*25.5 = 102.
                     ManagedCvInvoke.Scale(tmp, tmp, 1, -mind);
-                    ManagedCvInvoke.Scale(tmp, dst, (double)255 / (maxd - mind));
+                    ManagedCvInvoke.Scale(tmp, dst, 255 / (maxd - mind));
                     PushImage(dst);
                 }
             }
