@@ -90,7 +90,7 @@ namespace WpfSample
             }
         }
 
-        private void checkBox1_Unchecked(object sender, RoutedEventArgs e)
+        private void checkBoxSelectAll_Unchecked(object sender, RoutedEventArgs e)
         {
             foreach (UIElement ele in gridContent.Children)
             {

@@ -90,11 +90,11 @@ namespace WpfSample
                 index++;
                 node = node.Next;
             }
-            this.toolStripStatusLabelImage.Content = String.Format("{0} / {1}", _ImagesCollection.Count == 0 ? 0 : index + 1, _ImagesCollection.Count);
+            this.statusBarItemImage.Content = String.Format("{0} / {1}", _ImagesCollection.Count == 0 ? 0 : index + 1, _ImagesCollection.Count);
             ManagedImage image = CurrentImage;
             // Image details are read only when a current node exists. Otherwise the welcome text
             // is shown, so image is not used while it is null.
-            this.toolStripStatusLabel.Content = 
+            this.statusBarItem.Content = 
                 _CurrentImageNode == null ? 
                 "Welcome ManagedCv samples" : 
                 String.Format("Width={0}, Height={1}, Depth={2}, Channels={3}", image.Width, image.Height, image.Depth, image.Channels);
@@ -636,7 +636,7 @@ namespace WpfSample
         /// <summary>
         /// Double-clicking the position indicator lets the user browse the whole history list.
         /// </summary>
-        private void toolStripStatusLabelImage_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        private void statusBarItemImage_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             BrowseImagesDialog dialog = new BrowseImagesDialog(_ImagesCollection);
             dialog.Owner = this;
