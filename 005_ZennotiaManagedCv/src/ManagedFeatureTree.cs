@@ -18,8 +18,7 @@ namespace Zennotia.ManagedCv
 
         protected override void ReleaseNative()
         {
-            CvFeatureTree* p = ToCvFeatureTreePointer();
-            cvReleaseFeatureTree(p);
+            cvReleaseFeatureTree(ToCvFeatureTreePointer());
         }
     }
 }
