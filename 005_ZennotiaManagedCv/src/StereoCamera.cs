@@ -21,9 +21,9 @@ namespace Zennotia.ManagedCv
         // rectified images ROIs after rectification
         public fixed float border[16];       // CvPoint2D32f[2][4]
         /// <summary>
-        /// warpSize2D32s follows the 64-byte border buffer.
+        /// warpSize follows the 64-byte border buffer.
         /// </summary>
-        public Size2D32s warpSize2D32s;
+        public Size2D32s warpSize;
         public IntPtr lineCoeffs;
         public Int32 needSwapCameras; // flag set to 1 if need to swap cameras for good reconstruction
         public FloatBuffer9 rotMatrix;        //matrix which contains rotation relatively to new ortho-basis
