@@ -17,7 +17,7 @@ namespace Zennotia.ManagedCv
         {
             CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
-            m_pScan0 = (sbyte*)mat2->data_ptr;
+            m_pScan0 = mat2->data_ptr;
             m_nStride = mat2->step;
         }
 

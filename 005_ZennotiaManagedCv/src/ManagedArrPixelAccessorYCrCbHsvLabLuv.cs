@@ -1,4 +1,3 @@
-using System;
 using System.Reflection;
 
 namespace Zennotia.ManagedCv
@@ -33,8 +32,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			// The step is narrowed to Int32 because the offset arithmetic below is done in int.
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseYCrCb16U(ManagedImage image)
@@ -110,7 +108,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseYCrCb16S(ManagedImage image)
@@ -172,7 +170,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseYCrCb32S(ManagedImage image)
@@ -234,7 +232,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseYCrCb32F(ManagedImage image)
@@ -296,7 +294,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseYCrCb64F(ManagedImage image)
@@ -359,7 +357,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseHsv8U(ManagedImage image)
@@ -421,7 +419,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseHsv8S(ManagedImage image)
@@ -481,7 +479,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseHsv16U(ManagedImage image)
@@ -541,7 +539,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseHsv16S(ManagedImage image)
@@ -601,7 +599,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseHsv32S(ManagedImage image)
@@ -661,7 +659,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseHsv32F(ManagedImage image)
@@ -721,7 +719,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseHsv64F(ManagedImage image)
@@ -782,7 +780,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLab8U(ManagedImage image)
@@ -842,7 +840,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLab8S(ManagedImage image)
@@ -902,7 +900,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLab16U(ManagedImage image)
@@ -962,7 +960,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLab16S(ManagedImage image)
@@ -1022,7 +1020,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLab32S(ManagedImage image)
@@ -1082,7 +1080,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLab32F(ManagedImage image)
@@ -1142,7 +1140,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLab64F(ManagedImage image)
@@ -1203,7 +1201,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLuv8U(ManagedImage image)
@@ -1263,7 +1261,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLuv8S(ManagedImage image)
@@ -1323,7 +1321,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLuv16U(ManagedImage image)
@@ -1383,7 +1381,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLuv16S(ManagedImage image)
@@ -1443,7 +1441,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLuv32S(ManagedImage image)
