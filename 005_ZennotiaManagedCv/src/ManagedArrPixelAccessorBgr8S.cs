@@ -18,7 +18,7 @@ namespace Zennotia.ManagedCv
         public ManagedArrPixelAccessorBaseBgr8S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace Zennotia.ManagedCv
             // The value stored 4 bytes into the header is taken as the row step in bytes. It can
             // exceed width times pixel size when rows are padded, so rows must be stepped by this
             // value rather than by a computed width.
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         /// <summary>
         /// The same two values are read from an image header instead, at different offsets. After
@@ -99,7 +99,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgb8U(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgb8U(ManagedImage image)
         {
@@ -155,7 +155,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgb8S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgb8S(ManagedImage image)
         {
@@ -207,7 +207,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgb16U(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgb16U(ManagedImage image)
         {
@@ -260,7 +260,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgb16S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgb16S(ManagedImage image)
         {
@@ -312,7 +312,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgb32S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgb32S(ManagedImage image)
         {
@@ -366,7 +366,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgb32F(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgb32F(ManagedImage image)
         {
@@ -420,7 +420,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgb64F(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgb64F(ManagedImage image)
         {
@@ -473,7 +473,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgba8U(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgba8U(ManagedImage image)
         {
@@ -526,7 +526,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgba8S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgba8S(ManagedImage image)
         {
@@ -577,7 +577,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgba16U(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgba16U(ManagedImage image)
         {
@@ -630,7 +630,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgba16S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgba16S(ManagedImage image)
         {
@@ -681,7 +681,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgba32S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgba32S(ManagedImage image)
         {
@@ -734,7 +734,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgba32F(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgba32F(ManagedImage image)
         {
@@ -787,7 +787,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgba64F(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgba64F(ManagedImage image)
         {
@@ -841,7 +841,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseXyz8U(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseXyz8U(ManagedImage image)
         {
@@ -893,7 +893,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseXyz8S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseXyz8S(ManagedImage image)
         {
@@ -944,7 +944,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseXyz16U(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseXyz16U(ManagedImage image)
         {
@@ -996,7 +996,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseXyz16S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseXyz16S(ManagedImage image)
         {
@@ -1047,7 +1047,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseXyz32S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseXyz32S(ManagedImage image)
         {
@@ -1099,7 +1099,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseXyz32F(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseXyz32F(ManagedImage image)
         {
@@ -1151,7 +1151,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseXyz64F(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseXyz64F(ManagedImage image)
         {
@@ -1204,7 +1204,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseYCrCb8U(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseYCrCb8U(ManagedImage image)
         {
@@ -1256,7 +1256,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseYCrCb8S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseYCrCb8S(ManagedImage image)
         {
