@@ -47,8 +47,7 @@ namespace Zennotia.ManagedCv
                 // Dereferencing copies the whole pixel out of native memory. Changing the returned
                 // value does not touch the image, so a changed pixel must be assigned back through
                 // the setter.
-                Bgra<double> obj = *(Bgra<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Bgra<double>));
-                return obj;
+                return *(Bgra<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Bgra<double>));
             }
             set 
             {
@@ -116,8 +115,7 @@ namespace Zennotia.ManagedCv
             get
             {
                 // Returns a copy. Writing to its channels does not change the image.
-                Rgb<byte> obj = *(Rgb<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<byte>));
-                return obj;
+                return *(Rgb<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<byte>));
             }
             set 
             {
@@ -169,8 +167,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgb<sbyte> obj = *(Rgb<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<sbyte>));
-                return obj;
+                return *(Rgb<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<sbyte>));
             }
             set 
             {
@@ -222,8 +219,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgb<ushort> obj = *(Rgb<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<ushort>));
-                return obj;
+                return *(Rgb<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<ushort>));
             }
             set 
             {
@@ -275,8 +271,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgb<short> obj = *(Rgb<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<short>));
-                return obj;
+                return *(Rgb<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<short>));
             }
             set 
             {
@@ -327,8 +322,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgb<int> obj = *(Rgb<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<int>));
-                return obj;
+                return *(Rgb<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<int>));
             }
             set 
             {
@@ -381,8 +375,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgb<float> obj = *(Rgb<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<float>));
-                return obj;
+                return *(Rgb<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<float>));
             }
             set 
             {
@@ -434,8 +427,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgb<double> obj = *(Rgb<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<double>));
-                return obj;
+                return *(Rgb<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<double>));
             }
             set 
             {
@@ -488,8 +480,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgba<byte> obj = *(Rgba<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<byte>));
-                return obj;
+                return *(Rgba<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<byte>));
             }
             set 
             {
@@ -540,8 +531,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgba<sbyte> obj = *(Rgba<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<sbyte>));
-                return obj;
+                return *(Rgba<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<sbyte>));
             }
             set 
             {
@@ -592,8 +582,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgba<ushort> obj = *(Rgba<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<ushort>));
-                return obj;
+                return *(Rgba<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<ushort>));
             }
             set 
             {
@@ -644,8 +633,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgba<short> obj = *(Rgba<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<short>));
-                return obj;
+                return *(Rgba<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<short>));
             }
             set 
             {
@@ -695,8 +683,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgba<int> obj = *(Rgba<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<int>));
-                return obj;
+                return *(Rgba<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<int>));
             }
             set 
             {
@@ -749,8 +736,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgba<float> obj = *(Rgba<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<float>));
-                return obj;
+                return *(Rgba<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<float>));
             }
             set 
             {
@@ -801,8 +787,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgba<double> obj = *(Rgba<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<double>));
-                return obj;
+                return *(Rgba<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<double>));
             }
             set 
             {
@@ -855,8 +840,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Xyz<byte> obj = *(Xyz<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<byte>));
-                return obj;
+                return *(Xyz<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<byte>));
             }
             set 
             {
@@ -907,8 +891,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Xyz<sbyte> obj = *(Xyz<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<sbyte>));
-                return obj;
+                return *(Xyz<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<sbyte>));
             }
             set 
             {
@@ -958,8 +941,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Xyz<ushort> obj = *(Xyz<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<ushort>));
-                return obj;
+                return *(Xyz<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<ushort>));
             }
             set 
             {
@@ -1010,8 +992,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Xyz<short> obj = *(Xyz<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<short>));
-                return obj;
+                return *(Xyz<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<short>));
             }
             set 
             {
@@ -1061,8 +1042,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Xyz<int> obj = *(Xyz<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<int>));
-                return obj;
+                return *(Xyz<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<int>));
             }
             set 
             {
@@ -1113,8 +1093,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Xyz<float> obj = *(Xyz<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<float>));
-                return obj;
+                return *(Xyz<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<float>));
             }
             set 
             {
@@ -1165,8 +1144,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Xyz<double> obj = *(Xyz<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<double>));
-                return obj;
+                return *(Xyz<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<double>));
             }
             set 
             {
@@ -1218,8 +1196,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                YCrCb<byte> obj = *(YCrCb<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<byte>));
-                return obj;
+                return *(YCrCb<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<byte>));
             }
             set 
             {
@@ -1272,8 +1249,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                YCrCb<sbyte> obj = *(YCrCb<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<sbyte>));
-                return obj;
+                return *(YCrCb<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<sbyte>));
             }
             set 
             {
