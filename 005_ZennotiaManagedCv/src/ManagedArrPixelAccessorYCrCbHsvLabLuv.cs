@@ -55,13 +55,9 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				YCrCb<ushort> v;
-
 				// The element type must match the buffer's channel count and depth exactly; a
 				// mismatch shifts every column offset and reads the wrong bytes.
-				v = *((YCrCb<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<ushort>)));
-
-				return v;
+				return *((YCrCb<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<ushort>)));
 			}
 			// Writes go straight into the native buffer, so the change shows at once in the owning
 			// matrix or image and to anything else sharing that memory.
@@ -123,13 +119,9 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				YCrCb<short> v;
-
 				// The offset scales by the size of YCrCb<short>, so the buffer must hold signed
 				// 16-bit three-channel data.
-				v = *((YCrCb<short>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<short>)));
-
-				return v;
+				return *((YCrCb<short>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<short>)));
 			}
 			set {
 				*((YCrCb<short>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<short>))) = value;
@@ -185,13 +177,9 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				YCrCb<int> v;
-
 				// The offset scales by the size of YCrCb<int>; a buffer of any other depth is
 				// misread.
-				v = *((YCrCb<int>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<int>)));
-
-				return v;
+				return *((YCrCb<int>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<int>)));
 			}
 			set {
 				*((YCrCb<int>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<int>))) = value;
@@ -247,13 +235,9 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				YCrCb<float> v;
-
 				// The offset scales by the size of YCrCb<float>; a buffer of any other depth is
 				// misread.
-				v = *((YCrCb<float>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<float>)));
-
-				return v;
+				return *((YCrCb<float>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<float>)));
 			}
 			set {
 				*((YCrCb<float>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<float>))) = value;
@@ -309,13 +293,9 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				YCrCb<double> v;
-
 				// The offset scales by the size of YCrCb<double>; a buffer of any other depth is
 				// misread.
-				v = *((YCrCb<double>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<double>)));
-
-				return v;
+				return *((YCrCb<double>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<double>)));
 			}
 			set {
 				*((YCrCb<double>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<double>))) = value;
@@ -372,13 +352,9 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Hsv<byte> v;
-
 				// With one-byte channels the column term is just the pixel size times col, but the
 				// row term still uses the stride, which may include padding.
-				v = *((Hsv<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<byte>)));
-
-				return v;
+				return *((Hsv<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<byte>)));
 			}
 			set {
 				*((Hsv<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<byte>))) = value;
@@ -434,11 +410,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Hsv<sbyte> v;
-
-				v = *((Hsv<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<sbyte>)));
-
-				return v;
+				return *((Hsv<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<sbyte>)));
 			}
 			set {
 				*((Hsv<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<sbyte>))) = value;
@@ -494,11 +466,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Hsv<ushort> v;
-
-				v = *((Hsv<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<ushort>)));
-
-				return v;
+				return *((Hsv<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<ushort>)));
 			}
 			set {
 				*((Hsv<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<ushort>))) = value;
@@ -554,11 +522,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Hsv<short> v;
-
-				v = *((Hsv<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<short>)));
-
-				return v;
+				return *((Hsv<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<short>)));
 			}
 			set {
 				*((Hsv<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<short>))) = value;
@@ -614,11 +578,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Hsv<int> v;
-
-				v = *((Hsv<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<int>)));
-
-				return v;
+				return *((Hsv<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<int>)));
 			}
 			set {
 				*((Hsv<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<int>))) = value;
@@ -674,11 +634,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Hsv<float> v;
-
-				v = *((Hsv<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<float>)));
-
-				return v;
+				return *((Hsv<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<float>)));
 			}
 			set {
 				*((Hsv<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<float>))) = value;
@@ -734,11 +690,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Hsv<double> v;
-
-				v = *((Hsv<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<double>)));
-
-				return v;
+				return *((Hsv<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<double>)));
 			}
 			set {
 				*((Hsv<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<double>))) = value;
@@ -795,11 +747,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Lab<byte> v;
-
-				v = *((Lab<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<byte>)));
-
-				return v;
+				return *((Lab<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<byte>)));
 			}
 			set {
 				*((Lab<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<byte>))) = value;
@@ -855,11 +803,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Lab<sbyte> v;
-
-				v = *((Lab<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<sbyte>)));
-
-				return v;
+				return *((Lab<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<sbyte>)));
 			}
 			set {
 				*((Lab<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<sbyte>))) = value;
@@ -915,11 +859,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Lab<ushort> v;
-
-				v = *((Lab<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<ushort>)));
-
-				return v;
+				return *((Lab<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<ushort>)));
 			}
 			set {
 				*((Lab<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<ushort>))) = value;
@@ -975,11 +915,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Lab<short> v;
-
-				v = *((Lab<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<short>)));
-
-				return v;
+				return *((Lab<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<short>)));
 			}
 			set {
 				*((Lab<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<short>))) = value;
@@ -1035,11 +971,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Lab<int> v;
-
-				v = *((Lab<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<int>)));
-
-				return v;
+				return *((Lab<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<int>)));
 			}
 			set {
 				*((Lab<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<int>))) = value;
@@ -1095,11 +1027,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Lab<float> v;
-
-				v = *((Lab<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<float>)));
-
-				return v;
+				return *((Lab<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<float>)));
 			}
 			set {
 				*((Lab<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<float>))) = value;
@@ -1155,11 +1083,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Lab<double> v;
-
-				v = *((Lab<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<double>)));
-
-				return v;
+				return *((Lab<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<double>)));
 			}
 			set {
 				*((Lab<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<double>))) = value;
@@ -1216,11 +1140,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Luv<byte> v;
-
-				v = *((Luv<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<byte>)));
-
-				return v;
+				return *((Luv<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<byte>)));
 			}
 			set {
 				*((Luv<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<byte>))) = value;
@@ -1276,11 +1196,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Luv<sbyte> v;
-
-				v = *((Luv<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<sbyte>)));
-
-				return v;
+				return *((Luv<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<sbyte>)));
 			}
 			set {
 				*((Luv<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<sbyte>))) = value;
@@ -1336,11 +1252,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Luv<ushort> v;
-
-				v = *((Luv<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<ushort>)));
-
-				return v;
+				return *((Luv<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<ushort>)));
 			}
 			set {
 				*((Luv<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<ushort>))) = value;
@@ -1396,11 +1308,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Luv<short> v;
-
-				v = *((Luv<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<short>)));
-
-				return v;
+				return *((Luv<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<short>)));
 			}
 			set {
 				*((Luv<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<short>))) = value;
@@ -1456,11 +1364,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Luv<int> v;
-
-				v = *((Luv<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<int>)));
-
-				return v;
+				return *((Luv<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<int>)));
 			}
 			set {
 				*((Luv<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<int>))) = value;
