@@ -1,4 +1,3 @@
-using System;
 using System.Reflection;
 
 namespace Zennotia.ManagedCv
@@ -33,8 +32,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			// The step is narrowed to Int32 because the offset arithmetic below is done in int.
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseYCrCb16U(ManagedImage image)
@@ -57,13 +55,9 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				YCrCb<ushort> v;
-
 				// The element type must match the buffer's channel count and depth exactly; a
 				// mismatch shifts every column offset and reads the wrong bytes.
-				v = *((YCrCb<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<ushort>)));
-
-				return v;
+				return *((YCrCb<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<ushort>)));
 			}
 			// Writes go straight into the native buffer, so the change shows at once in the owning
 			// matrix or image and to anything else sharing that memory.
@@ -110,7 +104,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseYCrCb16S(ManagedImage image)
@@ -125,13 +119,9 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				YCrCb<short> v;
-
 				// The offset scales by the size of YCrCb<short>, so the buffer must hold signed
 				// 16-bit three-channel data.
-				v = *((YCrCb<short>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<short>)));
-
-				return v;
+				return *((YCrCb<short>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<short>)));
 			}
 			set {
 				*((YCrCb<short>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<short>))) = value;
@@ -172,7 +162,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseYCrCb32S(ManagedImage image)
@@ -187,13 +177,9 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				YCrCb<int> v;
-
 				// The offset scales by the size of YCrCb<int>; a buffer of any other depth is
 				// misread.
-				v = *((YCrCb<int>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<int>)));
-
-				return v;
+				return *((YCrCb<int>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<int>)));
 			}
 			set {
 				*((YCrCb<int>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<int>))) = value;
@@ -234,7 +220,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseYCrCb32F(ManagedImage image)
@@ -249,13 +235,9 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				YCrCb<float> v;
-
 				// The offset scales by the size of YCrCb<float>; a buffer of any other depth is
 				// misread.
-				v = *((YCrCb<float>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<float>)));
-
-				return v;
+				return *((YCrCb<float>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<float>)));
 			}
 			set {
 				*((YCrCb<float>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<float>))) = value;
@@ -296,7 +278,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseYCrCb64F(ManagedImage image)
@@ -311,13 +293,9 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				YCrCb<double> v;
-
 				// The offset scales by the size of YCrCb<double>; a buffer of any other depth is
 				// misread.
-				v = *((YCrCb<double>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<double>)));
-
-				return v;
+				return *((YCrCb<double>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<double>)));
 			}
 			set {
 				*((YCrCb<double>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<double>))) = value;
@@ -359,7 +337,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseHsv8U(ManagedImage image)
@@ -374,13 +352,9 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Hsv<byte> v;
-
 				// With one-byte channels the column term is just the pixel size times col, but the
 				// row term still uses the stride, which may include padding.
-				v = *((Hsv<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<byte>)));
-
-				return v;
+				return *((Hsv<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<byte>)));
 			}
 			set {
 				*((Hsv<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<byte>))) = value;
@@ -421,7 +395,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseHsv8S(ManagedImage image)
@@ -436,11 +410,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Hsv<sbyte> v;
-
-				v = *((Hsv<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<sbyte>)));
-
-				return v;
+				return *((Hsv<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<sbyte>)));
 			}
 			set {
 				*((Hsv<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<sbyte>))) = value;
@@ -481,7 +451,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseHsv16U(ManagedImage image)
@@ -496,11 +466,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Hsv<ushort> v;
-
-				v = *((Hsv<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<ushort>)));
-
-				return v;
+				return *((Hsv<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<ushort>)));
 			}
 			set {
 				*((Hsv<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<ushort>))) = value;
@@ -541,7 +507,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseHsv16S(ManagedImage image)
@@ -556,11 +522,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Hsv<short> v;
-
-				v = *((Hsv<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<short>)));
-
-				return v;
+				return *((Hsv<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<short>)));
 			}
 			set {
 				*((Hsv<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<short>))) = value;
@@ -601,7 +563,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseHsv32S(ManagedImage image)
@@ -616,11 +578,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Hsv<int> v;
-
-				v = *((Hsv<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<int>)));
-
-				return v;
+				return *((Hsv<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<int>)));
 			}
 			set {
 				*((Hsv<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<int>))) = value;
@@ -661,7 +619,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseHsv32F(ManagedImage image)
@@ -676,11 +634,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Hsv<float> v;
-
-				v = *((Hsv<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<float>)));
-
-				return v;
+				return *((Hsv<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<float>)));
 			}
 			set {
 				*((Hsv<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<float>))) = value;
@@ -721,7 +675,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseHsv64F(ManagedImage image)
@@ -736,11 +690,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Hsv<double> v;
-
-				v = *((Hsv<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<double>)));
-
-				return v;
+				return *((Hsv<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<double>)));
 			}
 			set {
 				*((Hsv<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Hsv<double>))) = value;
@@ -782,7 +732,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLab8U(ManagedImage image)
@@ -797,11 +747,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Lab<byte> v;
-
-				v = *((Lab<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<byte>)));
-
-				return v;
+				return *((Lab<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<byte>)));
 			}
 			set {
 				*((Lab<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<byte>))) = value;
@@ -842,7 +788,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLab8S(ManagedImage image)
@@ -857,11 +803,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Lab<sbyte> v;
-
-				v = *((Lab<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<sbyte>)));
-
-				return v;
+				return *((Lab<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<sbyte>)));
 			}
 			set {
 				*((Lab<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<sbyte>))) = value;
@@ -902,7 +844,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLab16U(ManagedImage image)
@@ -917,11 +859,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Lab<ushort> v;
-
-				v = *((Lab<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<ushort>)));
-
-				return v;
+				return *((Lab<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<ushort>)));
 			}
 			set {
 				*((Lab<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<ushort>))) = value;
@@ -962,7 +900,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLab16S(ManagedImage image)
@@ -977,11 +915,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Lab<short> v;
-
-				v = *((Lab<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<short>)));
-
-				return v;
+				return *((Lab<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<short>)));
 			}
 			set {
 				*((Lab<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<short>))) = value;
@@ -1022,7 +956,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLab32S(ManagedImage image)
@@ -1037,11 +971,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Lab<int> v;
-
-				v = *((Lab<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<int>)));
-
-				return v;
+				return *((Lab<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<int>)));
 			}
 			set {
 				*((Lab<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<int>))) = value;
@@ -1082,7 +1012,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLab32F(ManagedImage image)
@@ -1097,11 +1027,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Lab<float> v;
-
-				v = *((Lab<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<float>)));
-
-				return v;
+				return *((Lab<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<float>)));
 			}
 			set {
 				*((Lab<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<float>))) = value;
@@ -1142,7 +1068,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLab64F(ManagedImage image)
@@ -1157,11 +1083,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Lab<double> v;
-
-				v = *((Lab<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<double>)));
-
-				return v;
+				return *((Lab<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<double>)));
 			}
 			set {
 				*((Lab<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Lab<double>))) = value;
@@ -1203,7 +1125,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLuv8U(ManagedImage image)
@@ -1218,11 +1140,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Luv<byte> v;
-
-				v = *((Luv<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<byte>)));
-
-				return v;
+				return *((Luv<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<byte>)));
 			}
 			set {
 				*((Luv<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<byte>))) = value;
@@ -1263,7 +1181,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLuv8S(ManagedImage image)
@@ -1278,11 +1196,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Luv<sbyte> v;
-
-				v = *((Luv<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<sbyte>)));
-
-				return v;
+				return *((Luv<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<sbyte>)));
 			}
 			set {
 				*((Luv<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<sbyte>))) = value;
@@ -1323,7 +1237,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLuv16U(ManagedImage image)
@@ -1338,11 +1252,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Luv<ushort> v;
-
-				v = *((Luv<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<ushort>)));
-
-				return v;
+				return *((Luv<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<ushort>)));
 			}
 			set {
 				*((Luv<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<ushort>))) = value;
@@ -1383,7 +1293,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLuv16S(ManagedImage image)
@@ -1398,11 +1308,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Luv<short> v;
-
-				v = *((Luv<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<short>)));
-
-				return v;
+				return *((Luv<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<short>)));
 			}
 			set {
 				*((Luv<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<short>))) = value;
@@ -1443,7 +1349,7 @@ namespace Zennotia.ManagedCv
 			CvMat* mat2 = (CvMat*)mat.ToCvMatPointer();
 
 			this.m_pScan0 = mat2->data_ptr;
-			this.m_nStride = (Int32)mat2->step;
+			this.m_nStride = mat2->step;
 		}
 
 		public unsafe PixelAccessorBaseLuv32S(ManagedImage image)
@@ -1458,11 +1364,7 @@ namespace Zennotia.ManagedCv
 		{
 			get
 			{
-				Luv<int> v;
-
-				v = *((Luv<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<int>)));
-
-				return v;
+				return *((Luv<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<int>)));
 			}
 			set {
 				*((Luv<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Luv<int>))) = value;

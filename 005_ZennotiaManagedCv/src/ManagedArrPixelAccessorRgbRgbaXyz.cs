@@ -18,7 +18,7 @@ namespace Zennotia.ManagedCv
             // The value stored 4 bytes into the header is taken as the row step in bytes. It can
             // exceed width times pixel size when rows are padded, so rows must be stepped by this
             // value rather than by a computed width.
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         /// <summary>
         /// The same two values are read from an image header instead, at different offsets. After
@@ -47,8 +47,7 @@ namespace Zennotia.ManagedCv
                 // Dereferencing copies the whole pixel out of native memory. Changing the returned
                 // value does not touch the image, so a changed pixel must be assigned back through
                 // the setter.
-                Bgra<double> obj = *(Bgra<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Bgra<double>));
-                return obj;
+                return *(Bgra<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Bgra<double>));
             }
             set 
             {
@@ -99,7 +98,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgb8U(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgb8U(ManagedImage image)
         {
@@ -116,8 +115,7 @@ namespace Zennotia.ManagedCv
             get
             {
                 // Returns a copy. Writing to its channels does not change the image.
-                Rgb<byte> obj = *(Rgb<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<byte>));
-                return obj;
+                return *(Rgb<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<byte>));
             }
             set 
             {
@@ -155,7 +153,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgb8S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgb8S(ManagedImage image)
         {
@@ -169,8 +167,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgb<sbyte> obj = *(Rgb<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<sbyte>));
-                return obj;
+                return *(Rgb<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<sbyte>));
             }
             set 
             {
@@ -207,7 +204,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgb16U(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgb16U(ManagedImage image)
         {
@@ -222,8 +219,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgb<ushort> obj = *(Rgb<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<ushort>));
-                return obj;
+                return *(Rgb<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<ushort>));
             }
             set 
             {
@@ -260,7 +256,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgb16S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgb16S(ManagedImage image)
         {
@@ -275,8 +271,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgb<short> obj = *(Rgb<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<short>));
-                return obj;
+                return *(Rgb<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<short>));
             }
             set 
             {
@@ -312,7 +307,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgb32S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgb32S(ManagedImage image)
         {
@@ -327,8 +322,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgb<int> obj = *(Rgb<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<int>));
-                return obj;
+                return *(Rgb<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<int>));
             }
             set 
             {
@@ -366,7 +360,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgb32F(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgb32F(ManagedImage image)
         {
@@ -381,8 +375,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgb<float> obj = *(Rgb<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<float>));
-                return obj;
+                return *(Rgb<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<float>));
             }
             set 
             {
@@ -420,7 +413,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgb64F(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgb64F(ManagedImage image)
         {
@@ -434,8 +427,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgb<double> obj = *(Rgb<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<double>));
-                return obj;
+                return *(Rgb<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgb<double>));
             }
             set 
             {
@@ -473,7 +465,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgba8U(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgba8U(ManagedImage image)
         {
@@ -488,8 +480,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgba<byte> obj = *(Rgba<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<byte>));
-                return obj;
+                return *(Rgba<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<byte>));
             }
             set 
             {
@@ -526,7 +517,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgba8S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgba8S(ManagedImage image)
         {
@@ -540,8 +531,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgba<sbyte> obj = *(Rgba<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<sbyte>));
-                return obj;
+                return *(Rgba<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<sbyte>));
             }
             set 
             {
@@ -577,7 +567,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgba16U(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgba16U(ManagedImage image)
         {
@@ -592,8 +582,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgba<ushort> obj = *(Rgba<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<ushort>));
-                return obj;
+                return *(Rgba<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<ushort>));
             }
             set 
             {
@@ -630,7 +619,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgba16S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgba16S(ManagedImage image)
         {
@@ -644,8 +633,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgba<short> obj = *(Rgba<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<short>));
-                return obj;
+                return *(Rgba<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<short>));
             }
             set 
             {
@@ -681,7 +669,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgba32S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgba32S(ManagedImage image)
         {
@@ -695,8 +683,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgba<int> obj = *(Rgba<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<int>));
-                return obj;
+                return *(Rgba<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<int>));
             }
             set 
             {
@@ -734,7 +721,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgba32F(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgba32F(ManagedImage image)
         {
@@ -749,8 +736,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgba<float> obj = *(Rgba<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<float>));
-                return obj;
+                return *(Rgba<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<float>));
             }
             set 
             {
@@ -787,7 +773,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseRgba64F(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseRgba64F(ManagedImage image)
         {
@@ -801,8 +787,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Rgba<double> obj = *(Rgba<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<double>));
-                return obj;
+                return *(Rgba<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Rgba<double>));
             }
             set 
             {
@@ -841,7 +826,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseXyz8U(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseXyz8U(ManagedImage image)
         {
@@ -855,8 +840,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Xyz<byte> obj = *(Xyz<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<byte>));
-                return obj;
+                return *(Xyz<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<byte>));
             }
             set 
             {
@@ -893,7 +877,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseXyz8S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseXyz8S(ManagedImage image)
         {
@@ -907,8 +891,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Xyz<sbyte> obj = *(Xyz<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<sbyte>));
-                return obj;
+                return *(Xyz<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<sbyte>));
             }
             set 
             {
@@ -944,7 +927,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseXyz16U(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseXyz16U(ManagedImage image)
         {
@@ -958,8 +941,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Xyz<ushort> obj = *(Xyz<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<ushort>));
-                return obj;
+                return *(Xyz<ushort>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<ushort>));
             }
             set 
             {
@@ -996,7 +978,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseXyz16S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseXyz16S(ManagedImage image)
         {
@@ -1010,8 +992,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Xyz<short> obj = *(Xyz<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<short>));
-                return obj;
+                return *(Xyz<short>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<short>));
             }
             set 
             {
@@ -1047,7 +1028,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseXyz32S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseXyz32S(ManagedImage image)
         {
@@ -1061,8 +1042,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Xyz<int> obj = *(Xyz<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<int>));
-                return obj;
+                return *(Xyz<int>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<int>));
             }
             set 
             {
@@ -1099,7 +1079,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseXyz32F(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseXyz32F(ManagedImage image)
         {
@@ -1113,8 +1093,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Xyz<float> obj = *(Xyz<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<float>));
-                return obj;
+                return *(Xyz<float>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<float>));
             }
             set 
             {
@@ -1151,7 +1130,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseXyz64F(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseXyz64F(ManagedImage image)
         {
@@ -1165,8 +1144,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                Xyz<double> obj = *(Xyz<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<double>));
-                return obj;
+                return *(Xyz<double>*)(m_pScan0 + row * m_nStride + col * sizeof(Xyz<double>));
             }
             set 
             {
@@ -1204,7 +1182,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseYCrCb8U(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseYCrCb8U(ManagedImage image)
         {
@@ -1218,8 +1196,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                YCrCb<byte> obj = *(YCrCb<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<byte>));
-                return obj;
+                return *(YCrCb<byte>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<byte>));
             }
             set 
             {
@@ -1256,7 +1233,7 @@ namespace Zennotia.ManagedCv
         public unsafe ArrPixelAccessorBaseYCrCb8S(ManagedMat mat)
         {
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            m_nStride = *(int*)((byte*)mat.ToCvMatPointer() + 4);
+            m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
         }
         public unsafe ArrPixelAccessorBaseYCrCb8S(ManagedImage image)
         {
@@ -1272,8 +1249,7 @@ namespace Zennotia.ManagedCv
         {
             get
             {
-                YCrCb<sbyte> obj = *(YCrCb<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<sbyte>));
-                return obj;
+                return *(YCrCb<sbyte>*)(m_pScan0 + row * m_nStride + col * sizeof(YCrCb<sbyte>));
             }
             set 
             {
