@@ -17,10 +17,7 @@
 			/// </summary>
 			public static IntPtr Read(IntPtr fs, IntPtr node, IntPtr attributes)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), (CvAttrList*)attributes.ToPointer()));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), (CvAttrList*)attributes.ToPointer()));
 			}
 
 			public static void StartReadRawData(IntPtr fs, IntPtr src, IntPtr reader)
@@ -45,10 +42,7 @@
 
 			public static IntPtr GetFileNodeName(IntPtr node)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvGetFileNodeName((CvFileNode*)node.ToPointer()));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvGetFileNodeName((CvFileNode*)node.ToPointer()));
 			}
 
 			public static void RegisterType(IntPtr info)
@@ -63,26 +57,17 @@
 
 			public static IntPtr FirstType()
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvFirstType());
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvFirstType());
 			}
 
 			public static IntPtr FindType(IntPtr type_name)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvFindType((sbyte*)type_name.ToPointer()));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvFindType((sbyte*)type_name.ToPointer()));
 			}
 
 			public static IntPtr TypeOf(IntPtr struct_ptr)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvTypeOf(struct_ptr.ToPointer()));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvTypeOf(struct_ptr.ToPointer()));
 			}
 
 			/// <summary>
@@ -96,10 +81,7 @@
 
 			public static IntPtr Clone(IntPtr struct_ptr)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvClone(struct_ptr.ToPointer()));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvClone(struct_ptr.ToPointer()));
 			}
 
 			/// <summary>
@@ -135,26 +117,17 @@
 			/// </summary>
 			public static IntPtr Load(IntPtr filename)
 			{
-				IntPtr result;
-				IntPtr pos = new IntPtr(CvInvokeImpl.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)null, (sbyte*)null, (sbyte**)null));
-				result = pos;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)null, (sbyte*)null, (sbyte**)null));
 			}
 
 			public static IntPtr Load(IntPtr filename, IntPtr memstorage)
 			{
-				IntPtr result;
-				IntPtr pos = new IntPtr(CvInvokeImpl.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)null, (sbyte**)null));
-				result = pos;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)null, (sbyte**)null));
 			}
 
 			public static IntPtr Load(IntPtr filename, IntPtr memstorage, IntPtr name)
 			{
-				IntPtr result;
-				IntPtr pos = new IntPtr(CvInvokeImpl.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)name.ToPointer(), (sbyte**)null));
-				result = pos;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)name.ToPointer(), (sbyte**)null));
 			}
 
 			/// <summary>
@@ -163,10 +136,7 @@
 			/// </summary>
 			public static IntPtr Load(IntPtr filename, IntPtr memstorage, IntPtr name, IntPtr real_name)
 			{
-				IntPtr result;
-				IntPtr pos = new IntPtr(CvInvokeImpl.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)name.ToPointer(), (sbyte**)real_name.ToPointer()));
-				result = pos;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)name.ToPointer(), (sbyte**)real_name.ToPointer()));
 			}
 
             public static long GetTickCount()
@@ -220,18 +190,12 @@
 
 			public static IntPtr GetRow(IntPtr arr, IntPtr submat, int row)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvGetRow(arr.ToPointer(), (CvMat*)submat.ToPointer(), row));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvGetRow(arr.ToPointer(), (CvMat*)submat.ToPointer(), row));
 			}
 
 			public static IntPtr GetCol(IntPtr arr, IntPtr submat, int col)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvGetCol(arr.ToPointer(), (CvMat*)submat.ToPointer(), col));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvGetCol(arr.ToPointer(), (CvMat*)submat.ToPointer(), col));
 			}
 
 			/// <summary>
@@ -244,10 +208,7 @@
 
 			public static IntPtr GetNextSparseNode(IntPtr mat_iterator)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvGetNextSparseNode((CvSparseMatIterator*)mat_iterator.ToPointer()));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvGetNextSparseNode((CvSparseMatIterator*)mat_iterator.ToPointer()));
 			}
 
 			/// <summary>
@@ -256,26 +217,17 @@
 			/// </summary>
 			public static IntPtr CloneSeq(IntPtr seq)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvCloneSeq((CvSeq*)seq.ToPointer(), null));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvCloneSeq((CvSeq*)seq.ToPointer(), null));
 			}
 
 			public static IntPtr CloneSeq(IntPtr seq, IntPtr storage)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvCloneSeq((CvSeq*)seq.ToPointer(), (CvMemStorage*)storage.ToPointer()));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvCloneSeq((CvSeq*)seq.ToPointer(), (CvMemStorage*)storage.ToPointer()));
 			}
 
 			public static IntPtr SetNew(IntPtr set_header)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvSetNew((CvSet*)set_header.ToPointer()));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvSetNew((CvSet*)set_header.ToPointer()));
 			}
 
 			public static void SetRemoveByPtr(IntPtr set_header, IntPtr elem)
@@ -285,10 +237,7 @@
 
 			public static IntPtr GetSetElem(IntPtr set_header, int index)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvGetSetElem((CvSet*)set_header.ToPointer(), index));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvGetSetElem((CvSet*)set_header.ToPointer(), index));
 			}
 
 			/// <summary>
@@ -352,18 +301,12 @@
 			/// </summary>
 			public static IntPtr ReadString(IntPtr node)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvReadString((CvFileNode*)node.ToPointer(), null));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvReadString((CvFileNode*)node.ToPointer(), null));
 			}
 
 			public static IntPtr ReadString(IntPtr node, IntPtr default_value)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvReadString((CvFileNode*)node.ToPointer(), (sbyte*)default_value.ToPointer()));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvReadString((CvFileNode*)node.ToPointer(), (sbyte*)default_value.ToPointer()));
 			}
 
 			/// <summary>
@@ -371,18 +314,12 @@
 			/// </summary>
 			public static IntPtr ReadStringByName(IntPtr fs, IntPtr map, IntPtr name)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvReadStringByName((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (sbyte*)name.ToPointer(), null));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvReadStringByName((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (sbyte*)name.ToPointer(), null));
 			}
 
 			public static IntPtr ReadStringByName(IntPtr fs, IntPtr map, IntPtr name, IntPtr default_value)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvReadStringByName((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (sbyte*)name.ToPointer(), (sbyte*)default_value.ToPointer()));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvReadStringByName((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (sbyte*)name.ToPointer(), (sbyte*)default_value.ToPointer()));
 			}
 
 			/// <summary>
@@ -390,18 +327,12 @@
 			/// </summary>
 			public static IntPtr ReadByName(IntPtr fs, IntPtr map, IntPtr name)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvReadByName((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (sbyte*)name.ToPointer(), null));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvReadByName((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (sbyte*)name.ToPointer(), null));
 			}
 
 			public static IntPtr ReadByName(IntPtr fs, IntPtr map, IntPtr name, IntPtr attributes)
 			{
-				IntPtr result;
-				IntPtr intptr = new IntPtr(CvInvokeImpl.cvReadByName((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (sbyte*)name.ToPointer(), (CvAttrList*)attributes.ToPointer()));
-				result = intptr;
-				return result;
+				return new IntPtr(CvInvokeImpl.cvReadByName((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (sbyte*)name.ToPointer(), (CvAttrList*)attributes.ToPointer()));
 			}
 
 			/// <summary>
