@@ -234,13 +234,9 @@ namespace Zennotia.ManagedCv
         /// <param name="point_count">Number of a model points</param>
         public static unsafe IntPtr CreatePOSITObject(IntPtr points, int point_count)
         {
-            IntPtr returnValue;
-            {
-                // points must reference at least point_count contiguous 3D float points, because
-                // the count alone tells the native code how far to read.
-                returnValue = new IntPtr((void*)cvCreatePOSITObject((CvPoint3D32f*)points.ToPointer(), (int)point_count));
-            }
-            return returnValue;
+            // points must reference at least point_count contiguous 3D float points, because
+            // the count alone tells the native code how far to read.
+            return new IntPtr(cvCreatePOSITObject((CvPoint3D32f*)points.ToPointer(), point_count));
         }
 
         /// <summary>
@@ -262,13 +258,9 @@ namespace Zennotia.ManagedCv
         /// <returns>recomputed number of iterations</returns>
         public static int RANSACUpdateNumIters(double p, double err_prob, int model_points, int max_iters)
         {
-            int returnValue;
-            {
-                // The recomputed iteration count comes straight from the native call and is not
-                // clamped here.
-                returnValue = cvRANSACUpdateNumIters((double)p, (double)err_prob, (int)model_points, (int)max_iters);
-            }
-            return returnValue;
+            // The recomputed iteration count comes straight from the native call and is not
+            // clamped here.
+            return cvRANSACUpdateNumIters(p, err_prob, model_points, max_iters);
         }
         
         /// <summary>
@@ -293,13 +285,9 @@ namespace Zennotia.ManagedCv
         /// <param name="fundamental_matrix">Fundamental matrix</param>
         public static unsafe int FindFundamentalMat(IntPtr points1, IntPtr points2, IntPtr fundamental_matrix)
         {
-            int returnValue;
-            {
-                // The result is returned as an int straight from the native call; this wrapper
-                // does not interpret it or raise an error from it.
-                returnValue = cvFindFundamentalMat((CvMat*)points1.ToPointer(), (CvMat*)points2.ToPointer(), (CvMat*)fundamental_matrix.ToPointer(), (int)8, (double)3d, (double)0.99, (CvMat*)null);
-            }
-            return returnValue;
+            // The result is returned as an int straight from the native call; this wrapper
+            // does not interpret it or raise an error from it.
+            return cvFindFundamentalMat((CvMat*)points1.ToPointer(), (CvMat*)points2.ToPointer(), (CvMat*)fundamental_matrix.ToPointer(), (int)FindFundamentalMatMethod.Ransac, 3d, 0.99, (CvMat*)null);
         }
         /// <summary>
         /// Calculates fundamental matrix from corresponding points in two images
@@ -310,13 +298,9 @@ namespace Zennotia.ManagedCv
         /// <param name="method">Method for computing the fundamental matrix</param>
         public static unsafe int FindFundamentalMat(IntPtr points1, IntPtr points2, IntPtr fundamental_matrix, FindFundamentalMatMethod method)
         {
-            int returnValue;
-            {
-                // Only the method comes from the caller; the threshold 3, confidence 0.99 and null
-                // status stay at the defaults.
-                returnValue = cvFindFundamentalMat((CvMat*)points1.ToPointer(), (CvMat*)points2.ToPointer(), (CvMat*)fundamental_matrix.ToPointer(), (int)method, (double)3d, (double)0.99, (CvMat*)null);
-            }
-            return returnValue;
+            // Only the method comes from the caller; the threshold 3, confidence 0.99 and null
+            // status stay at the defaults.
+            return cvFindFundamentalMat((CvMat*)points1.ToPointer(), (CvMat*)points2.ToPointer(), (CvMat*)fundamental_matrix.ToPointer(), (int)method, 3d, 0.99, (CvMat*)null);
         }
         /// <summary>
         /// Calculates fundamental matrix from corresponding points in two images
@@ -328,12 +312,8 @@ namespace Zennotia.ManagedCv
         /// <param name="param1">The parameter is used for RANSAC.  It is the maximum distance from point to epipolar line in pixels, beyond which the point is considered an outlier and is not used for computing the final fundamental matrix.  It can be set to something like 1-3, depending on the accuracy of the point localization, image resolution and the image noise.</param>
         public static unsafe int FindFundamentalMat(IntPtr points1, IntPtr points2, IntPtr fundamental_matrix, FindFundamentalMatMethod method, double param1)
         {
-            int returnValue;
-            {
-                // The confidence stays at 0.99 and no status array is produced.
-                returnValue = cvFindFundamentalMat((CvMat*)points1.ToPointer(), (CvMat*)points2.ToPointer(), (CvMat*)fundamental_matrix.ToPointer(), (int)method, (double)param1, (double)0.99, (CvMat*)null);
-            }
-            return returnValue;
+            // The confidence stays at 0.99 and no status array is produced.
+            return cvFindFundamentalMat((CvMat*)points1.ToPointer(), (CvMat*)points2.ToPointer(), (CvMat*)fundamental_matrix.ToPointer(), (int)method, param1, 0.99, (CvMat*)null);
         }
         /// <summary>
         /// Calculates fundamental matrix from corresponding points in two images
@@ -346,12 +326,8 @@ namespace Zennotia.ManagedCv
         /// <param name="param2">Parameter used for RANSAC.  It specifies the desirable level of confidence (probability) that the estimated matrix is correct.</param>
         public static unsafe int FindFundamentalMat(IntPtr points1, IntPtr points2, IntPtr fundamental_matrix, FindFundamentalMatMethod method, double param1, double param2)
         {
-            int returnValue;
-            {
-                // status is still passed as null, so no per-point inlier flags are written back.
-                returnValue = cvFindFundamentalMat((CvMat*)points1.ToPointer(), (CvMat*)points2.ToPointer(), (CvMat*)fundamental_matrix.ToPointer(), (int)method, (double)param1, (double)param2, (CvMat*)null);
-            }
-            return returnValue;
+            // status is still passed as null, so no per-point inlier flags are written back.
+            return cvFindFundamentalMat((CvMat*)points1.ToPointer(), (CvMat*)points2.ToPointer(), (CvMat*)fundamental_matrix.ToPointer(), (int)method, param1, param2, (CvMat*)null);
         }
         /// <summary>
         /// Calculates fundamental matrix from corresponding points in two images
@@ -365,13 +341,9 @@ namespace Zennotia.ManagedCv
         /// <param name="status">Status array</param>
         public static unsafe int FindFundamentalMat(IntPtr points1, IntPtr points2, IntPtr fundamental_matrix, FindFundamentalMatMethod method, double param1, double param2, IntPtr status)
         {
-            int returnValue;
-            {
-                // status is the only overload input that receives per-point flags; it must hold
-                // one entry per point pair.
-                returnValue = cvFindFundamentalMat((CvMat*)points1.ToPointer(), (CvMat*)points2.ToPointer(), (CvMat*)fundamental_matrix.ToPointer(), (int)method, (double)param1, (double)param2, (CvMat*)status.ToPointer());
-            }
-            return returnValue;
+            // status is the only overload input that receives per-point flags; it must hold
+            // one entry per point pair.
+            return cvFindFundamentalMat((CvMat*)points1.ToPointer(), (CvMat*)points2.ToPointer(), (CvMat*)fundamental_matrix.ToPointer(), (int)method, param1, param2, (CvMat*)status.ToPointer());
         }
         
         /// <summary>
@@ -420,13 +392,9 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr CreateStereoBMState()
         {
-            IntPtr returnValue;
-            {
-                // Passes 0 for both the preset and the disparity count; the overloads below
-                // replace these values left to right.
-                returnValue = new IntPtr((void*)cvCreateStereoBMState((int)0, (int)0));
-            }
-            return returnValue;
+            // Passes 0 for both the preset and the disparity count; the overloads below
+            // replace these values left to right.
+            return new IntPtr(cvCreateStereoBMState((int)StereoBlockMatchMode.Basic, 0));
         }
         /// <summary>
         /// The function is used to allocate CvStereoBMState structure and to initialize all fields of the structure.
@@ -434,11 +402,7 @@ namespace Zennotia.ManagedCv
         /// <param name="preset">One of the constants: CV_STEREO_BM_BASIC, CV_STEREO_BM_FISH_EYE, or CV_STEREO_BM_NARROW</param>
         public static unsafe IntPtr CreateStereoBMState(StereoBlockMatchMode preset)
         {
-            IntPtr returnValue;
-            {
-                returnValue = new IntPtr((void*)cvCreateStereoBMState((int)preset, (int)0));
-            }
-            return returnValue;
+            return new IntPtr(cvCreateStereoBMState((int)preset, 0));
         }
         /// <summary>
         /// The function is used to allocate CvStereoBMState structure and to initialize all fields of the structure.
@@ -447,11 +411,7 @@ namespace Zennotia.ManagedCv
         /// <param name="numberOfDisparities">The number of disparities. If the parameter is 0, it will be set automatically to 1/6 of <paramref name="width"/> of source images. If specified, the parameter must be divisible by 16.</param>
         public static unsafe IntPtr CreateStereoBMState(StereoBlockMatchMode preset, int numberOfDisparities)
         {
-            IntPtr returnValue;
-            {
-                returnValue = new IntPtr((void*)cvCreateStereoBMState((int)preset, (int)numberOfDisparities));
-            }
-            return returnValue;
+            return new IntPtr(cvCreateStereoBMState((int)preset, numberOfDisparities));
         }
 
         /// <summary>
@@ -483,11 +443,7 @@ namespace Zennotia.ManagedCv
         /// <param name="maxIters"> Maximum number of iterations of the graph cut algorithm. Each iteration can take up to 20-25 seconds for images 450x375.</param>
         public static unsafe IntPtr CreateStereoGCState(int numberOfDisparities, int maxIters)
         {
-            IntPtr returnValue;
-            {
-                returnValue = new IntPtr((void*)cvCreateStereoGCState((int)numberOfDisparities, (int)maxIters));
-            }
-            return returnValue;
+            return new IntPtr(cvCreateStereoGCState(numberOfDisparities, maxIters));
         }
         
         /// <summary>
@@ -590,11 +546,7 @@ namespace Zennotia.ManagedCv
         /// <param name="storage">Storage the function uses to store the contours of the segmented components</param>
         public static unsafe IntPtr SegmentImage(IntPtr srcarr, IntPtr dstarr, double canny_threshold, double ffill_threshold, IntPtr storage)
         {
-            IntPtr returnValue;
-            {
-                returnValue = new IntPtr((void*)cvSegmentImage((void*)srcarr.ToPointer(), (void*)dstarr.ToPointer(), (double)canny_threshold, (double)ffill_threshold, (CvMemStorage*)storage.ToPointer()));
-            }
-            return returnValue;
+            return new IntPtr(cvSegmentImage(srcarr.ToPointer(), dstarr.ToPointer(), canny_threshold, ffill_threshold, (CvMemStorage*)storage.ToPointer()));
         }
 
         /// <summary>
@@ -640,11 +592,7 @@ namespace Zennotia.ManagedCv
         /// <param name="avg">The averaged object</param>
         public static unsafe double CalcDecompCoeff(IntPtr obj, IntPtr eigObj, IntPtr avg)
         {
-            double returnValue;
-            {
-                returnValue = cvCalcDecompCoeff((_IplImage*)obj.ToPointer(), (_IplImage*)eigObj.ToPointer(), (_IplImage*)avg.ToPointer());
-            }
-            return returnValue;
+            return cvCalcDecompCoeff((_IplImage*)obj.ToPointer(), (_IplImage*)eigObj.ToPointer(), (_IplImage*)avg.ToPointer());
         }
 
         /// <summary>
@@ -687,11 +635,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr Create2DHMM(IntPtr stateNumber, IntPtr numMix, int obsSize)
         {
-            IntPtr returnValue;
-            {
-                returnValue = new IntPtr((void*)cvCreate2DHMM((int*)stateNumber.ToPointer(), (int*)numMix.ToPointer(), (int)obsSize));
-            }
-            return returnValue;
+            return new IntPtr(cvCreate2DHMM((int*)stateNumber.ToPointer(), (int*)numMix.ToPointer(), obsSize));
         }
 
         /// <summary>
@@ -755,11 +699,7 @@ namespace Zennotia.ManagedCv
         public static unsafe float EViterbi(IntPtr obs_info, IntPtr hmm)
         {
             // The value is returned as the native float, without conversion or checking.
-            float returnValue;
-            {
-                returnValue = cvEViterbi((CvImgObsInfo*)obs_info.ToPointer(), (CvEHMM*)hmm.ToPointer());
-            }
-            return returnValue;
+            return cvEViterbi((CvImgObsInfo*)obs_info.ToPointer(), (CvEHMM*)hmm.ToPointer());
         }
 
         /// <summary>
@@ -798,11 +738,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe int Subdiv2DCheck(IntPtr subdiv)
         {
-            int returnValue;
-            {
-                returnValue = icvSubdiv2DCheck((CvSubdiv2D*)subdiv.ToPointer());
-            }
-            return returnValue;
+            return icvSubdiv2DCheck((CvSubdiv2D*)subdiv.ToPointer());
         }
 
         /// <summary>
