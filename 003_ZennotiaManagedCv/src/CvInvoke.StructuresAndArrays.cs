@@ -204,36 +204,30 @@ namespace Zennotia.ManagedCv
 
         public static IntPtr CreateImageHeader(Size2D32s size, PixelDepth depth, int channels)
         {
-            // The size fields are cast to int because the native size type holds ints.
-            CvSize _size = cvSize((int)size.Width, (int)size.Height);
             // Creates a header only; the pixel data has to be attached or created separately.
-            return new IntPtr(cvCreateImageHeader(_size, (int)depth, channels));
+            return new IntPtr(cvCreateImageHeader(size, (int)depth, channels));
         }
 
         public static IntPtr InitImageHeader(IntPtr image, Size2D32s size, PixelDepth depth, int channels)
         {
-            CvSize _size = cvSize((int)size.Width, (int)size.Height);
             // Uses the top-left origin and the default row alignment; the other overloads let the
             // caller choose these.
-            return new IntPtr(cvInitImageHeader((_IplImage*)image, _size, (int)depth, channels, (int)IPL_ORIGIN_TL, (int)CV_DEFAULT_IMAGE_ROW_ALIGN));
+            return new IntPtr(cvInitImageHeader((_IplImage*)image, size, (int)depth, channels, IPL_ORIGIN_TL, CV_DEFAULT_IMAGE_ROW_ALIGN));
         }
 
         public static IntPtr InitImageHeader(IntPtr image, Size2D32s size, PixelDepth depth, int channels, ImageOrigin origin)
         {
-            CvSize _size = cvSize((int)size.Width, (int)size.Height);
-            return new IntPtr(cvInitImageHeader((_IplImage*)image, _size, (int)depth, channels, (int)origin, (int)CV_DEFAULT_IMAGE_ROW_ALIGN));
+            return new IntPtr(cvInitImageHeader((_IplImage*)image, size, (int)depth, channels, (int)origin, CV_DEFAULT_IMAGE_ROW_ALIGN));
         }
 
         public static IntPtr InitImageHeader(IntPtr image, Size2D32s size, PixelDepth depth, int channels, ImageOrigin origin, ImageAlign align)
         {
-            CvSize _size = cvSize((int)size.Width, (int)size.Height);
-            return new IntPtr(cvInitImageHeader((_IplImage*)image, _size, (int)depth, channels, (int)origin, (int)align));
+            return new IntPtr(cvInitImageHeader((_IplImage*)image, size, (int)depth, channels, (int)origin, (int)align));
         }
 
         public static IntPtr CreateImage(Size2D32s size, PixelDepth depth, int channels)
         {
-            CvSize _size = cvSize((int)size.Width, (int)size.Height);
-            return new IntPtr(cvCreateImage(_size, (int)depth, channels));
+            return new IntPtr(cvCreateImage(size, (int)depth, channels));
         }
 
         public static void ReleaseImageHeader(IntPtr image)
