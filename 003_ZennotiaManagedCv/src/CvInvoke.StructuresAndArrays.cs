@@ -271,16 +271,14 @@ namespace Zennotia.ManagedCv
 
         public static IntPtr InitMatHeader(IntPtr mat, int rows, int cols, MatFlag type)
         {
-            // CV_AUTO_STEP is an unsigned constant, so unchecked is needed to pass its bit pattern
-            // through the int parameter without an overflow error.
-            return new IntPtr(cvInitMatHeader((CvMat*)mat, rows, cols, (int)type, null, unchecked((int)CV_AUTO_STEP)));
+            return new IntPtr(cvInitMatHeader((CvMat*)mat, rows, cols, (int)type, null, CV_AUTO_STEP));
         }
 
         public static IntPtr InitMatHeader(IntPtr mat, int rows, int cols, MatFlag type, IntPtr data) 
         {
             // The step is computed automatically from cols and the element type, so the data is
             // taken to be densely packed rows.
-            return new IntPtr(cvInitMatHeader((CvMat*)mat, rows, cols, (int)type, data.ToPointer(), unchecked((int)CV_AUTO_STEP)));
+            return new IntPtr(cvInitMatHeader((CvMat*)mat, rows, cols, (int)type, data.ToPointer(), CV_AUTO_STEP));
         }
 
         public static IntPtr InitMatHeader(IntPtr mat, int rows, int cols, MatFlag type, IntPtr data, int step)
