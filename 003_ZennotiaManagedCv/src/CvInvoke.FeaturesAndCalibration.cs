@@ -306,64 +306,64 @@ namespace Zennotia.ManagedCv
             // Defaults shared by the shorter overloads: L = 10 hash tables, k = 10 hash functions
             // each, type 6, radius r = 4 and seed -1. This overload passes 4 as an int literal
             // where the others use 4.0; both convert to the same double.
-            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), (int)d, 10, 10, 6, 4, -1));
+            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), d, 10, 10, 6, 4, -1));
         }
 
         public static IntPtr CreateLSH(IntPtr ops, int d, int L)
         {
-            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), (int)d, L, 10, 6, 4, -1));
+            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), d, L, 10, 6, 4, -1));
         }
 
         public static IntPtr CreateLSH(IntPtr ops, int d, int L, int k)
         {
-            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), (int)d, L, k, 6, 4.0, -1));
+            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), d, L, k, 6, 4.0, -1));
         }
 
         public static IntPtr CreateLSH(IntPtr ops, int d, int L, int k, MatFlag type)
         {
-            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), (int)d, L, k, (int)type, 4.0, -1));
+            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), d, L, k, (int)type, 4.0, -1));
         }
 
         public static IntPtr CreateLSH(IntPtr ops, int d, int L, int k, MatFlag type, double r)
         {
-            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), (int)d, L, k, (int)type, r, -1));
+            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), d, L, k, (int)type, r, -1));
         }
 
         public static IntPtr CreateLSH(IntPtr ops, int d, int L, int k, MatFlag type, double r, long seed)
         {
-            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), (int)d, L, k, (int)type, r, seed));
+            return new IntPtr(lshfeatures.cvCreateLSH((CvLSHOperations*)ops.ToPointer(), d, L, k, (int)type, r, seed));
         }
 
         public static IntPtr CreateMemoryLSH(int d, int n)
         {
             // d is the vector length and n the capacity of the in-memory table; the defaults match
             // those used by CreateLSH.
-            return new IntPtr(lshfeatures.cvCreateMemoryLSH((int)d, (int)n, 10, 10, 6, 4.0, -1));
+            return new IntPtr(lshfeatures.cvCreateMemoryLSH(d, n, 10, 10, 6, 4.0, -1));
         }
 
         public static IntPtr CreateMemoryLSH(int d, int n, int L)
         {
-            return new IntPtr(lshfeatures.cvCreateMemoryLSH((int)d, (int)n, L, 10, 6, 4.0, -1));
+            return new IntPtr(lshfeatures.cvCreateMemoryLSH(d, n, L, 10, 6, 4.0, -1));
         }
 
         public static IntPtr CreateMemoryLSH(int d, int n, int L, int k)
         {
-            return new IntPtr(lshfeatures.cvCreateMemoryLSH((int)d, (int)n, L, k, 6, 4.0, -1));
+            return new IntPtr(lshfeatures.cvCreateMemoryLSH(d, n, L, k, 6, 4.0, -1));
         }
 
         public static IntPtr CreateMemoryLSH(int d, int n, int L, int k, MatFlag type)
         {
-            return new IntPtr(lshfeatures.cvCreateMemoryLSH((int)d, (int)n, L, k, (int)type, 4.0, -1));
+            return new IntPtr(lshfeatures.cvCreateMemoryLSH(d, n, L, k, (int)type, 4.0, -1));
         }
 
         public static IntPtr CreateMemoryLSH(int d, int n, int L, int k, MatFlag type, double r)
         {
-            return new IntPtr(lshfeatures.cvCreateMemoryLSH((int)d, (int)n, L, k, (int)type, r, -1));
+            return new IntPtr(lshfeatures.cvCreateMemoryLSH(d, n, L, k, (int)type, r, -1));
         }
 
         public static IntPtr CreateMemoryLSH(int d, int n, int L, int k, MatFlag type, double r, long seed)
         {
-            return new IntPtr(lshfeatures.cvCreateMemoryLSH((int)d, (int)n, L, k, (int)type, r, seed));
+            return new IntPtr(lshfeatures.cvCreateMemoryLSH(d, n, L, k, (int)type, r, seed));
         }
 
         public static void ReleaseLSH(IntPtr lsh)
@@ -402,7 +402,7 @@ namespace Zennotia.ManagedCv
         {
             // indices and dist need one row per query point and k columns, as with FindFeatures;
             // emax bounds how many candidate entries are checked per query.
-            lshfeatures.cvLSHQuery((CvLSH*)lsh.ToPointer(), (CvMat*)query_points.ToPointer(), (CvMat*)indices.ToPointer(), (CvMat*)dist.ToPointer(), (int)k, (int)emax);
+            lshfeatures.cvLSHQuery((CvLSH*)lsh.ToPointer(), (CvMat*)query_points.ToPointer(), (CvMat*)indices.ToPointer(), (CvMat*)dist.ToPointer(), k, emax);
         }
 
         #endregion
@@ -416,7 +416,7 @@ namespace Zennotia.ManagedCv
             // change them.
             CvStarDetectorParams param = cxcore.cvStarDetectorParams(45, 30, 10, 8, 5);
             // The returned sequence is allocated in storage and is released with it.
-            return new IntPtr((void*)cxcore.cvGetStarKeypoints(img.ToPointer(), (CvMemStorage*)storage.ToPointer(), param));
+            return new IntPtr(cxcore.cvGetStarKeypoints(img.ToPointer(), (CvMemStorage*)storage.ToPointer(), param));
         }
 
         #endregion
@@ -437,7 +437,7 @@ namespace Zennotia.ManagedCv
             CvSize size = cxcore.cvSize(0, 0);
             // Defaults: scale factor 1.1 (each pass grows the search window by 10%), min_neighbors
             // 3 (a detection needs at least 3 overlapping hits to be kept) and flags 0.
-            return new IntPtr(objdetect.cvHaarDetectObjects(image.ToPointer(), (CvHaarClassifierCascade*)cascade.ToPointer(), (CvMemStorage*)storage.ToPointer(), (double)1.1, 3, 0, size));
+            return new IntPtr(objdetect.cvHaarDetectObjects(image.ToPointer(), (CvHaarClassifierCascade*)cascade.ToPointer(), (CvMemStorage*)storage.ToPointer(), 1.1, 3, 0, size));
         }
 
         public static IntPtr HaarDetectObjects(IntPtr image, IntPtr cascade, IntPtr storage, double scale_factor)
