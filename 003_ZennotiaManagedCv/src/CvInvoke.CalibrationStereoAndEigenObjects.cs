@@ -356,7 +356,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void ComputeCorrespondEpilines(IntPtr points, int which_image, IntPtr fundamental_matrix, IntPtr correspondent_lines)
         {
             // which_image must be 1 or 2; the value is forwarded without validation.
-            cvComputeCorrespondEpilines((CvMat*)points.ToPointer(), (int)which_image, (CvMat*)fundamental_matrix.ToPointer(), (CvMat*)correspondent_lines.ToPointer());
+            cvComputeCorrespondEpilines((CvMat*)points.ToPointer(), which_image, (CvMat*)fundamental_matrix.ToPointer(), (CvMat*)correspondent_lines.ToPointer());
         }
         
         /// <summary>
@@ -433,7 +433,7 @@ namespace Zennotia.ManagedCv
         /// <param name="state">Stereo state structure</param>
         public static unsafe void FindStereoCorrespondenceBM(IntPtr left, IntPtr right, IntPtr disparity, IntPtr state)
         {
-            cvFindStereoCorrespondenceBM((void*)left.ToPointer(), (void*)right.ToPointer(), (void*)disparity.ToPointer(), (CvStereoBMState*)state.ToPointer());
+            cvFindStereoCorrespondenceBM(left.ToPointer(), right.ToPointer(), disparity.ToPointer(), (CvStereoBMState*)state.ToPointer());
         }
 
         /// <summary>
@@ -466,7 +466,7 @@ namespace Zennotia.ManagedCv
         {
             // Passes 0 for useDisparityGuess, so the incoming contents of both disparity maps are
             // not used as a starting point.
-            cvFindStereoCorrespondenceGC((void*)left.ToPointer(), (void*)right.ToPointer(), (void*)disparityLeft.ToPointer(), (void*)disparityRight.ToPointer(), (CvStereoGCState*)state.ToPointer(), (int)0);
+            cvFindStereoCorrespondenceGC(left.ToPointer(), right.ToPointer(), disparityLeft.ToPointer(), disparityRight.ToPointer(), (CvStereoGCState*)state.ToPointer(), 0);
         }
         /// <summary>
         /// Computes the disparity map using modified alpha-expansion architecture of Graph Cut algorithm
@@ -481,13 +481,13 @@ namespace Zennotia.ManagedCv
         {
             // With useDisparityGuess set to 1, both disparity maps must already hold a usable
             // approximation before the call.
-            cvFindStereoCorrespondenceGC((void*)left.ToPointer(), (void*)right.ToPointer(), (void*)disparityLeft.ToPointer(), (void*)disparityRight.ToPointer(), (CvStereoGCState*)state.ToPointer(), (int)useDisparityGuess);
+            cvFindStereoCorrespondenceGC(left.ToPointer(), right.ToPointer(), disparityLeft.ToPointer(), disparityRight.ToPointer(), (CvStereoGCState*)state.ToPointer(), useDisparityGuess);
         }
         
         public static unsafe void ReprojectImageTo3D(IntPtr disparityImage, IntPtr _3dImage, IntPtr Q)
         {
             // Passes 0 for handleMissingValues.
-            cvReprojectImageTo3D((void*)disparityImage.ToPointer(), (void*)_3dImage.ToPointer(), (CvMat*)Q.ToPointer(), (int)0);
+            cvReprojectImageTo3D(disparityImage.ToPointer(), _3dImage.ToPointer(), (CvMat*)Q.ToPointer(), 0);
         }
 
         /// <summary>
@@ -496,7 +496,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void ReprojectImageTo3D(IntPtr disparityImage, IntPtr _3dImage, IntPtr Q, [MarshalAs(UnmanagedType.U1)] Boolean handleMissingValues)
         {
-            cvReprojectImageTo3D((void*)disparityImage.ToPointer(), (void*)_3dImage.ToPointer(), (CvMat*)Q.ToPointer(), (int)(handleMissingValues ? 1 : 0));
+            cvReprojectImageTo3D(disparityImage.ToPointer(), _3dImage.ToPointer(), (CvMat*)Q.ToPointer(), handleMissingValues ? 1 : 0);
         }
         /// <summary>
         /// Calculates histogram of an array (image or images).
@@ -507,7 +507,7 @@ namespace Zennotia.ManagedCv
         {
             // Passes 0 for accumulate, so the histogram is not kept from a previous call, and
             // passes null for the mask, so every pixel is counted.
-            cvCalcHist((_IplImage**)image.ToPointer(), (CvHistogram*)hist.ToPointer(), (int)0, (void*)null);
+            cvCalcHist((_IplImage**)image.ToPointer(), (CvHistogram*)hist.ToPointer(), 0, (void*)null);
         }
         /// <summary>
         /// Calculates histogram of an array (image or images).
@@ -519,7 +519,7 @@ namespace Zennotia.ManagedCv
         {
             // A non-zero accumulate lets counts from earlier calls remain in hist; the mask is
             // still null.
-            cvCalcHist((_IplImage**)image.ToPointer(), (CvHistogram*)hist.ToPointer(), (int)accumulate, (void*)null);
+            cvCalcHist((_IplImage**)image.ToPointer(), (CvHistogram*)hist.ToPointer(), accumulate, (void*)null);
         }
         /// <summary>
         /// Calculates histogram of an array (image or images).
@@ -530,7 +530,7 @@ namespace Zennotia.ManagedCv
         /// <param name="mask">The operation mask, determines what pixels of the <paramref name="image"/>(s) are counted</param>
         public static unsafe void CalcHist(IntPtr image, IntPtr hist, int accumulate, IntPtr mask)
         {
-            cvCalcHist((_IplImage**)image.ToPointer(), (CvHistogram*)hist.ToPointer(), (int)accumulate, (void*)mask.ToPointer());
+            cvCalcHist((_IplImage**)image.ToPointer(), (CvHistogram*)hist.ToPointer(), accumulate, mask.ToPointer());
         }
         
         /// <summary>
@@ -666,7 +666,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void InitMixSegm(IntPtr obs_info_array, int num_img, IntPtr hmm)
         {
-            cvInitMixSegm((CvImgObsInfo**)obs_info_array.ToPointer(), (int)num_img, (CvEHMM*)hmm.ToPointer());
+            cvInitMixSegm((CvImgObsInfo**)obs_info_array.ToPointer(), num_img, (CvEHMM*)hmm.ToPointer());
         }
 
         /// <summary>
@@ -674,7 +674,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void EstimateHMMStateParams(IntPtr obs_info_array, int num_img, IntPtr hmm)
         {
-            cvEstimateHMMStateParams((CvImgObsInfo**)obs_info_array.ToPointer(), (int)num_img, (CvEHMM*)hmm.ToPointer());
+            cvEstimateHMMStateParams((CvImgObsInfo**)obs_info_array.ToPointer(), num_img, (CvEHMM*)hmm.ToPointer());
         }
 
         /// <summary>
@@ -682,7 +682,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void EstimateTransProb(IntPtr obs_info_array, int num_img, IntPtr hmm)
         {
-            cvEstimateTransProb((CvImgObsInfo**)obs_info_array.ToPointer(), (int)num_img, (CvEHMM*)hmm.ToPointer());
+            cvEstimateTransProb((CvImgObsInfo**)obs_info_array.ToPointer(), num_img, (CvEHMM*)hmm.ToPointer());
         }
 
         /// <summary>
@@ -707,7 +707,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void MixSegmL2(IntPtr obs_info_array, int num_img, IntPtr hmm)
         {
-            cvMixSegmL2((CvImgObsInfo**)obs_info_array.ToPointer(), (int)num_img, (CvEHMM*)hmm.ToPointer());
+            cvMixSegmL2((CvImgObsInfo**)obs_info_array.ToPointer(), num_img, (CvEHMM*)hmm.ToPointer());
         }
 
         /// <summary>
@@ -748,7 +748,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void FindStereoCorrespondence(IntPtr leftImage, IntPtr rightImage, CorrespondenceRetrievalMode mode, IntPtr dispImage, int maxDisparity)
         {
-            cvFindStereoCorrespondence((void*)leftImage.ToPointer(), (void*)rightImage.ToPointer(), (int)mode, (void*)dispImage.ToPointer(), (int)maxDisparity, (double)12345d, (double)12345d, (double)12345d, (double)12345d, (double)12345d);
+            cvFindStereoCorrespondence(leftImage.ToPointer(), rightImage.ToPointer(), (int)mode, dispImage.ToPointer(), maxDisparity, 12345d, 12345d, 12345d, 12345d, 12345d);
         }
         /// <summary>
         /// param1 is forwarded as given; the remaining four parameters keep the shared 12345
@@ -756,7 +756,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void FindStereoCorrespondence(IntPtr leftImage, IntPtr rightImage, CorrespondenceRetrievalMode mode, IntPtr dispImage, int maxDisparity, double param1)
         {
-            cvFindStereoCorrespondence((void*)leftImage.ToPointer(), (void*)rightImage.ToPointer(), (int)mode, (void*)dispImage.ToPointer(), (int)maxDisparity, (double)param1, (double)12345d, (double)12345d, (double)12345d, (double)12345d);
+            cvFindStereoCorrespondence(leftImage.ToPointer(), rightImage.ToPointer(), (int)mode, dispImage.ToPointer(), maxDisparity, param1, 12345d, 12345d, 12345d, 12345d);
         }
         /// <summary>
         /// param1 and param2 are forwarded; the last three parameters keep the shared 12345
@@ -764,7 +764,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe void FindStereoCorrespondence(IntPtr leftImage, IntPtr rightImage, CorrespondenceRetrievalMode mode, IntPtr dispImage, int maxDisparity, double param1, double param2)
         {
-            cvFindStereoCorrespondence((void*)leftImage.ToPointer(), (void*)rightImage.ToPointer(), (int)mode, (void*)dispImage.ToPointer(), (int)maxDisparity, (double)param1, (double)param2, (double)12345d, (double)12345d, (double)12345d);
+            cvFindStereoCorrespondence(leftImage.ToPointer(), rightImage.ToPointer(), (int)mode, dispImage.ToPointer(), maxDisparity, param1, param2, 12345d, 12345d, 12345d);
         }
    }
 }
