@@ -24,11 +24,8 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_layer_sizes()
         {
-            nint nuint;
             // Returns a native matrix address that the network owns.
-            nint intPtr = new IntPtr(NativeMethods.getLayerSizes((CvANN_MLP*)m_pStatModel));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.getLayerSizes((CvANN_MLP*)m_pStatModel));
         }
 
         /// <summary>
@@ -36,11 +33,8 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_weights(int layer)
         {
-            nint nuint;
             // The layer index goes to native code unchecked; keep it below get_layer_count().
-            nint intPtr = new IntPtr(NativeMethods.getANN_MLP_Weights((CvANN_MLP*)m_pStatModel, layer));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.getANN_MLP_Weights((CvANN_MLP*)m_pStatModel, layer));
         }
 #endregion
     }

@@ -14,12 +14,9 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_root()
         {
-            nint nuint;
             // Wraps the native root node address without copying; it becomes invalid once the tree
             // is released.
-            nint intPtr = new IntPtr(NativeMethods.getRoot((CvDTree*)m_pStatModel));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.getRoot((CvDTree*)m_pStatModel));
         }
 
         /// <summary>
@@ -37,12 +34,9 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_data()
         {
-            nint nuint;
             // Returns the training data address the native tree holds, and the caller does not own
             // it.
-            nint intPtr = new IntPtr(NativeMethods.getTreeTrainData((CvDTree*)m_pStatModel));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.getTreeTrainData((CvDTree*)m_pStatModel));
         }
 #endregion
     }

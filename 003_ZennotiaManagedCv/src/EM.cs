@@ -25,12 +25,9 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_means()
         {
-            nint nuint;
             // Wraps the native matrix address without copying; the pointer stays valid only while
             // this model is alive and undisposed.
-            nint intPtr = new IntPtr(NativeMethods.getMeans((CvEM*)m_pStatModel));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.getMeans((CvEM*)m_pStatModel));
         }
 
         /// <summary>
@@ -38,12 +35,9 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_covs()
         {
-            nint nuint;
             // The returned address points into memory the native model owns, so callers must not
             // free it.
-            nint intPtr = new IntPtr(NativeMethods.getCovs((CvEM*)m_pStatModel));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.getCovs((CvEM*)m_pStatModel));
         }
 
         /// <summary>
@@ -51,11 +45,8 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_weights()
         {
-            nint nuint;
             // The address is only as valid as the native model behind it.
-            nint intPtr = new IntPtr(NativeMethods.getWeights((CvEM*)m_pStatModel));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.getWeights((CvEM*)m_pStatModel));
         }
 
         /// <summary>
@@ -63,12 +54,9 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_probs()
         {
-            nint nuint;
             // Returns the raw native address, which may be zero when the native side holds no
             // matrix.
-            nint intPtr = new IntPtr(NativeMethods.getProbs((CvEM*)m_pStatModel));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.getProbs((CvEM*)m_pStatModel));
         }
 
         /// <summary>

@@ -42,12 +42,9 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_values()
         {
-            nint nuint;
             // Wraps the native matrix address without copying; it is valid only until the data
             // object is released.
-            nint intPtr = new IntPtr(NativeMethods.mlDataGetValues2(m_pMlData));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.mlDataGetValues2(m_pMlData));
         }
 
         /// <summary>
@@ -55,10 +52,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_responses()
         {
-            nint nuint;
-            nint intPtr = new IntPtr(NativeMethods.mlDataGetResponses2(m_pMlData));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.mlDataGetResponses2(m_pMlData));
         }
 
         /// <summary>
@@ -66,10 +60,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_missing()
         {
-            nint nuint;
-            nint intPtr = new IntPtr(NativeMethods.mlDataGetMissing2(m_pMlData));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.mlDataGetMissing2(m_pMlData));
         }
 
         /// <summary>
@@ -95,10 +86,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_train_sample_idx()
         {
-            nint nuint;
-            nint intPtr = new IntPtr(NativeMethods.mlDataGetTrainSampleIdx2(m_pMlData));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.mlDataGetTrainSampleIdx2(m_pMlData));
         }
 
         /// <summary>
@@ -106,10 +94,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_test_sample_idx()
         {
-            nint nuint;
-            nint intPtr = new IntPtr(NativeMethods.mlDataGetTestSampleIdx2(m_pMlData));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.mlDataGetTestSampleIdx2(m_pMlData));
         }
 
         /// <summary>
@@ -136,10 +121,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_var_idx()
         {
-            nint nuint;
-            nint intPtr = new IntPtr(NativeMethods.mlDataGetVarIdx2(m_pMlData));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.mlDataGetVarIdx2(m_pMlData));
         }
 
         /// <summary>
@@ -156,10 +138,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_var_types()
         {
-            nint nuint;
-            nint intPtr = new IntPtr(NativeMethods.mlDataGetVarTypes2(m_pMlData));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.mlDataGetVarTypes2(m_pMlData));
         }
 
         /// <summary>

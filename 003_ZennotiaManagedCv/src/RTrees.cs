@@ -15,11 +15,8 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_active_var_mask()
         {
-            nint nuint;
             // The mask address belongs to the native forest and must not be freed by the caller.
-            nint intPtr = new IntPtr(NativeMethods.getActiveVarMask((CvRTrees*)m_pStatModel));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.getActiveVarMask((CvRTrees*)m_pStatModel));
         }
 
         /// <summary>
@@ -27,12 +24,9 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_rng()
         {
-            nint nuint;
             // Exposes the forest's own generator by address, so using it changes the forest's
             // random state.
-            nint intPtr = new IntPtr(NativeMethods.getRNG((CvRTrees*)m_pStatModel));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.getRNG((CvRTrees*)m_pStatModel));
         }
 
         /// <summary>
@@ -50,12 +44,9 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_tree(int i)
         {
-            nint nuint;
             // The index goes to native code unchecked; callers should keep it in the range 0 to
             // get_tree_count() - 1.
-            nint intPtr = new IntPtr(NativeMethods.getTree((CvRTrees*)m_pStatModel, i));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.getTree((CvRTrees*)m_pStatModel, i));
         }
 #endregion
     }
