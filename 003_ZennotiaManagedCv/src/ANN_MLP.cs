@@ -15,8 +15,7 @@ namespace Zennotia.ManagedCv
         public unsafe int get_layer_count()
         {
             // Reads the layer count directly from the native network.
-            int num = NativeMethods.getLayerCount((CvANN_MLP*)m_pStatModel);
-            return num;
+            return NativeMethods.getLayerCount((CvANN_MLP*)m_pStatModel);
         }
 
         /// <summary>

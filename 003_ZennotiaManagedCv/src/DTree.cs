@@ -25,8 +25,7 @@ namespace Zennotia.ManagedCv
         public unsafe int get_pruned_tree_idx()
         {
             // Reads the index directly from the native tree.
-            int num = NativeMethods.getPrunedTreeIdx((CvDTree*)m_pStatModel);
-            return num;
+            return NativeMethods.getPrunedTreeIdx((CvDTree*)m_pStatModel);
         }
 
         /// <summary>

@@ -16,8 +16,7 @@ namespace Zennotia.ManagedCv
         public unsafe int get_nclusters()
         {
             // Reads the cluster count directly from the native expectation maximization model.
-            int num = NativeMethods.getNclusters((CvEM*)m_pStatModel);
-            return num;
+            return NativeMethods.getNclusters((CvEM*)m_pStatModel);
         }
 
         /// <summary>
@@ -65,8 +64,7 @@ namespace Zennotia.ManagedCv
         public unsafe double get_log_likelihood()
         {
             // Reads the double straight from the native model.
-            double num = NativeMethods.getLogLikelihood((CvEM*)m_pStatModel);
-            return num;
+            return NativeMethods.getLogLikelihood((CvEM*)m_pStatModel);
         }
         #endregion
     }

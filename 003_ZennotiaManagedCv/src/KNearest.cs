@@ -16,8 +16,7 @@ namespace Zennotia.ManagedCv
         {
             // Every getter casts the shared base pointer to the concrete native type; the pointer
             // must already point at a native model of that type.
-            int num = NativeMethods.getMaxK((CvKNearest*)m_pStatModel);
-            return num;
+            return NativeMethods.getMaxK((CvKNearest*)m_pStatModel);
         }
 
         /// <summary>
@@ -27,8 +26,7 @@ namespace Zennotia.ManagedCv
         {
             // Reads from the native model through the stored pointer, so calling this after
             // Dispose reads a released object.
-            int num = NativeMethods.getvarCount_v8((CvKNearest*)m_pStatModel);
-            return num;
+            return NativeMethods.getvarCount_v8((CvKNearest*)m_pStatModel);
         }
 
         /// <summary>
@@ -38,8 +36,7 @@ namespace Zennotia.ManagedCv
         {
             // The count comes straight from the native model with no managed caching, so it
             // reflects the model's state at call time.
-            int num = NativeMethods.getSampleCount((CvKNearest*)m_pStatModel);
-            return num;
+            return NativeMethods.getSampleCount((CvKNearest*)m_pStatModel);
         }
 
         /// <summary>
@@ -50,8 +47,7 @@ namespace Zennotia.ManagedCv
         {
             // The native result is marshalled as a one-byte boolean, matching the return attribute
             // above.
-            bool flag = NativeMethods.isRegression((CvKNearest*)m_pStatModel);
-            return flag;
+            return NativeMethods.isRegression((CvKNearest*)m_pStatModel);
         }
 #endregion
     }

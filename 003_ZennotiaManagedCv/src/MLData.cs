@@ -77,8 +77,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe int get_response_idx()
         {
-            int num = NativeMethods.mlDataGetResponseIdx2(m_pMlData);
-            return num;
+            return NativeMethods.mlDataGetResponseIdx2(m_pMlData);
         }
 
         /// <summary>
@@ -146,8 +145,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe int get_var_type(int var_idx)
         {
-            int num = NativeMethods.mlDataGetVarType2(m_pMlData, var_idx);
-            return num;
+            return NativeMethods.mlDataGetVarType2(m_pMlData, var_idx);
         }
 
         /// <summary>
@@ -184,8 +182,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe sbyte get_delimiter()
         {
-            sbyte num = NativeMethods.mlDataGetDelimiter2(m_pMlData);
-            return num;
+            return NativeMethods.mlDataGetDelimiter2(m_pMlData);
         }
 
         /// <summary>
@@ -202,8 +199,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe sbyte get_miss_ch()
         {
-            sbyte num = NativeMethods.mlDataGetMissCh2(m_pMlData);
-            return num;
+            return NativeMethods.mlDataGetMissCh2(m_pMlData);
         }
 #endregion
 

@@ -35,8 +35,7 @@ namespace Zennotia.ManagedCv
         public unsafe int get_tree_count()
         {
             // Reads the tree count directly from the native forest.
-            int num = NativeMethods.getTreeCount((CvRTrees*)m_pStatModel);
-            return num;
+            return NativeMethods.getTreeCount((CvRTrees*)m_pStatModel);
         }
 
         /// <summary>

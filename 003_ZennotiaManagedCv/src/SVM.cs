@@ -16,8 +16,7 @@ namespace Zennotia.ManagedCv
         {
             // Casts the base pointer to the support vector machine type; the stored model must be
             // of that type.
-            int num = NativeMethods.getVarCount((CvSVM*)m_pStatModel);
-            return num;
+            return NativeMethods.getVarCount((CvSVM*)m_pStatModel);
         }
 #endregion
     }
