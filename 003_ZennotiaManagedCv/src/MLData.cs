@@ -24,17 +24,8 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool read_csv(IntPtr filename)
         {
-            int flag;
             // The native call returns zero on success, and this method turns that zero into true.
-            if (NativeMethods.mlDataReadCSV2(m_pMlData, (sbyte*)filename.ToPointer()) == 0)
-            {
-                flag = 1;
-            }
-            else
-            {
-                flag = 0;
-            }
-            return flag != 0;
+            return NativeMethods.mlDataReadCSV2(m_pMlData, (sbyte*)filename.ToPointer()) == 0;
         }
 
         /// <summary>
