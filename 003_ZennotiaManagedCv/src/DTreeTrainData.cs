@@ -31,8 +31,7 @@ namespace Zennotia.ManagedCv
         {
             // Hands out the stored pointer without transferring ownership; the pointer stays owned
             // by this wrapper.
-            CvDTreeTrainData* ptr = m_pDTreeTrainData;
-            return ptr;
+            return m_pDTreeTrainData;
         }
 
         /// <summary>
