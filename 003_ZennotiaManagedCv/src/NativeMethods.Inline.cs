@@ -49,19 +49,19 @@ namespace Zennotia.ManagedCv.Lite.Win32
         public static int cvIplDepth(int type)
         {
             int depth = type & 7;
-            return ((0x28442211 >> (depth * 4)) & 15) * 8 | (depth == 1 || depth == 3 || depth == 4 ? int.MinValue : 0);
+            return ((0x28442211 >> (depth * 4)) & 15) * 8 | (depth == 1 || depth == 3 || depth == 4 ? (int)PixelDepth.DepthSign : 0);
         }
 
         public static double cvmGet(CvMat* mat, int row, int col)
         {
             byte* p = mat->data.ptr + (long)mat->step * row;
-            return (mat->type & 4095) == 5 ? ((float*)p)[col] : ((double*)p)[col];
+            return (mat->type & 4095) == (int)MatFlag.CV32FC1 ? ((float*)p)[col] : ((double*)p)[col];
         }
 
         public static void cvmSet(CvMat* mat, int row, int col, double value)
         {
             byte* p = mat->data.ptr + (long)mat->step * row;
-            if ((mat->type & 4095) == 5)
+            if ((mat->type & 4095) == (int)MatFlag.CV32FC1)
                 ((float*)p)[col] = (float)value;
             else
                 ((double*)p)[col] = value;
@@ -70,7 +70,7 @@ namespace Zennotia.ManagedCv.Lite.Win32
         public static CvMat* cvGetRow(void* arr, CvMat* submat, int row) => cvGetRows(arr, submat, row, row + 1, 1);
         public static CvMat* cvGetCol(void* arr, CvMat* submat, int col) => cvGetCols(arr, submat, col, col + 1);
         public static void cvReleaseMatND(CvMatND** mat) => cvReleaseMat((CvMat**)mat);
-        public static CvSeq* cvCloneSeq(CvSeq* seq, CvMemStorage* storage) => cvSeqSlice(seq, cvSlice(0, 0x3fffffff), storage, 1);
+        public static CvSeq* cvCloneSeq(CvSeq* seq, CvMemStorage* storage) => cvSeqSlice(seq, CvConsts.WHOLE_SEQ, storage, 1);
 
         public static void cvCalcHist(IplImage** image, CvHistogram* hist, int accumulate, void* mask) =>
             cvCalcArrHist((void**)image, hist, accumulate, mask);
@@ -154,16 +154,16 @@ namespace Zennotia.ManagedCv.Lite.Win32
 
         public static int cvReadInt(CvFileNode* node, int default_value) =>
             node == null ? default_value :
-            (node->tag & 7) == 1 ? node->data.i :
-            (node->tag & 7) == 2 ? cvRound(node->data.f) : 0x7fffffff;
+            (node->tag & (int)FileNodeFlag.TypeMask) == (int)FileNodeFlag.Int ? node->data.i :
+            (node->tag & (int)FileNodeFlag.TypeMask) == (int)FileNodeFlag.Real ? cvRound(node->data.f) : int.MaxValue;
 
         public static double cvReadReal(CvFileNode* node, double default_value) =>
             node == null ? default_value :
-            (node->tag & 7) == 1 ? node->data.i :
-            (node->tag & 7) == 2 ? node->data.f : 1e300;
+            (node->tag & (int)FileNodeFlag.TypeMask) == (int)FileNodeFlag.Int ? node->data.i :
+            (node->tag & (int)FileNodeFlag.TypeMask) == (int)FileNodeFlag.Real ? node->data.f : 1e300;
 
         public static sbyte* cvReadString(CvFileNode* node, sbyte* default_value) =>
-            node == null ? default_value : (node->tag & 7) == 3 ? (sbyte*)node->data.str.ptr : null;
+            node == null ? default_value : (node->tag & (int)FileNodeFlag.TypeMask) == (int)FileNodeFlag.Str ? (sbyte*)node->data.str.ptr : null;
 
         public static int cvReadIntByName(CvFileStorage* fs, CvFileNode* map, sbyte* name, int default_value) =>
             cvReadInt(cvGetFileNodeByName(fs, map, name), default_value);
