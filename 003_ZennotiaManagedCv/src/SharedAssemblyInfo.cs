@@ -1,4 +1,4 @@
 using System.Runtime.CompilerServices;
 
-[assembly: CompilationRelaxations(8)]
+[assembly: CompilationRelaxations(CompilationRelaxations.NoStringInterning)]
 [assembly: RuntimeCompatibility(WrapNonExceptionThrows = true)]
