@@ -24,17 +24,8 @@ namespace Zennotia.ManagedCv
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool read_csv(IntPtr filename)
         {
-            int flag;
             // The native call returns zero on success, and this method turns that zero into true.
-            if (NativeMethods.mlDataReadCSV2(m_pMlData, (sbyte*)filename.ToPointer()) == 0)
-            {
-                flag = 1;
-            }
-            else
-            {
-                flag = 0;
-            }
-            return flag != 0;
+            return NativeMethods.mlDataReadCSV2(m_pMlData, (sbyte*)filename.ToPointer()) == 0;
         }
 
         /// <summary>
@@ -42,12 +33,9 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_values()
         {
-            nint nuint;
             // Wraps the native matrix address without copying; it is valid only until the data
             // object is released.
-            nint intPtr = new IntPtr(NativeMethods.mlDataGetValues2(m_pMlData));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.mlDataGetValues2(m_pMlData));
         }
 
         /// <summary>
@@ -55,10 +43,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_responses()
         {
-            nint nuint;
-            nint intPtr = new IntPtr(NativeMethods.mlDataGetResponses2(m_pMlData));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.mlDataGetResponses2(m_pMlData));
         }
 
         /// <summary>
@@ -66,10 +51,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_missing()
         {
-            nint nuint;
-            nint intPtr = new IntPtr(NativeMethods.mlDataGetMissing2(m_pMlData));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.mlDataGetMissing2(m_pMlData));
         }
 
         /// <summary>
@@ -86,8 +68,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe int get_response_idx()
         {
-            int num = NativeMethods.mlDataGetResponseIdx2(m_pMlData);
-            return num;
+            return NativeMethods.mlDataGetResponseIdx2(m_pMlData);
         }
 
         /// <summary>
@@ -95,10 +76,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_train_sample_idx()
         {
-            nint nuint;
-            nint intPtr = new IntPtr(NativeMethods.mlDataGetTrainSampleIdx2(m_pMlData));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.mlDataGetTrainSampleIdx2(m_pMlData));
         }
 
         /// <summary>
@@ -106,10 +84,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_test_sample_idx()
         {
-            nint nuint;
-            nint intPtr = new IntPtr(NativeMethods.mlDataGetTestSampleIdx2(m_pMlData));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.mlDataGetTestSampleIdx2(m_pMlData));
         }
 
         /// <summary>
@@ -136,10 +111,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_var_idx()
         {
-            nint nuint;
-            nint intPtr = new IntPtr(NativeMethods.mlDataGetVarIdx2(m_pMlData));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.mlDataGetVarIdx2(m_pMlData));
         }
 
         /// <summary>
@@ -156,10 +128,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe nint get_var_types()
         {
-            nint nuint;
-            nint intPtr = new IntPtr(NativeMethods.mlDataGetVarTypes2(m_pMlData));
-            nuint = intPtr;
-            return nuint;
+            return new IntPtr(NativeMethods.mlDataGetVarTypes2(m_pMlData));
         }
 
         /// <summary>
@@ -167,8 +136,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe int get_var_type(int var_idx)
         {
-            int num = NativeMethods.mlDataGetVarType2(m_pMlData, var_idx);
-            return num;
+            return NativeMethods.mlDataGetVarType2(m_pMlData, var_idx);
         }
 
         /// <summary>
@@ -205,8 +173,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe sbyte get_delimiter()
         {
-            sbyte num = NativeMethods.mlDataGetDelimiter2(m_pMlData);
-            return num;
+            return NativeMethods.mlDataGetDelimiter2(m_pMlData);
         }
 
         /// <summary>
@@ -223,8 +190,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe sbyte get_miss_ch()
         {
-            sbyte num = NativeMethods.mlDataGetMissCh2(m_pMlData);
-            return num;
+            return NativeMethods.mlDataGetMissCh2(m_pMlData);
         }
 #endregion
 
