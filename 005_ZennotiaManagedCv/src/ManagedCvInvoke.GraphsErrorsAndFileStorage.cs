@@ -214,25 +214,13 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr NextTreeNode(ManagedTreeNodeIterator tree_iterator)
         {
-            IntPtr iptr;
-
             // A null result ends the walk once no further node lies within max_level.
-            IntPtr rvaliptr = new IntPtr(NativeMethods.cvNextTreeNode(tree_iterator.ToCvTreeNodeIteratorPointer()));
-
-            iptr = rvaliptr;
-
-            return iptr;
+            return new IntPtr(NativeMethods.cvNextTreeNode(tree_iterator.ToCvTreeNodeIteratorPointer()));
         }
 
         public unsafe static IntPtr PrevTreeNode(ManagedTreeNodeIterator tree_iterator)
         {
-            IntPtr iptr;
-
-            IntPtr rvaliptr = new IntPtr(NativeMethods.cvPrevTreeNode(tree_iterator.ToCvTreeNodeIteratorPointer()));
-
-            iptr = rvaliptr;
-
-            return iptr;
+            return new IntPtr(NativeMethods.cvPrevTreeNode(tree_iterator.ToCvTreeNodeIteratorPointer()));
         }
 
         public unsafe static void InsertNodeIntoTree(IntPtr node, IntPtr parent, IntPtr frame)
@@ -374,15 +362,7 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr OpenFileStorage(IntPtr filename, IntPtr memstorage, int flags)
         {
-
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvOpenFileStorage((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), flags));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvOpenFileStorage((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), flags));
         }
 
         public unsafe static void ReleaseFileStorage(IntPtr fs)
@@ -397,14 +377,7 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr AttrValue(IntPtr attr, IntPtr attr_name)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvAttrValue((CvAttrList*)attr.ToPointer(), (sbyte*)attr_name.ToPointer()));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvAttrValue((CvAttrList*)attr.ToPointer(), (sbyte*)attr_name.ToPointer()));
         }
 
         public unsafe static void StartWriteStruct(IntPtr fs, IntPtr name, int struct_flags)
@@ -520,141 +493,56 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr GetHashedKey(IntPtr fs, IntPtr name)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
             // Length -1 means the name is read up to its terminating zero byte; create_missing 0
             // means no new key is added.
-            retptr = new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), -1, 0));
-
-            rst = retptr;
-
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), -1, 0));
         }
 
         public unsafe static IntPtr GetHashedKey(IntPtr fs, IntPtr name, int len)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
-            retptr = new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), len, 0));
-
-            rst = retptr;
-
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), len, 0));
         }
 
         public unsafe static IntPtr GetHashedKey(IntPtr fs, IntPtr name, int len, int create_missing)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
-            retptr = new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), len, create_missing));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), len, create_missing));
         }
 
         public unsafe static IntPtr GetRootFileNode(IntPtr fs)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
             // Stream 0 is the first stream in the file.
-            retptr = new IntPtr(NativeMethods.cvGetRootFileNode((CvFileStorage*)fs.ToPointer(), 0));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetRootFileNode((CvFileStorage*)fs.ToPointer(), 0));
         }
 
         public unsafe static IntPtr GetRootFileNode(IntPtr fs, int stream_index)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
-            retptr = new IntPtr(NativeMethods.cvGetRootFileNode((CvFileStorage*)fs.ToPointer(), stream_index));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetRootFileNode((CvFileStorage*)fs.ToPointer(), stream_index));
         }
 
         public unsafe static IntPtr GetFileNode(IntPtr fs, IntPtr map, IntPtr key)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
             // create_missing 0 looks the node up without adding it.
-            retptr = new IntPtr(NativeMethods.cvGetFileNode((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (CvStringHashNode*)key.ToPointer(), 0));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetFileNode((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (CvStringHashNode*)key.ToPointer(), 0));
         }
 
         public unsafe static IntPtr GetFileNode(IntPtr fs, IntPtr map, IntPtr key, int create_missing)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
-            retptr = new IntPtr(NativeMethods.cvGetFileNode((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (CvStringHashNode*)key.ToPointer(), create_missing));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetFileNode((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (CvStringHashNode*)key.ToPointer(), create_missing));
         }
 
         public unsafe static IntPtr GetFileNodeByName(IntPtr fs, IntPtr map, IntPtr name)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
-            retptr = new IntPtr(NativeMethods.cvGetFileNodeByName((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (sbyte*)name.ToPointer()));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetFileNodeByName((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (sbyte*)name.ToPointer()));
         }
 
         public unsafe static IntPtr Read(IntPtr fs, IntPtr node)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
-            retptr = new IntPtr(NativeMethods.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), null));
-
-            rst = retptr;
-
-            return rst;
-
+            return new IntPtr(NativeMethods.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), null));
         }
 
         public unsafe static IntPtr Read(IntPtr fs, IntPtr node, IntPtr attributes)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
-            retptr = new IntPtr(NativeMethods.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), (CvAttrList*)attributes.ToPointer()));
-
-            rst = retptr;
-
-            return rst;
-
-
+            return new IntPtr(NativeMethods.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), (CvAttrList*)attributes.ToPointer()));
         }
 
         public unsafe static void StartReadRawData(IntPtr fs, ManagedArr src, IntPtr reader)
@@ -692,14 +580,7 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr GetFileNodeName(IntPtr node)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvGetFileNodeName((CvFileNode*)node.ToPointer()));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetFileNodeName((CvFileNode*)node.ToPointer()));
         }
 
         public unsafe static void RegisterType(IntPtr info)
@@ -719,39 +600,17 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr FirstType()
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvFirstType());
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvFirstType());
         }
 
         public unsafe static IntPtr FindType(IntPtr type_name)
         {
-
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvFindType((sbyte*)type_name.ToPointer()));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvFindType((sbyte*)type_name.ToPointer()));
         }
 
         public unsafe static IntPtr TypeOf(IntPtr struct_ptr)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvTypeOf((void*)struct_ptr.ToPointer()));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvTypeOf(struct_ptr.ToPointer()));
         }
 
         public unsafe static void Release(IntPtr struct_ptr)
@@ -765,14 +624,7 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr Clone(IntPtr struct_ptr)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvClone((void*)struct_ptr.ToPointer()));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvClone(struct_ptr.ToPointer()));
         }
 
         public unsafe static void Save(IntPtr filename, IntPtr struct_ptr)
@@ -815,52 +667,23 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr Load(IntPtr filename)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
             // Null storage, name and real_name ask for the first top-level object.
-            retptr = new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), null, null, null));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), null, null, null));
         }
 
         public unsafe static IntPtr Load(IntPtr filename, IntPtr memstorage)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), null, null));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), null, null));
         }
 
         public unsafe static IntPtr Load(IntPtr filename, IntPtr memstorage, IntPtr name)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)name.ToPointer(), null));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)name.ToPointer(), null));
         }
 
         public unsafe static IntPtr Load(IntPtr filename, IntPtr memstorage, IntPtr name, IntPtr real_name)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)name.ToPointer(), (sbyte**)real_name.ToPointer()));
-
-            rst = retptr;
-
-            return rst;
-
+            return new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)name.ToPointer(), (sbyte**)real_name.ToPointer()));
         }
 
         public static Int64 GetTickCount()
@@ -914,16 +737,9 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr GetGraphVtx(IntPtr graph, int idx)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
             // The graph's vertices live in its set, so the set lookup by index gives the vertex or
             // null for a free slot.
-            retptr = new IntPtr(NativeMethods.cvGetSetElem((CvSet*)graph.ToPointer(), idx));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetSetElem((CvSet*)graph.ToPointer(), idx));
         }
 
         public unsafe static int GraphVtxIdx(IntPtr graph, IntPtr vtx)
