@@ -176,21 +176,21 @@ namespace Zennotia.ManagedCv
         public unsafe static void InitFont(ref ManagedFont font, FontFlag font_face, Double hscale, Double vscale)
         {
             // Defaults are shear 0, thickness 1 and line type 8, an 8-connected line.
-            NativeMethods.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, 0.0d, 1, 8);
+            NativeMethods.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, 0.0d, 1, (int)LineTypeFlag.Connected8);
 
         }
 
         public unsafe static void InitFont(ref ManagedFont font, FontFlag font_face, Double hscale, Double vscale, Double shear)
         {
             // Thickness defaults to 1 and line type to 8.
-            NativeMethods.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, shear, 1, 8);
+            NativeMethods.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, shear, 1, (int)LineTypeFlag.Connected8);
 
         }
 
         public unsafe static void InitFont(ref ManagedFont font, FontFlag font_face, Double hscale, Double vscale, Double shear, Int32 thickness)
         {
             // Line type defaults to 8.
-            NativeMethods.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, shear, thickness, 8);
+            NativeMethods.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, shear, thickness, (int)LineTypeFlag.Connected8);
 
         }
 
@@ -781,7 +781,7 @@ namespace Zennotia.ManagedCv
         {
             // Bit 0x40000000 of flags is the visited mark; it lies outside the 26-bit index field,
             // so setting it never changes the index.
-            bool rst = (((CvGraphVtx*)vtx.ToPointer())->flags & 0x40000000) != 0;
+            bool rst = (((CvGraphVtx*)vtx.ToPointer())->flags & NativeMethods.CV_GRAPH_ITEM_VISITED_FLAG) != 0;
 
             return rst;
         }
@@ -790,7 +790,7 @@ namespace Zennotia.ManagedCv
         {
 
             // Same visited bit as for vertices, tested on the edge's flags.
-            bool rst = (((CvGraphEdge*)edge.ToPointer())->flags & 0x40000000) != 0;
+            bool rst = (((CvGraphEdge*)edge.ToPointer())->flags & NativeMethods.CV_GRAPH_ITEM_VISITED_FLAG) != 0;
 
             return rst;
         }
@@ -1016,7 +1016,7 @@ namespace Zennotia.ManagedCv
         {
             // Defaults are smooth type 2 with a 3 by 3 aperture; the zero size and sigma let the
             // library pick its own values for them.
-            NativeMethods.cvSmooth(src.ToCvArrPointer(), dst.ToCvArrPointer(), 2, 3, 0, 0.0d, 0.0d);
+            NativeMethods.cvSmooth(src.ToCvArrPointer(), dst.ToCvArrPointer(), (int)SmoothType.Gaussian, 3, 0, 0.0d, 0.0d);
 
         }
 

@@ -13,7 +13,7 @@ namespace Zennotia.ManagedCv
             // OpenCV 4.6's cvError turns every string into std::string, so none may be null.
             fixed (byte* name = Utf8(filename), func = Utf8("cvLoadImage"), file = Utf8(""))
             {
-                IplImage* image = NativeMethods.cvLoadImage((sbyte*)name, 1);
+                IplImage* image = NativeMethods.cvLoadImage((sbyte*)name, (int)LoadImageFlag.Color);
                 if (image == null)
                     NativeMethods.cvError((int)ErrorCode.StsObjectNotFound, (sbyte*)func, (sbyte*)name, (sbyte*)file, 0);
                 return new ManagedImage(image, true);
@@ -45,7 +45,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static void Line(ManagedArr img, Point2D32s pt1, Point2D32s pt2, Scalar color)
         {
-            NativeMethods.cvLine(img.ToCvArrPointer(), pt1, pt2, color, 1, 8, 0);
+            NativeMethods.cvLine(img.ToCvArrPointer(), pt1, pt2, color, 1, (int)LineTypeFlag.Connected8, 0);
         }
 
         /// <summary>

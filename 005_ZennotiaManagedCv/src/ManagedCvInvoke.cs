@@ -165,7 +165,7 @@ namespace Zennotia.ManagedCv
             CvSize cvSize = NativeMethods.cvSize(size.Width, size.Height);
             // Origin 0 and alignment 4 are passed as defaults, so this equals the longer overloads
             // called with those values.
-            return new ManagedImage(NativeMethods.cvInitImageHeader(image.ToIplImagePointer(), cvSize, (int)depth, channels, 0, 4), false);
+            return new ManagedImage(NativeMethods.cvInitImageHeader(image.ToIplImagePointer(), cvSize, (int)depth, channels, (int)ImageOrigin.TopLeft, (int)ImageAlign.Align4Bytes), false);
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace Zennotia.ManagedCv
         public static ManagedImage InitImageHeader(ManagedImage image, Size2D32s size, PixelDepth depth, int channels, ImageOrigin origin)
         {
             CvSize cvSize = NativeMethods.cvSize(size.Width, size.Height);
-            return new ManagedImage(NativeMethods.cvInitImageHeader(image.ToIplImagePointer(), cvSize, (int)depth, channels, (int)origin, 4), false);
+            return new ManagedImage(NativeMethods.cvInitImageHeader(image.ToIplImagePointer(), cvSize, (int)depth, channels, (int)origin, (int)ImageAlign.Align4Bytes), false);
         }
 
         /// <summary>
