@@ -963,13 +963,13 @@ namespace Zennotia.ManagedCv
             // The eight neighbour offsets run counter-clockwise from the right: right, upper
             // right, up, upper left, left, lower left, down, lower right; for step 10 and nch 1
             // they are 1, -9, -10, -11, -1, 9, 10, 11.
-            deltas[0] = (short)nch;
+            deltas[0] = nch;
             deltas[1] = (Int16)((-step) + nch);
             deltas[2] = (short)(-step);
             deltas[3] = (Int16)((-step) - nch);
             deltas[4] = (short)(-nch);
             deltas[5] = (Int16)(step - nch);
-            deltas[6] = (short)step;
+            deltas[6] = step;
             deltas[7] = (Int16)(step + nch);
 
 
@@ -988,7 +988,7 @@ namespace Zennotia.ManagedCv
             deltas[3] = (SByte)((-step) - nch);
             deltas[4] = (SByte)(-nch);
             deltas[5] = (SByte)(step - nch);
-            deltas[6] = (SByte)step;
+            deltas[6] = step;
             deltas[7] = (SByte)(step + nch);
 
 
@@ -1000,14 +1000,14 @@ namespace Zennotia.ManagedCv
         public static void INIT_3X3_DELTAS(Int32[] deltas, Int32 step, Int32 nch)
         {
 
-            deltas[0] = (int)nch;
-            deltas[1] = (int)((-step) + nch);
-            deltas[2] = (int)(-step);
-            deltas[3] = (Int32)((-step) - nch);
-            deltas[4] = (int)(-nch);
-            deltas[5] = (Int32)(step - nch);
-            deltas[6] = (int)step;
-            deltas[7] = (Int32)(step + nch);
+            deltas[0] = nch;
+            deltas[1] = (-step) + nch;
+            deltas[2] = -step;
+            deltas[3] = (-step) - nch;
+            deltas[4] = -nch;
+            deltas[5] = step - nch;
+            deltas[6] = step;
+            deltas[7] = step + nch;
 
 
         }

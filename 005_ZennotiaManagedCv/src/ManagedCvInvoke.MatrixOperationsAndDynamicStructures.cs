@@ -22,7 +22,7 @@ namespace Zennotia.ManagedCv
         {
             // Passing 0 as the upper bound means a caller who sets CheckArrFlag's range bit gets a
             // [min_val, 0) window; use the four-argument overload to give a real upper bound.
-            int result = (int)NativeMethods.cvCheckArr(
+            int result = NativeMethods.cvCheckArr(
                 arr.ToCvArrPointer(),
                 (int)flags,
                 min_val,
@@ -40,9 +40,9 @@ namespace Zennotia.ManagedCv
             double min_val,
             double max_val)
         {
-            // The result is the native int cast as is. OpenCV returns nonzero when every element
+            // The result is the native int as is. OpenCV returns nonzero when every element
             // passes the checks.
-            int result = (int)NativeMethods.cvCheckArr(
+            int result = NativeMethods.cvCheckArr(
                 arr.ToCvArrPointer(),
                 (int)flags,
                 min_val,
