@@ -58,22 +58,14 @@ namespace Zennotia.ManagedCv
 
         public unsafe static ManagedGraphEdge FindGraphEdge(ManagedGraph graph, Int32 start_idx, Int32 end_idx)
         {
-            ManagedGraphEdge mge;
-
             // A null native result, when no edge exists, is still wrapped, so callers must check
             // it.
-            mge = new ManagedGraphEdge(NativeMethods.cvFindGraphEdge(graph.ToCvGraphPointer(), start_idx, end_idx));
-
-            return mge;
+            return new ManagedGraphEdge(NativeMethods.cvFindGraphEdge(graph.ToCvGraphPointer(), start_idx, end_idx));
         }
 
         public unsafe static ManagedGraphEdge FindGraphEdgeByPtr(ManagedGraph graph, ManagedGraphVtx start_vtx, ManagedGraphVtx end_vtx)
         {
-            ManagedGraphEdge mge;
-
-            mge = new ManagedGraphEdge(NativeMethods.cvFindGraphEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer()));
-
-            return mge;
+            return new ManagedGraphEdge(NativeMethods.cvFindGraphEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer()));
         }
 
         /// <summary>
@@ -81,12 +73,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe static ManagedGraphEdge GraphFindEdge(ManagedGraph graph, Int32 start_idx, Int32 end_idx)
         {
-            ManagedGraphEdge mge;
-
-            mge = new ManagedGraphEdge(NativeMethods.cvFindGraphEdge(graph.ToCvGraphPointer(), start_idx, end_idx));
-
-
-            return mge;
+            return new ManagedGraphEdge(NativeMethods.cvFindGraphEdge(graph.ToCvGraphPointer(), start_idx, end_idx));
         }
 
         /// <summary>
@@ -94,11 +81,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe static ManagedGraphEdge GraphFindEdgeByPtr(ManagedGraph graph, ManagedGraphVtx start_vtx, ManagedGraphVtx end_vtx)
         {
-            ManagedGraphEdge mge;
-
-            mge = new ManagedGraphEdge(NativeMethods.cvFindGraphEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer()));
-
-            return mge;
+            return new ManagedGraphEdge(NativeMethods.cvFindGraphEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer()));
         }
 
         public unsafe static void ClearGraph(ManagedGraph graph)
@@ -108,69 +91,43 @@ namespace Zennotia.ManagedCv
 
         public unsafe static Int32 GraphVtxDegree(ManagedGraph graph, Int32 vtx_idx)
         {
-            Int32 vc;
-
-            vc = NativeMethods.cvGraphVtxDegree(graph.ToCvGraphPointer(), vtx_idx);
-
-            return vc;
+            return NativeMethods.cvGraphVtxDegree(graph.ToCvGraphPointer(), vtx_idx);
         }
 
         public unsafe static Int32 GraphVtxDegreeByPtr(ManagedGraph graph, ManagedGraphVtx vtx)
         {
-            Int32 vc;
-
-            vc = NativeMethods.cvGraphVtxDegreeByPtr(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer());
-            return vc;
+            return NativeMethods.cvGraphVtxDegreeByPtr(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer());
         }
 
         public unsafe static ManagedGraphScanner CreateGraphScanner(ManagedGraph graph)
         {
-            ManagedGraphScanner mgs;
-
             // Passing a null vertex and mask -1 lets the scanner start at the library's default
             // vertex and report every event kind; the true argument makes the wrapper own the
             // native scanner.
-            mgs = new ManagedGraphScanner(NativeMethods.cvCreateGraphScanner(graph.ToCvGraphPointer(), null, -1), true);
-            return mgs;
+            return new ManagedGraphScanner(NativeMethods.cvCreateGraphScanner(graph.ToCvGraphPointer(), null, -1), true);
         }
 
         public unsafe static ManagedGraphScanner CreateGraphScanner(ManagedGraph graph, ManagedGraphVtx vtx)
         {
-            ManagedGraphScanner mgs;
-
-            mgs = new ManagedGraphScanner(NativeMethods.cvCreateGraphScanner(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer(), -1), true);
-
-            return mgs;
+            return new ManagedGraphScanner(NativeMethods.cvCreateGraphScanner(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer(), -1), true);
         }
 
         public unsafe static ManagedGraphScanner CreateGraphScanner(ManagedGraph graph, ManagedGraphVtx vtx, Int32 mask)
         {
-            ManagedGraphScanner mgs;
-
             // mask chooses which traversal events NextGraphItem reports.
-            mgs = new ManagedGraphScanner(NativeMethods.cvCreateGraphScanner(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer(), mask), true);
-
-            return mgs;
+            return new ManagedGraphScanner(NativeMethods.cvCreateGraphScanner(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer(), mask), true);
         }
 
         public unsafe static Int32 NextGraphItem(ManagedGraphScanner scanner)
         {
-            Int32 item;
-
             // Returns the event code for the next traversal step, taken from the library's own
             // scanner state.
-            item = NativeMethods.cvNextGraphItem(scanner.ToCvGraphScannerPointer());
-
-            return item;
+            return NativeMethods.cvNextGraphItem(scanner.ToCvGraphScannerPointer());
         }
 
         public unsafe static ManagedGraph CloneGraph(ManagedGraph graph, ManagedMemStorage storage)
         {
-            ManagedGraph nd;
-
-            nd = new ManagedGraph(NativeMethods.cvCloneGraph(graph.ToCvGraphPointer(), storage.ToCvMemStoragePointer()));
-
-            return nd;
+            return new ManagedGraph(NativeMethods.cvCloneGraph(graph.ToCvGraphPointer(), storage.ToCvMemStoragePointer()));
         }
 
         public unsafe static void InitFont(ref ManagedFont font, FontFlag font_face, Double hscale, Double vscale)
@@ -688,21 +645,12 @@ namespace Zennotia.ManagedCv
 
         public static Int64 GetTickCount()
         {
-            Int64 tickcnt;
-
-            tickcnt = NativeMethods.cvGetTickCount();
-
-            return tickcnt;
+            return NativeMethods.cvGetTickCount();
         }
 
         public static Double GetTickFrequency()
         {
-            Double frate;
-
-
-            frate = NativeMethods.cvGetTickFrequency();
-
-            return frate;
+            return NativeMethods.cvGetTickFrequency();
         }
 
         public static Int32 GetNumThreads()
@@ -729,10 +677,7 @@ namespace Zennotia.ManagedCv
 
         public static Int32 GetThreadNum()
         {
-            int thrnum;
-            thrnum = NativeMethods.cvGetThreadNum();
-
-            return thrnum;
+            return NativeMethods.cvGetThreadNum();
         }
 
         public unsafe static IntPtr GetGraphVtx(IntPtr graph, int idx)
@@ -781,18 +726,14 @@ namespace Zennotia.ManagedCv
         {
             // Bit 0x40000000 of flags is the visited mark; it lies outside the 26-bit index field,
             // so setting it never changes the index.
-            bool rst = (((CvGraphVtx*)vtx.ToPointer())->flags & NativeMethods.CV_GRAPH_ITEM_VISITED_FLAG) != 0;
-
-            return rst;
+            return (((CvGraphVtx*)vtx.ToPointer())->flags & NativeMethods.CV_GRAPH_ITEM_VISITED_FLAG) != 0;
         }
 
         public unsafe static bool IS_GRAPH_EDGE_VISITED(IntPtr edge)
         {
 
             // Same visited bit as for vertices, tested on the edge's flags.
-            bool rst = (((CvGraphEdge*)edge.ToPointer())->flags & NativeMethods.CV_GRAPH_ITEM_VISITED_FLAG) != 0;
-
-            return rst;
+            return (((CvGraphEdge*)edge.ToPointer())->flags & NativeMethods.CV_GRAPH_ITEM_VISITED_FLAG) != 0;
         }
 
         public unsafe static void NEXT_LINE_POINT(IntPtr line_iterator)
@@ -846,11 +787,7 @@ namespace Zennotia.ManagedCv
 
         public unsafe static ManagedSparseNode GetNextSparseNode(ManagedSparseMatIterator mat_iterator)
         {
-            ManagedSparseNode mn;
-
-            mn = new ManagedSparseNode(NativeMethods.cvGetNextSparseNode(mat_iterator.ToCvSparseMatIteratorPointer()));
-
-            return mn;
+            return new ManagedSparseNode(NativeMethods.cvGetNextSparseNode(mat_iterator.ToCvSparseMatIteratorPointer()));
         }
 
         public unsafe static ManagedSeq CloneSeq(ManagedSeq seq)
