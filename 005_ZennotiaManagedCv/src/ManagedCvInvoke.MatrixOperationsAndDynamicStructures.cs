@@ -1263,7 +1263,7 @@ namespace Zennotia.ManagedCv
         {
             // Raw memory inside the storage. It stays valid until the storage is cleared, restored
             // to an earlier position, or released, and is never freed on its own.
-            IntPtr result = new IntPtr((void*)NativeMethods.cvMemStorageAlloc(
+            IntPtr result = new IntPtr(NativeMethods.cvMemStorageAlloc(
                 storage.ToCvMemStoragePointer(), size));
             return result;
         }
