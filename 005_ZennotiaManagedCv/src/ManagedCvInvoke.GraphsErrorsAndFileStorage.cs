@@ -58,22 +58,14 @@ namespace Zennotia.ManagedCv
 
         public unsafe static ManagedGraphEdge FindGraphEdge(ManagedGraph graph, Int32 start_idx, Int32 end_idx)
         {
-            ManagedGraphEdge mge;
-
             // A null native result, when no edge exists, is still wrapped, so callers must check
             // it.
-            mge = new ManagedGraphEdge(NativeMethods.cvFindGraphEdge(graph.ToCvGraphPointer(), start_idx, end_idx));
-
-            return mge;
+            return new ManagedGraphEdge(NativeMethods.cvFindGraphEdge(graph.ToCvGraphPointer(), start_idx, end_idx));
         }
 
         public unsafe static ManagedGraphEdge FindGraphEdgeByPtr(ManagedGraph graph, ManagedGraphVtx start_vtx, ManagedGraphVtx end_vtx)
         {
-            ManagedGraphEdge mge;
-
-            mge = new ManagedGraphEdge(NativeMethods.cvFindGraphEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer()));
-
-            return mge;
+            return new ManagedGraphEdge(NativeMethods.cvFindGraphEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer()));
         }
 
         /// <summary>
@@ -81,12 +73,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe static ManagedGraphEdge GraphFindEdge(ManagedGraph graph, Int32 start_idx, Int32 end_idx)
         {
-            ManagedGraphEdge mge;
-
-            mge = new ManagedGraphEdge(NativeMethods.cvFindGraphEdge(graph.ToCvGraphPointer(), start_idx, end_idx));
-
-
-            return mge;
+            return new ManagedGraphEdge(NativeMethods.cvFindGraphEdge(graph.ToCvGraphPointer(), start_idx, end_idx));
         }
 
         /// <summary>
@@ -94,11 +81,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public unsafe static ManagedGraphEdge GraphFindEdgeByPtr(ManagedGraph graph, ManagedGraphVtx start_vtx, ManagedGraphVtx end_vtx)
         {
-            ManagedGraphEdge mge;
-
-            mge = new ManagedGraphEdge(NativeMethods.cvFindGraphEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer()));
-
-            return mge;
+            return new ManagedGraphEdge(NativeMethods.cvFindGraphEdgeByPtr(graph.ToCvGraphPointer(), start_vtx.ToCvGraphVtxPointer(), end_vtx.ToCvGraphVtxPointer()));
         }
 
         public unsafe static void ClearGraph(ManagedGraph graph)
@@ -108,89 +91,63 @@ namespace Zennotia.ManagedCv
 
         public unsafe static Int32 GraphVtxDegree(ManagedGraph graph, Int32 vtx_idx)
         {
-            Int32 vc;
-
-            vc = NativeMethods.cvGraphVtxDegree(graph.ToCvGraphPointer(), vtx_idx);
-
-            return vc;
+            return NativeMethods.cvGraphVtxDegree(graph.ToCvGraphPointer(), vtx_idx);
         }
 
         public unsafe static Int32 GraphVtxDegreeByPtr(ManagedGraph graph, ManagedGraphVtx vtx)
         {
-            Int32 vc;
-
-            vc = NativeMethods.cvGraphVtxDegreeByPtr(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer());
-            return vc;
+            return NativeMethods.cvGraphVtxDegreeByPtr(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer());
         }
 
         public unsafe static ManagedGraphScanner CreateGraphScanner(ManagedGraph graph)
         {
-            ManagedGraphScanner mgs;
-
             // Passing a null vertex and mask -1 lets the scanner start at the library's default
             // vertex and report every event kind; the true argument makes the wrapper own the
             // native scanner.
-            mgs = new ManagedGraphScanner(NativeMethods.cvCreateGraphScanner(graph.ToCvGraphPointer(), null, -1), true);
-            return mgs;
+            return new ManagedGraphScanner(NativeMethods.cvCreateGraphScanner(graph.ToCvGraphPointer(), null, -1), true);
         }
 
         public unsafe static ManagedGraphScanner CreateGraphScanner(ManagedGraph graph, ManagedGraphVtx vtx)
         {
-            ManagedGraphScanner mgs;
-
-            mgs = new ManagedGraphScanner(NativeMethods.cvCreateGraphScanner(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer(), -1), true);
-
-            return mgs;
+            return new ManagedGraphScanner(NativeMethods.cvCreateGraphScanner(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer(), -1), true);
         }
 
         public unsafe static ManagedGraphScanner CreateGraphScanner(ManagedGraph graph, ManagedGraphVtx vtx, Int32 mask)
         {
-            ManagedGraphScanner mgs;
-
             // mask chooses which traversal events NextGraphItem reports.
-            mgs = new ManagedGraphScanner(NativeMethods.cvCreateGraphScanner(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer(), mask), true);
-
-            return mgs;
+            return new ManagedGraphScanner(NativeMethods.cvCreateGraphScanner(graph.ToCvGraphPointer(), vtx.ToCvGraphVtxPointer(), mask), true);
         }
 
         public unsafe static Int32 NextGraphItem(ManagedGraphScanner scanner)
         {
-            Int32 item;
-
             // Returns the event code for the next traversal step, taken from the library's own
             // scanner state.
-            item = NativeMethods.cvNextGraphItem(scanner.ToCvGraphScannerPointer());
-
-            return item;
+            return NativeMethods.cvNextGraphItem(scanner.ToCvGraphScannerPointer());
         }
 
         public unsafe static ManagedGraph CloneGraph(ManagedGraph graph, ManagedMemStorage storage)
         {
-            ManagedGraph nd;
-
-            nd = new ManagedGraph(NativeMethods.cvCloneGraph(graph.ToCvGraphPointer(), storage.ToCvMemStoragePointer()));
-
-            return nd;
+            return new ManagedGraph(NativeMethods.cvCloneGraph(graph.ToCvGraphPointer(), storage.ToCvMemStoragePointer()));
         }
 
         public unsafe static void InitFont(ref ManagedFont font, FontFlag font_face, Double hscale, Double vscale)
         {
             // Defaults are shear 0, thickness 1 and line type 8, an 8-connected line.
-            NativeMethods.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, 0.0d, 1, 8);
+            NativeMethods.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, 0.0d, 1, (int)LineTypeFlag.Connected8);
 
         }
 
         public unsafe static void InitFont(ref ManagedFont font, FontFlag font_face, Double hscale, Double vscale, Double shear)
         {
             // Thickness defaults to 1 and line type to 8.
-            NativeMethods.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, shear, 1, 8);
+            NativeMethods.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, shear, 1, (int)LineTypeFlag.Connected8);
 
         }
 
         public unsafe static void InitFont(ref ManagedFont font, FontFlag font_face, Double hscale, Double vscale, Double shear, Int32 thickness)
         {
             // Line type defaults to 8.
-            NativeMethods.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, shear, thickness, 8);
+            NativeMethods.cvInitFont(font.ToCvFontPointer(), (Int32)font_face, hscale, vscale, shear, thickness, (int)LineTypeFlag.Connected8);
 
         }
 
@@ -214,25 +171,13 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr NextTreeNode(ManagedTreeNodeIterator tree_iterator)
         {
-            IntPtr iptr;
-
             // A null result ends the walk once no further node lies within max_level.
-            IntPtr rvaliptr = new IntPtr(NativeMethods.cvNextTreeNode(tree_iterator.ToCvTreeNodeIteratorPointer()));
-
-            iptr = rvaliptr;
-
-            return iptr;
+            return new IntPtr(NativeMethods.cvNextTreeNode(tree_iterator.ToCvTreeNodeIteratorPointer()));
         }
 
         public unsafe static IntPtr PrevTreeNode(ManagedTreeNodeIterator tree_iterator)
         {
-            IntPtr iptr;
-
-            IntPtr rvaliptr = new IntPtr(NativeMethods.cvPrevTreeNode(tree_iterator.ToCvTreeNodeIteratorPointer()));
-
-            iptr = rvaliptr;
-
-            return iptr;
+            return new IntPtr(NativeMethods.cvPrevTreeNode(tree_iterator.ToCvTreeNodeIteratorPointer()));
         }
 
         public unsafe static void InsertNodeIntoTree(IntPtr node, IntPtr parent, IntPtr frame)
@@ -374,15 +319,7 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr OpenFileStorage(IntPtr filename, IntPtr memstorage, int flags)
         {
-
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvOpenFileStorage((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), flags));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvOpenFileStorage((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), flags));
         }
 
         public unsafe static void ReleaseFileStorage(IntPtr fs)
@@ -397,14 +334,7 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr AttrValue(IntPtr attr, IntPtr attr_name)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvAttrValue((CvAttrList*)attr.ToPointer(), (sbyte*)attr_name.ToPointer()));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvAttrValue((CvAttrList*)attr.ToPointer(), (sbyte*)attr_name.ToPointer()));
         }
 
         public unsafe static void StartWriteStruct(IntPtr fs, IntPtr name, int struct_flags)
@@ -520,141 +450,56 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr GetHashedKey(IntPtr fs, IntPtr name)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
             // Length -1 means the name is read up to its terminating zero byte; create_missing 0
             // means no new key is added.
-            retptr = new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), -1, 0));
-
-            rst = retptr;
-
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), -1, 0));
         }
 
         public unsafe static IntPtr GetHashedKey(IntPtr fs, IntPtr name, int len)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
-            retptr = new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), len, 0));
-
-            rst = retptr;
-
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), len, 0));
         }
 
         public unsafe static IntPtr GetHashedKey(IntPtr fs, IntPtr name, int len, int create_missing)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
-            retptr = new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), len, create_missing));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetHashedKey((CvFileStorage*)fs.ToPointer(), (sbyte*)name.ToPointer(), len, create_missing));
         }
 
         public unsafe static IntPtr GetRootFileNode(IntPtr fs)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
             // Stream 0 is the first stream in the file.
-            retptr = new IntPtr(NativeMethods.cvGetRootFileNode((CvFileStorage*)fs.ToPointer(), 0));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetRootFileNode((CvFileStorage*)fs.ToPointer(), 0));
         }
 
         public unsafe static IntPtr GetRootFileNode(IntPtr fs, int stream_index)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
-            retptr = new IntPtr(NativeMethods.cvGetRootFileNode((CvFileStorage*)fs.ToPointer(), stream_index));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetRootFileNode((CvFileStorage*)fs.ToPointer(), stream_index));
         }
 
         public unsafe static IntPtr GetFileNode(IntPtr fs, IntPtr map, IntPtr key)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
             // create_missing 0 looks the node up without adding it.
-            retptr = new IntPtr(NativeMethods.cvGetFileNode((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (CvStringHashNode*)key.ToPointer(), 0));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetFileNode((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (CvStringHashNode*)key.ToPointer(), 0));
         }
 
         public unsafe static IntPtr GetFileNode(IntPtr fs, IntPtr map, IntPtr key, int create_missing)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
-            retptr = new IntPtr(NativeMethods.cvGetFileNode((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (CvStringHashNode*)key.ToPointer(), create_missing));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetFileNode((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (CvStringHashNode*)key.ToPointer(), create_missing));
         }
 
         public unsafe static IntPtr GetFileNodeByName(IntPtr fs, IntPtr map, IntPtr name)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
-            retptr = new IntPtr(NativeMethods.cvGetFileNodeByName((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (sbyte*)name.ToPointer()));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetFileNodeByName((CvFileStorage*)fs.ToPointer(), (CvFileNode*)map.ToPointer(), (sbyte*)name.ToPointer()));
         }
 
         public unsafe static IntPtr Read(IntPtr fs, IntPtr node)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
-            retptr = new IntPtr(NativeMethods.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), null));
-
-            rst = retptr;
-
-            return rst;
-
+            return new IntPtr(NativeMethods.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), null));
         }
 
         public unsafe static IntPtr Read(IntPtr fs, IntPtr node, IntPtr attributes)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-
-            retptr = new IntPtr(NativeMethods.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), (CvAttrList*)attributes.ToPointer()));
-
-            rst = retptr;
-
-            return rst;
-
-
+            return new IntPtr(NativeMethods.cvRead((CvFileStorage*)fs.ToPointer(), (CvFileNode*)node.ToPointer(), (CvAttrList*)attributes.ToPointer()));
         }
 
         public unsafe static void StartReadRawData(IntPtr fs, ManagedArr src, IntPtr reader)
@@ -692,14 +537,7 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr GetFileNodeName(IntPtr node)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvGetFileNodeName((CvFileNode*)node.ToPointer()));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetFileNodeName((CvFileNode*)node.ToPointer()));
         }
 
         public unsafe static void RegisterType(IntPtr info)
@@ -719,39 +557,17 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr FirstType()
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvFirstType());
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvFirstType());
         }
 
         public unsafe static IntPtr FindType(IntPtr type_name)
         {
-
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvFindType((sbyte*)type_name.ToPointer()));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvFindType((sbyte*)type_name.ToPointer()));
         }
 
         public unsafe static IntPtr TypeOf(IntPtr struct_ptr)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvTypeOf((void*)struct_ptr.ToPointer()));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvTypeOf(struct_ptr.ToPointer()));
         }
 
         public unsafe static void Release(IntPtr struct_ptr)
@@ -765,14 +581,7 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr Clone(IntPtr struct_ptr)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvClone((void*)struct_ptr.ToPointer()));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvClone(struct_ptr.ToPointer()));
         }
 
         public unsafe static void Save(IntPtr filename, IntPtr struct_ptr)
@@ -815,71 +624,33 @@ namespace Zennotia.ManagedCv
 
         public unsafe static IntPtr Load(IntPtr filename)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
             // Null storage, name and real_name ask for the first top-level object.
-            retptr = new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), null, null, null));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), null, null, null));
         }
 
         public unsafe static IntPtr Load(IntPtr filename, IntPtr memstorage)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), null, null));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), null, null));
         }
 
         public unsafe static IntPtr Load(IntPtr filename, IntPtr memstorage, IntPtr name)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)name.ToPointer(), null));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)name.ToPointer(), null));
         }
 
         public unsafe static IntPtr Load(IntPtr filename, IntPtr memstorage, IntPtr name, IntPtr real_name)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
-            retptr = new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)name.ToPointer(), (sbyte**)real_name.ToPointer()));
-
-            rst = retptr;
-
-            return rst;
-
+            return new IntPtr(NativeMethods.cvLoad((sbyte*)filename.ToPointer(), (CvMemStorage*)memstorage.ToPointer(), (sbyte*)name.ToPointer(), (sbyte**)real_name.ToPointer()));
         }
 
         public static Int64 GetTickCount()
         {
-            Int64 tickcnt;
-
-            tickcnt = NativeMethods.cvGetTickCount();
-
-            return tickcnt;
+            return NativeMethods.cvGetTickCount();
         }
 
         public static Double GetTickFrequency()
         {
-            Double frate;
-
-
-            frate = NativeMethods.cvGetTickFrequency();
-
-            return frate;
+            return NativeMethods.cvGetTickFrequency();
         }
 
         public static Int32 GetNumThreads()
@@ -906,24 +677,14 @@ namespace Zennotia.ManagedCv
 
         public static Int32 GetThreadNum()
         {
-            int thrnum;
-            thrnum = NativeMethods.cvGetThreadNum();
-
-            return thrnum;
+            return NativeMethods.cvGetThreadNum();
         }
 
         public unsafe static IntPtr GetGraphVtx(IntPtr graph, int idx)
         {
-            IntPtr rst;
-            IntPtr retptr;
-
             // The graph's vertices live in its set, so the set lookup by index gives the vertex or
             // null for a free slot.
-            retptr = new IntPtr(NativeMethods.cvGetSetElem((CvSet*)graph.ToPointer(), idx));
-
-            rst = retptr;
-
-            return rst;
+            return new IntPtr(NativeMethods.cvGetSetElem((CvSet*)graph.ToPointer(), idx));
         }
 
         public unsafe static int GraphVtxIdx(IntPtr graph, IntPtr vtx)
@@ -965,18 +726,14 @@ namespace Zennotia.ManagedCv
         {
             // Bit 0x40000000 of flags is the visited mark; it lies outside the 26-bit index field,
             // so setting it never changes the index.
-            bool rst = (((CvGraphVtx*)vtx.ToPointer())->flags & 0x40000000) != 0;
-
-            return rst;
+            return (((CvGraphVtx*)vtx.ToPointer())->flags & NativeMethods.CV_GRAPH_ITEM_VISITED_FLAG) != 0;
         }
 
         public unsafe static bool IS_GRAPH_EDGE_VISITED(IntPtr edge)
         {
 
             // Same visited bit as for vertices, tested on the edge's flags.
-            bool rst = (((CvGraphEdge*)edge.ToPointer())->flags & 0x40000000) != 0;
-
-            return rst;
+            return (((CvGraphEdge*)edge.ToPointer())->flags & NativeMethods.CV_GRAPH_ITEM_VISITED_FLAG) != 0;
         }
 
         public unsafe static void NEXT_LINE_POINT(IntPtr line_iterator)
@@ -1030,11 +787,7 @@ namespace Zennotia.ManagedCv
 
         public unsafe static ManagedSparseNode GetNextSparseNode(ManagedSparseMatIterator mat_iterator)
         {
-            ManagedSparseNode mn;
-
-            mn = new ManagedSparseNode(NativeMethods.cvGetNextSparseNode(mat_iterator.ToCvSparseMatIteratorPointer()));
-
-            return mn;
+            return new ManagedSparseNode(NativeMethods.cvGetNextSparseNode(mat_iterator.ToCvSparseMatIteratorPointer()));
         }
 
         public unsafe static ManagedSeq CloneSeq(ManagedSeq seq)
@@ -1147,13 +900,13 @@ namespace Zennotia.ManagedCv
             // The eight neighbour offsets run counter-clockwise from the right: right, upper
             // right, up, upper left, left, lower left, down, lower right; for step 10 and nch 1
             // they are 1, -9, -10, -11, -1, 9, 10, 11.
-            deltas[0] = (short)nch;
+            deltas[0] = nch;
             deltas[1] = (Int16)((-step) + nch);
             deltas[2] = (short)(-step);
             deltas[3] = (Int16)((-step) - nch);
             deltas[4] = (short)(-nch);
             deltas[5] = (Int16)(step - nch);
-            deltas[6] = (short)step;
+            deltas[6] = step;
             deltas[7] = (Int16)(step + nch);
 
 
@@ -1172,7 +925,7 @@ namespace Zennotia.ManagedCv
             deltas[3] = (SByte)((-step) - nch);
             deltas[4] = (SByte)(-nch);
             deltas[5] = (SByte)(step - nch);
-            deltas[6] = (SByte)step;
+            deltas[6] = step;
             deltas[7] = (SByte)(step + nch);
 
 
@@ -1184,14 +937,14 @@ namespace Zennotia.ManagedCv
         public static void INIT_3X3_DELTAS(Int32[] deltas, Int32 step, Int32 nch)
         {
 
-            deltas[0] = (int)nch;
-            deltas[1] = (int)((-step) + nch);
-            deltas[2] = (int)(-step);
-            deltas[3] = (Int32)((-step) - nch);
-            deltas[4] = (int)(-nch);
-            deltas[5] = (Int32)(step - nch);
-            deltas[6] = (int)step;
-            deltas[7] = (Int32)(step + nch);
+            deltas[0] = nch;
+            deltas[1] = (-step) + nch;
+            deltas[2] = -step;
+            deltas[3] = (-step) - nch;
+            deltas[4] = -nch;
+            deltas[5] = step - nch;
+            deltas[6] = step;
+            deltas[7] = step + nch;
 
 
         }
@@ -1200,7 +953,7 @@ namespace Zennotia.ManagedCv
         {
             // Defaults are smooth type 2 with a 3 by 3 aperture; the zero size and sigma let the
             // library pick its own values for them.
-            NativeMethods.cvSmooth(src.ToCvArrPointer(), dst.ToCvArrPointer(), 2, 3, 0, 0.0d, 0.0d);
+            NativeMethods.cvSmooth(src.ToCvArrPointer(), dst.ToCvArrPointer(), (int)SmoothType.Gaussian, 3, 0, 0.0d, 0.0d);
 
         }
 
