@@ -871,12 +871,11 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedSeq HaarDetectObjects(ManagedArr image, ManagedHaarClassifierCascade cascade, ManagedMemStorage storage)
         {
-            // A zero size is passed as the last size argument in every HaarDetectObjects overload,
-            // whatever the local variable is called.
-            CvSize max_size = cvSize(0,0);
+            // A zero min_size is passed in every HaarDetectObjects overload.
+            CvSize min_size = cvSize(0,0);
             // The defaults here are scale factor 1.1, min_neighbors 3 and flags 0. The longer
             // overloads replace them in that order.
-            return new ManagedSeq(cvHaarDetectObjects(image.ToCvArrPointer(), cascade.ToCvHaarClassifierCascadePointer(), storage.ToCvMemStoragePointer(), 1.1, 3, 0, max_size));
+            return new ManagedSeq(cvHaarDetectObjects(image.ToCvArrPointer(), cascade.ToCvHaarClassifierCascadePointer(), storage.ToCvMemStoragePointer(), 1.1, 3, 0, min_size));
             
         }
 
@@ -890,8 +889,8 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedSeq HaarDetectObjects(ManagedArr image, ManagedHaarClassifierCascade cascade, ManagedMemStorage storage, double scale_factor)
         {
-            CvSize max_size = cvSize(0, 0);
-            return new ManagedSeq(cvHaarDetectObjects(image.ToCvArrPointer(), cascade.ToCvHaarClassifierCascadePointer(), storage.ToCvMemStoragePointer(), scale_factor, 3, 0, max_size));
+            CvSize min_size = cvSize(0, 0);
+            return new ManagedSeq(cvHaarDetectObjects(image.ToCvArrPointer(), cascade.ToCvHaarClassifierCascadePointer(), storage.ToCvMemStoragePointer(), scale_factor, 3, 0, min_size));
      
         }
 
@@ -906,8 +905,8 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedSeq HaarDetectObjects(ManagedArr image, ManagedHaarClassifierCascade cascade, ManagedMemStorage storage, double scale_factor, int min_neighbors)
         {
-            CvSize max_size = cvSize(0, 0);
-            return new ManagedSeq(cvHaarDetectObjects(image.ToCvArrPointer(), cascade.ToCvHaarClassifierCascadePointer(), storage.ToCvMemStoragePointer(), scale_factor, min_neighbors, 0, max_size));
+            CvSize min_size = cvSize(0, 0);
+            return new ManagedSeq(cvHaarDetectObjects(image.ToCvArrPointer(), cascade.ToCvHaarClassifierCascadePointer(), storage.ToCvMemStoragePointer(), scale_factor, min_neighbors, 0, min_size));
      
         }
 
@@ -923,10 +922,10 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedSeq HaarDetectObjects(ManagedArr image, ManagedHaarClassifierCascade cascade, ManagedMemStorage storage, double scale_factor, int min_neighbors, HaarFlag flags)
         {
-            CvSize max_size = cvSize(0, 0);         
+            CvSize min_size = cvSize(0, 0);         
             // The flags are cast to int from HaarFlag, so combined enum values are passed through
             // unchanged as their bit pattern.
-            return new ManagedSeq(cvHaarDetectObjects(image.ToCvArrPointer(), cascade.ToCvHaarClassifierCascadePointer(), storage.ToCvMemStoragePointer(), scale_factor, min_neighbors, (int)flags, max_size));
+            return new ManagedSeq(cvHaarDetectObjects(image.ToCvArrPointer(), cascade.ToCvHaarClassifierCascadePointer(), storage.ToCvMemStoragePointer(), scale_factor, min_neighbors, (int)flags, min_size));
         }
 
         /// <summary>
