@@ -614,11 +614,9 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedLSH CreateLSH(ManagedLSHOperations ops, int d)
         {
-            // These are the defaults shared by the CreateLSH overloads: L 10, k 10, type 6, r 4.0
-            // and seed -1. Each longer overload replaces the next default in that order. The type
-            // value 6 is passed as a plain int here, while the overloads that take a type pass
-            // (int)MatFlag.
-            return new ManagedLSH(cvCreateLSH(ops.ToCvLSHOperationsPointer(), d, 10, 10, 6, 4.0, -1), true);           
+            // These are the defaults shared by the CreateLSH overloads: L 10, k 10, type CV64FC1,
+            // r 4.0 and seed -1. Each longer overload replaces the next default in that order.
+            return new ManagedLSH(cvCreateLSH(ops.ToCvLSHOperationsPointer(), d, 10, 10, (int)MatFlag.CV64FC1, 4.0, -1), true);           
         }
 
         /// <summary>
@@ -630,7 +628,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedLSH CreateLSH(ManagedLSHOperations ops, int d, int L)
         {
-            return new ManagedLSH(cvCreateLSH(ops.ToCvLSHOperationsPointer(), d, L, 10, 6, 4.0, -1), true);
+            return new ManagedLSH(cvCreateLSH(ops.ToCvLSHOperationsPointer(), d, L, 10, (int)MatFlag.CV64FC1, 4.0, -1), true);
         }
 
         /// <summary>
@@ -643,7 +641,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedLSH CreateLSH(ManagedLSHOperations ops, int d, int L, int k)
         {
-            return new ManagedLSH(cvCreateLSH(ops.ToCvLSHOperationsPointer(), d, L, k, 6, 4.0, -1), true);
+            return new ManagedLSH(cvCreateLSH(ops.ToCvLSHOperationsPointer(), d, L, k, (int)MatFlag.CV64FC1, 4.0, -1), true);
         }
 
         /// <summary>
@@ -700,8 +698,8 @@ namespace Zennotia.ManagedCv
         public unsafe static ManagedLSH CreateMemoryLSH(int d, int n)
         {
             // The CreateMemoryLSH overloads use the same defaults as CreateLSH: L 10, k 10, type
-            // 6, r 4 and seed -1. Here r is written as an int literal and widened to double.
-            return new ManagedLSH(cvCreateMemoryLSH(d, n, 10, 10, 6, 4, -1), true);
+            // CV64FC1, r 4 and seed -1. Here r is written as an int literal and widened to double.
+            return new ManagedLSH(cvCreateMemoryLSH(d, n, 10, 10, (int)MatFlag.CV64FC1, 4, -1), true);
         }
 
         /// <summary>
@@ -713,7 +711,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedLSH CreateMemoryLSH(int d, int n, int L)
         {
-            return new ManagedLSH(cvCreateMemoryLSH(d, n, L, 10, 6, 4, -1), true);
+            return new ManagedLSH(cvCreateMemoryLSH(d, n, L, 10, (int)MatFlag.CV64FC1, 4, -1), true);
         }
 
         /// <summary>
@@ -726,7 +724,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedLSH CreateMemoryLSH(int d, int n, int L, int k)
         {
-            return new ManagedLSH(cvCreateMemoryLSH(d, n, L, k, 6, 4, -1), true);
+            return new ManagedLSH(cvCreateMemoryLSH(d, n, L, k, (int)MatFlag.CV64FC1, 4, -1), true);
         }
 
         /// <summary>
