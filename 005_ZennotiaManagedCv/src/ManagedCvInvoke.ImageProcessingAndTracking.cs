@@ -584,14 +584,14 @@ namespace Zennotia.ManagedCv
         public static unsafe void Erode(ManagedArr src, ManagedArr dst)
         {
             // value 参数
-            var interations = 1;
+            var iterations = 1;
 
             // 调用 Native API
             Native.cvErode(
                 src: src.ToCvArrPointer(),
                 dst: dst.ToCvArrPointer(),
                 element: (IplConvKernel*)0,
-                iterations: interations);
+                iterations: iterations);
         }
 
         /// <summary>
@@ -600,14 +600,14 @@ namespace Zennotia.ManagedCv
         public static unsafe void Erode(ManagedArr src, ManagedArr dst, ManagedConvKernel element)
         {
             // value 参数
-            var interations = 1;
+            var iterations = 1;
 
             // 调用 Native API
             Native.cvErode(
                 src: src.ToCvArrPointer(),
                 dst: dst.ToCvArrPointer(),
                 element: element.ToIplConvKernelPointer(),
-                iterations: interations);
+                iterations: iterations);
         }
 
         /// <summary>
@@ -630,14 +630,14 @@ namespace Zennotia.ManagedCv
         public static unsafe void Dilate(ManagedArr src, ManagedArr dst)
         {
             // value 参数
-            var interations = 1;
+            var iterations = 1;
 
             // 调用 Native API
             Native.cvDilate(
                 src: src.ToCvArrPointer(),
                 dst: dst.ToCvArrPointer(),
                 element: (IplConvKernel*)0,
-                iterations: interations);
+                iterations: iterations);
         }
 
         /// <summary>
@@ -646,14 +646,14 @@ namespace Zennotia.ManagedCv
         public static unsafe void Dilate(ManagedArr src, ManagedArr dst, ManagedConvKernel element)
         {
             // value 参数
-            var interations = 1;
+            var iterations = 1;
 
             // 调用 Native API
             Native.cvDilate(
                 src: src.ToCvArrPointer(),
                 dst: dst.ToCvArrPointer(),
                 element: element.ToIplConvKernelPointer(),
-                iterations: interations);
+                iterations: iterations);
         }
 
         /// <summary>
