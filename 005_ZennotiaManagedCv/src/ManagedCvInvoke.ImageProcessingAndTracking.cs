@@ -1434,7 +1434,7 @@ namespace Zennotia.ManagedCv
         public static unsafe ManagedSeq FindDominantPoints(ManagedSeq contour, ManagedMemStorage storage)
         {
             // value 参数
-            var header_size = FindDominantMethod.IPAN99;
+            var method = FindDominantMethod.IPAN99;
 
             var parameter1 = 0d;
 
@@ -1448,7 +1448,7 @@ namespace Zennotia.ManagedCv
             var _return = Native.cvFindDominantPoints(
                 contour: contour.ToCvSeqPointer(),
                 storage: storage.ToCvMemStoragePointer(),
-                header_size: (int)header_size,
+                header_size: (int)method,
                 parameter1: parameter1,
                 parameter2: parameter2,
                 parameter3: parameter3,
@@ -1466,7 +1466,7 @@ namespace Zennotia.ManagedCv
         public static unsafe ManagedSeq FindDominantPoints(ManagedSeq contour, ManagedMemStorage storage, FindDominantMethod method)
         {
             // value 参数
-            var _header_size = (int)method;
+            var _method = (int)method;
 
             var parameter1 = 0d;
 
@@ -1480,7 +1480,7 @@ namespace Zennotia.ManagedCv
             var _return = Native.cvFindDominantPoints(
                 contour: contour.ToCvSeqPointer(),
                 storage: storage.ToCvMemStoragePointer(),
-                header_size: _header_size,
+                header_size: _method,
                 parameter1: parameter1,
                 parameter2: parameter2,
                 parameter3: parameter3,
@@ -1495,7 +1495,7 @@ namespace Zennotia.ManagedCv
         public static unsafe ManagedSeq FindDominantPoints(ManagedSeq contour, ManagedMemStorage storage, FindDominantMethod method, double parameter1)
         {
             // value 参数
-            var _header_size = (int)method;
+            var _method = (int)method;
 
             var parameter2 = 0d;
 
@@ -1507,7 +1507,7 @@ namespace Zennotia.ManagedCv
             var _return = Native.cvFindDominantPoints(
                 contour: contour.ToCvSeqPointer(),
                 storage: storage.ToCvMemStoragePointer(),
-                header_size: _header_size,
+                header_size: _method,
                 parameter1: parameter1,
                 parameter2: parameter2,
                 parameter3: parameter3,
@@ -1522,7 +1522,7 @@ namespace Zennotia.ManagedCv
         public static unsafe ManagedSeq FindDominantPoints(ManagedSeq contour, ManagedMemStorage storage, FindDominantMethod method, double parameter1, double parameter2)
         {
             // value 参数
-            var _header_size = (int)method;
+            var _method = (int)method;
 
             var parameter3 = 0d;
 
@@ -1532,7 +1532,7 @@ namespace Zennotia.ManagedCv
             var _return = Native.cvFindDominantPoints(
                 contour: contour.ToCvSeqPointer(),
                 storage: storage.ToCvMemStoragePointer(),
-                header_size: _header_size,
+                header_size: _method,
                 parameter1: parameter1,
                 parameter2: parameter2,
                 parameter3: parameter3,
@@ -1547,7 +1547,7 @@ namespace Zennotia.ManagedCv
         public static unsafe ManagedSeq FindDominantPoints(ManagedSeq contour, ManagedMemStorage storage, FindDominantMethod method, double parameter1, double parameter2, double parameter3)
         {
             // value 参数
-            var _header_size = (int)method;
+            var _method = (int)method;
 
             var parameter4 = 0d;
 
@@ -1555,7 +1555,7 @@ namespace Zennotia.ManagedCv
             var _return = Native.cvFindDominantPoints(
                 contour: contour.ToCvSeqPointer(),
                 storage: storage.ToCvMemStoragePointer(),
-                header_size: _header_size,
+                header_size: _method,
                 parameter1: parameter1,
                 parameter2: parameter2,
                 parameter3: parameter3,
@@ -1570,13 +1570,13 @@ namespace Zennotia.ManagedCv
         public static unsafe ManagedSeq FindDominantPoints(ManagedSeq contour, ManagedMemStorage storage, FindDominantMethod method, double parameter1, double parameter2, double parameter3, double parameter4)
         {
             // value 参数
-            var _header_size = (int)method;
+            var _method = (int)method;
 
             // 调用 Native API
             var _return = Native.cvFindDominantPoints(
                 contour: contour.ToCvSeqPointer(),
                 storage: storage.ToCvMemStoragePointer(),
-                header_size: _header_size,
+                header_size: _method,
                 parameter1: parameter1,
                 parameter2: parameter2,
                 parameter3: parameter3,
