@@ -322,7 +322,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Sobel(ManagedArr src, ManagedArr dst, int xorder, int yorder)
         {
             // value 参数
-            var aperture_size = 3;
+            var aperture_size = (int)ApertureSize.CV_AP_3;
 
             // 调用 Native API
             Native.cvSobel(
@@ -357,7 +357,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void Laplace(ManagedArr src, ManagedArr dst)
         {
             // value 参数
-            var aperture_size = 3;
+            var aperture_size = (int)ApertureSize.CV_AP_3;
 
             // 调用 Native API
             Native.cvLaplace(
@@ -1080,7 +1080,7 @@ namespace Zennotia.ManagedCv
         public static unsafe void CalcMotionGradient(ManagedArr mhi, ManagedArr mask, ManagedArr orientation, double delta1, double delta2)
         {
             // value 参数
-            var aperture_size = 3;
+            var aperture_size = (int)ApertureSize.CV_AP_3;
 
             // 调用 Native API
             Native.cvCalcMotionGradient(
