@@ -735,7 +735,7 @@ namespace Zennotia.ManagedCv
             // The constant is a packed table with 4 bits per depth entry, indexed by the depth
             // bits (type & 7) times 4. Channel bits are masked off, so the result is per channel,
             // not per pixel.
-            Int32 result = (Int32) (0x28442211 >> (((Int32) type & 7) * 4) & 15); 
+            Int32 result = 0x28442211 >> (((Int32) type & 7) * 4) & 15; 
             return result;
         }
         /// <summary>
@@ -1236,7 +1236,7 @@ namespace Zennotia.ManagedCv
             if (readerPointer->ptr >= readerPointer->block_max)
             {
                 // Direction 1 moves the reader forward one block.
-                NativeMethods.cvChangeSeqBlock((void*) readerPointer, 1);
+                NativeMethods.cvChangeSeqBlock(readerPointer, 1);
             }
         }
 
@@ -1254,7 +1254,7 @@ namespace Zennotia.ManagedCv
             if (readerPointer->ptr < readerPointer->block_min)
             {
                 // Direction -1 moves the reader back one block.
-                NativeMethods.cvChangeSeqBlock((void*) readerPointer, -1);
+                NativeMethods.cvChangeSeqBlock(readerPointer, -1);
             }
         }
         #endregion
