@@ -78,7 +78,7 @@ namespace Zennotia.ManagedCv
             return result;
         }
 
-        #region Random Number Generator (temp)
+        #region Random Number Generator
         public static Rng RNG()
         {
             // A seed of -1 becomes all ones once it is converted to UInt64.
@@ -135,7 +135,7 @@ namespace Zennotia.ManagedCv
             return result;
         }
         #endregion
-        #region Surface Manipulation (temp)
+        #region Surface Manipulation
         /// <summary>
         /// Constructs a Rect.
         /// </summary>
@@ -180,7 +180,7 @@ namespace Zennotia.ManagedCv
             return result;
         }
         #endregion
-        #region Iterative Calculation (temp)
+        #region Iterative Calculation
         /// <summary>
         /// Constructs a conditional used by iterative calculation functions.
         /// </summary>
@@ -194,7 +194,7 @@ namespace Zennotia.ManagedCv
             return result;
         }
         #endregion
-        #region Geometric Constructions (temp)
+        #region Geometric Constructions
         #region 2D Point
         /// <summary>
         /// Constructs a 2D-Point.
