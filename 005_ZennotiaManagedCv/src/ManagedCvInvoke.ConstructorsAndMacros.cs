@@ -476,7 +476,7 @@ namespace Zennotia.ManagedCv
         {
             // Same layout as MAKETYPE with the depth code fixed at 1. For example, n = 2 gives 8 +
             // 1 = 9.
-            MatFlag result = (MatFlag) (((n - 1) << 3) + 1);
+            MatFlag result = (MatFlag) (((n - 1) << 3) + (Int32) MatDepth.CV8S);
             return result;
         }
 
@@ -487,7 +487,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static MatFlag MAKE_TYPE_16UC(Int32 n)
         {
-            MatFlag result = (MatFlag) (((n - 1) << 3) + 2);
+            MatFlag result = (MatFlag) (((n - 1) << 3) + (Int32) MatDepth.CV16U);
             return result;
         }
 
@@ -498,7 +498,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static MatFlag MAKE_TYPE_16SC(Int32 n)
         {
-            MatFlag result = (MatFlag) (((n - 1) << 3) + 3);
+            MatFlag result = (MatFlag) (((n - 1) << 3) + (Int32) MatDepth.CV16S);
             return result;
         }
 
@@ -509,7 +509,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static MatFlag MAKE_TYPE_32SC(Int32 n)
         {
-            MatFlag result = (MatFlag) (((n - 1) << 3) + 4);
+            MatFlag result = (MatFlag) (((n - 1) << 3) + (Int32) MatDepth.CV32S);
             return result;
         }
 
@@ -520,7 +520,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static MatFlag MAKE_TYPE_32FC(Int32 n)
         {
-            MatFlag result = (MatFlag) (((n - 1) << 3) + 5);
+            MatFlag result = (MatFlag) (((n - 1) << 3) + (Int32) MatDepth.CV32F);
             return result;
         }
 
@@ -531,7 +531,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static MatFlag MAKE_TYPE_64FC(Int32 n)
         {
-            MatFlag result = (MatFlag) (((n - 1) << 3) + 6);
+            MatFlag result = (MatFlag) (((n - 1) << 3) + (Int32) MatDepth.CV64F);
             return result;
         }
 
