@@ -614,11 +614,9 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedLSH CreateLSH(ManagedLSHOperations ops, int d)
         {
-            // These are the defaults shared by the CreateLSH overloads: L 10, k 10, type 6, r 4.0
-            // and seed -1. Each longer overload replaces the next default in that order. The type
-            // value 6 is passed as a plain int here, while the overloads that take a type pass
-            // (int)MatFlag.
-            return new ManagedLSH(cvCreateLSH(ops.ToCvLSHOperationsPointer(), d, 10, 10, 6, 4.0, -1), true);           
+            // These are the defaults shared by the CreateLSH overloads: L 10, k 10, type CV64FC1,
+            // r 4.0 and seed -1. Each longer overload replaces the next default in that order.
+            return new ManagedLSH(cvCreateLSH(ops.ToCvLSHOperationsPointer(), d, 10, 10, (int)MatFlag.CV64FC1, 4.0, -1), true);           
         }
 
         /// <summary>
@@ -630,7 +628,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedLSH CreateLSH(ManagedLSHOperations ops, int d, int L)
         {
-            return new ManagedLSH(cvCreateLSH(ops.ToCvLSHOperationsPointer(), d, L, 10, 6, 4.0, -1), true);
+            return new ManagedLSH(cvCreateLSH(ops.ToCvLSHOperationsPointer(), d, L, 10, (int)MatFlag.CV64FC1, 4.0, -1), true);
         }
 
         /// <summary>
@@ -643,7 +641,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedLSH CreateLSH(ManagedLSHOperations ops, int d, int L, int k)
         {
-            return new ManagedLSH(cvCreateLSH(ops.ToCvLSHOperationsPointer(), d, L, k, 6, 4.0, -1), true);
+            return new ManagedLSH(cvCreateLSH(ops.ToCvLSHOperationsPointer(), d, L, k, (int)MatFlag.CV64FC1, 4.0, -1), true);
         }
 
         /// <summary>
@@ -700,8 +698,8 @@ namespace Zennotia.ManagedCv
         public unsafe static ManagedLSH CreateMemoryLSH(int d, int n)
         {
             // The CreateMemoryLSH overloads use the same defaults as CreateLSH: L 10, k 10, type
-            // 6, r 4 and seed -1. Here r is written as an int literal and widened to double.
-            return new ManagedLSH(cvCreateMemoryLSH(d, n, 10, 10, 6, 4, -1), true);
+            // CV64FC1, r 4 and seed -1. Here r is written as an int literal and widened to double.
+            return new ManagedLSH(cvCreateMemoryLSH(d, n, 10, 10, (int)MatFlag.CV64FC1, 4, -1), true);
         }
 
         /// <summary>
@@ -713,7 +711,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedLSH CreateMemoryLSH(int d, int n, int L)
         {
-            return new ManagedLSH(cvCreateMemoryLSH(d, n, L, 10, 6, 4, -1), true);
+            return new ManagedLSH(cvCreateMemoryLSH(d, n, L, 10, (int)MatFlag.CV64FC1, 4, -1), true);
         }
 
         /// <summary>
@@ -726,7 +724,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedLSH CreateMemoryLSH(int d, int n, int L, int k)
         {
-            return new ManagedLSH(cvCreateMemoryLSH(d, n, L, k, 6, 4, -1), true);
+            return new ManagedLSH(cvCreateMemoryLSH(d, n, L, k, (int)MatFlag.CV64FC1, 4, -1), true);
         }
 
         /// <summary>
@@ -871,12 +869,11 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedSeq HaarDetectObjects(ManagedArr image, ManagedHaarClassifierCascade cascade, ManagedMemStorage storage)
         {
-            // A zero size is passed as the last size argument in every HaarDetectObjects overload,
-            // whatever the local variable is called.
-            CvSize max_size = cvSize(0,0);
+            // A zero min_size is passed in every HaarDetectObjects overload.
+            CvSize min_size = cvSize(0,0);
             // The defaults here are scale factor 1.1, min_neighbors 3 and flags 0. The longer
             // overloads replace them in that order.
-            return new ManagedSeq(cvHaarDetectObjects(image.ToCvArrPointer(), cascade.ToCvHaarClassifierCascadePointer(), storage.ToCvMemStoragePointer(), 1.1, 3, 0, max_size));
+            return new ManagedSeq(cvHaarDetectObjects(image.ToCvArrPointer(), cascade.ToCvHaarClassifierCascadePointer(), storage.ToCvMemStoragePointer(), 1.1, 3, 0, min_size));
             
         }
 
@@ -890,8 +887,8 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedSeq HaarDetectObjects(ManagedArr image, ManagedHaarClassifierCascade cascade, ManagedMemStorage storage, double scale_factor)
         {
-            CvSize max_size = cvSize(0, 0);
-            return new ManagedSeq(cvHaarDetectObjects(image.ToCvArrPointer(), cascade.ToCvHaarClassifierCascadePointer(), storage.ToCvMemStoragePointer(), scale_factor, 3, 0, max_size));
+            CvSize min_size = cvSize(0, 0);
+            return new ManagedSeq(cvHaarDetectObjects(image.ToCvArrPointer(), cascade.ToCvHaarClassifierCascadePointer(), storage.ToCvMemStoragePointer(), scale_factor, 3, 0, min_size));
      
         }
 
@@ -906,8 +903,8 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedSeq HaarDetectObjects(ManagedArr image, ManagedHaarClassifierCascade cascade, ManagedMemStorage storage, double scale_factor, int min_neighbors)
         {
-            CvSize max_size = cvSize(0, 0);
-            return new ManagedSeq(cvHaarDetectObjects(image.ToCvArrPointer(), cascade.ToCvHaarClassifierCascadePointer(), storage.ToCvMemStoragePointer(), scale_factor, min_neighbors, 0, max_size));
+            CvSize min_size = cvSize(0, 0);
+            return new ManagedSeq(cvHaarDetectObjects(image.ToCvArrPointer(), cascade.ToCvHaarClassifierCascadePointer(), storage.ToCvMemStoragePointer(), scale_factor, min_neighbors, 0, min_size));
      
         }
 
@@ -923,10 +920,10 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public unsafe static ManagedSeq HaarDetectObjects(ManagedArr image, ManagedHaarClassifierCascade cascade, ManagedMemStorage storage, double scale_factor, int min_neighbors, HaarFlag flags)
         {
-            CvSize max_size = cvSize(0, 0);         
+            CvSize min_size = cvSize(0, 0);         
             // The flags are cast to int from HaarFlag, so combined enum values are passed through
             // unchanged as their bit pattern.
-            return new ManagedSeq(cvHaarDetectObjects(image.ToCvArrPointer(), cascade.ToCvHaarClassifierCascadePointer(), storage.ToCvMemStoragePointer(), scale_factor, min_neighbors, (int)flags, max_size));
+            return new ManagedSeq(cvHaarDetectObjects(image.ToCvArrPointer(), cascade.ToCvHaarClassifierCascadePointer(), storage.ToCvMemStoragePointer(), scale_factor, min_neighbors, (int)flags, min_size));
         }
 
         /// <summary>

@@ -78,7 +78,7 @@ namespace Zennotia.ManagedCv
             return result;
         }
 
-        #region Random Number Generator (temp)
+        #region Random Number Generator
         public static Rng RNG()
         {
             // A seed of -1 becomes all ones once it is converted to UInt64.
@@ -135,7 +135,7 @@ namespace Zennotia.ManagedCv
             return result;
         }
         #endregion
-        #region Surface Manipulation (temp)
+        #region Surface Manipulation
         /// <summary>
         /// Constructs a Rect.
         /// </summary>
@@ -180,7 +180,7 @@ namespace Zennotia.ManagedCv
             return result;
         }
         #endregion
-        #region Iterative Calculation (temp)
+        #region Iterative Calculation
         /// <summary>
         /// Constructs a conditional used by iterative calculation functions.
         /// </summary>
@@ -194,7 +194,7 @@ namespace Zennotia.ManagedCv
             return result;
         }
         #endregion
-        #region Geometric Constructions (temp)
+        #region Geometric Constructions
         #region 2D Point
         /// <summary>
         /// Constructs a 2D-Point.
@@ -476,7 +476,7 @@ namespace Zennotia.ManagedCv
         {
             // Same layout as MAKETYPE with the depth code fixed at 1. For example, n = 2 gives 8 +
             // 1 = 9.
-            MatFlag result = (MatFlag) (((n - 1) << 3) + 1);
+            MatFlag result = (MatFlag) (((n - 1) << 3) + (Int32) MatDepth.CV8S);
             return result;
         }
 
@@ -487,7 +487,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static MatFlag MAKE_TYPE_16UC(Int32 n)
         {
-            MatFlag result = (MatFlag) (((n - 1) << 3) + 2);
+            MatFlag result = (MatFlag) (((n - 1) << 3) + (Int32) MatDepth.CV16U);
             return result;
         }
 
@@ -498,7 +498,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static MatFlag MAKE_TYPE_16SC(Int32 n)
         {
-            MatFlag result = (MatFlag) (((n - 1) << 3) + 3);
+            MatFlag result = (MatFlag) (((n - 1) << 3) + (Int32) MatDepth.CV16S);
             return result;
         }
 
@@ -509,7 +509,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static MatFlag MAKE_TYPE_32SC(Int32 n)
         {
-            MatFlag result = (MatFlag) (((n - 1) << 3) + 4);
+            MatFlag result = (MatFlag) (((n - 1) << 3) + (Int32) MatDepth.CV32S);
             return result;
         }
 
@@ -520,7 +520,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static MatFlag MAKE_TYPE_32FC(Int32 n)
         {
-            MatFlag result = (MatFlag) (((n - 1) << 3) + 5);
+            MatFlag result = (MatFlag) (((n - 1) << 3) + (Int32) MatDepth.CV32F);
             return result;
         }
 
@@ -531,7 +531,7 @@ namespace Zennotia.ManagedCv
         /// <returns></returns>
         public static MatFlag MAKE_TYPE_64FC(Int32 n)
         {
-            MatFlag result = (MatFlag) (((n - 1) << 3) + 6);
+            MatFlag result = (MatFlag) (((n - 1) << 3) + (Int32) MatDepth.CV64F);
             return result;
         }
 
@@ -735,7 +735,7 @@ namespace Zennotia.ManagedCv
             // The constant is a packed table with 4 bits per depth entry, indexed by the depth
             // bits (type & 7) times 4. Channel bits are masked off, so the result is per channel,
             // not per pixel.
-            Int32 result = (Int32) (0x28442211 >> (((Int32) type & 7) * 4) & 15); 
+            Int32 result = 0x28442211 >> (((Int32) type & 7) * 4) & 15; 
             return result;
         }
         /// <summary>
@@ -1236,7 +1236,7 @@ namespace Zennotia.ManagedCv
             if (readerPointer->ptr >= readerPointer->block_max)
             {
                 // Direction 1 moves the reader forward one block.
-                NativeMethods.cvChangeSeqBlock((void*) readerPointer, 1);
+                NativeMethods.cvChangeSeqBlock(readerPointer, 1);
             }
         }
 
@@ -1254,7 +1254,7 @@ namespace Zennotia.ManagedCv
             if (readerPointer->ptr < readerPointer->block_min)
             {
                 // Direction -1 moves the reader back one block.
-                NativeMethods.cvChangeSeqBlock((void*) readerPointer, -1);
+                NativeMethods.cvChangeSeqBlock(readerPointer, -1);
             }
         }
         #endregion
