@@ -118,7 +118,7 @@ namespace Zennotia.ManagedCv.Lite.Win32
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
         public static extern CvFeatureTree* cvCreateSpillTree(CvMat* rawData, int naive, double rho, double tau);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
-        public static extern CvStereoBMState* cvCreateStereoBMState(int arg0, int numberOfDisparities);
+        public static extern CvStereoBMState* cvCreateStereoBMState(int preset, int numberOfDisparities);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
         public static extern CvStereoGCState* cvCreateStereoGCState(int numberOfDisparities, int maxIters);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
@@ -154,7 +154,7 @@ namespace Zennotia.ManagedCv.Lite.Win32
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvEstimateTransProb(CvImgObsInfo** obs_info_array, int num_img, CvEHMM* hmm);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
-        public static extern CvSeq* cvFindDominantPoints(CvSeq* contour, CvMemStorage* storage, int header_size, double parameter1, double parameter2, double parameter3, double parameter4);
+        public static extern CvSeq* cvFindDominantPoints(CvSeq* contour, CvMemStorage* storage, int method, double parameter1, double parameter2, double parameter3, double parameter4);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvFindExtrinsicCameraParams2(CvMat* objectPoints, CvMat* imagePoints, CvMat* cameraMatrix, CvMat* distCoeffs, CvMat* rvec, CvMat* tvec, int useExtrinsicGuess);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
@@ -316,7 +316,7 @@ namespace Zennotia.ManagedCv.Lite.Win32
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvStartReadRawData(CvFileStorage* fs, CvFileNode* src, CvSeqReader* reader);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
-        public static extern void cvStartWriteStruct(CvFileStorage* fs, sbyte* name, int struct_flags, sbyte* type_name, CvAttrList arg4);
+        public static extern void cvStartWriteStruct(CvFileStorage* fs, sbyte* name, int struct_flags, sbyte* type_name, CvAttrList attributes);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]
         public static extern int cvTrackFace(CvFaceTracker* pFaceTracker, IplImage* imgGray, CvRect* pRects, int nRects, CvPoint* ptRotate, double* dbAngleRotate);
         [DllImport(Compat, CallingConvention = CallingConvention.Cdecl)]

@@ -579,7 +579,7 @@ namespace Zennotia.ManagedCv.Lite.Win32
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvStartAppendToSeq(CvSeq* seq, CvSeqWriter* writer);
         [DllImport(Imgproc, CallingConvention = CallingConvention.Cdecl)]
-        public static extern _CvContourScanner* cvStartFindContours(void* image, CvMemStorage* storage, int header_size, int mode, int method, CvPoint maxNegX);
+        public static extern _CvContourScanner* cvStartFindContours(void* image, CvMemStorage* storage, int header_size, int mode, int method, CvPoint offset);
         [DllImport(Imgproc, CallingConvention = CallingConvention.Cdecl)]
         public static extern void cvStartReadChainPoints(CvChain* chain, CvChainPtReader* reader);
         [DllImport(Core, CallingConvention = CallingConvention.Cdecl)]

@@ -798,7 +798,7 @@ namespace Zennotia.ManagedCv
                 header_size: header_size,
                 mode: (int)mode,
                 method: (int)method,
-                maxNegX: offset);
+                offset: offset);
 
             // 返回值处理
             var ret = new ManagedContourScanner(@struct: _return, managedAlloc: true);
@@ -827,7 +827,7 @@ namespace Zennotia.ManagedCv
                 header_size: header_size,
                 mode: (int)mode,
                 method: (int)method,
-                maxNegX: offset);
+                offset: offset);
 
             // 返回值处理
             var ret = new ManagedContourScanner(@struct: _return, managedAlloc: true);
@@ -854,7 +854,7 @@ namespace Zennotia.ManagedCv
                 header_size: header_size,
                 mode: (int)mode,
                 method: (int)method,
-                maxNegX: offset);
+                offset: offset);
 
             // 返回值处理
             var ret = new ManagedContourScanner(@struct: _return, managedAlloc: true);
@@ -880,7 +880,7 @@ namespace Zennotia.ManagedCv
                 header_size: header_size,
                 mode: (int)mode,
                 method: (int)method,
-                maxNegX: offset);
+                offset: offset);
 
             // 返回值处理
             var ret = new ManagedContourScanner(@struct: _return, managedAlloc: true);
@@ -1428,7 +1428,7 @@ namespace Zennotia.ManagedCv
         }
 
         /// <summary>
-        /// The FindDominantMethod value is passed in the native header_size slot. All four
+        /// The FindDominantMethod value is passed as the native method. All four
         /// parameters are zero.
         /// </summary>
         public static unsafe ManagedSeq FindDominantPoints(ManagedSeq contour, ManagedMemStorage storage)
@@ -1448,7 +1448,7 @@ namespace Zennotia.ManagedCv
             var _return = Native.cvFindDominantPoints(
                 contour: contour.ToCvSeqPointer(),
                 storage: storage.ToCvMemStoragePointer(),
-                header_size: (int)method,
+                method: (int)method,
                 parameter1: parameter1,
                 parameter2: parameter2,
                 parameter3: parameter3,
@@ -1480,7 +1480,7 @@ namespace Zennotia.ManagedCv
             var _return = Native.cvFindDominantPoints(
                 contour: contour.ToCvSeqPointer(),
                 storage: storage.ToCvMemStoragePointer(),
-                header_size: _method,
+                method: _method,
                 parameter1: parameter1,
                 parameter2: parameter2,
                 parameter3: parameter3,
@@ -1507,7 +1507,7 @@ namespace Zennotia.ManagedCv
             var _return = Native.cvFindDominantPoints(
                 contour: contour.ToCvSeqPointer(),
                 storage: storage.ToCvMemStoragePointer(),
-                header_size: _method,
+                method: _method,
                 parameter1: parameter1,
                 parameter2: parameter2,
                 parameter3: parameter3,
@@ -1532,7 +1532,7 @@ namespace Zennotia.ManagedCv
             var _return = Native.cvFindDominantPoints(
                 contour: contour.ToCvSeqPointer(),
                 storage: storage.ToCvMemStoragePointer(),
-                header_size: _method,
+                method: _method,
                 parameter1: parameter1,
                 parameter2: parameter2,
                 parameter3: parameter3,
@@ -1555,7 +1555,7 @@ namespace Zennotia.ManagedCv
             var _return = Native.cvFindDominantPoints(
                 contour: contour.ToCvSeqPointer(),
                 storage: storage.ToCvMemStoragePointer(),
-                header_size: _method,
+                method: _method,
                 parameter1: parameter1,
                 parameter2: parameter2,
                 parameter3: parameter3,
@@ -1576,7 +1576,7 @@ namespace Zennotia.ManagedCv
             var _return = Native.cvFindDominantPoints(
                 contour: contour.ToCvSeqPointer(),
                 storage: storage.ToCvMemStoragePointer(),
-                header_size: _method,
+                method: _method,
                 parameter1: parameter1,
                 parameter2: parameter2,
                 parameter3: parameter3,
