@@ -109,10 +109,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr FindNextContour(IntPtr scanner)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvFindNextContour((_CvContourScanner*)(scanner.ToPointer())));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvFindNextContour((_CvContourScanner*)(scanner.ToPointer())));
         }
 
         /// <summary>
@@ -132,10 +129,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr EndFindContours(IntPtr scanner)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvEndFindContours((_CvContourScanner**)(scanner.ToPointer())));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvEndFindContours((_CvContourScanner**)(scanner.ToPointer())));
         }
 
         /// <summary>
@@ -144,34 +138,22 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr ApproxChains(IntPtr src_seq, IntPtr storage)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)ContourApproxMethod.ApproxSimple, 0.00000, 0, 0));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)ContourApproxMethod.ApproxSimple, 0.00000, 0, 0));
         }
 
         public static unsafe IntPtr ApproxChains(IntPtr src_seq, IntPtr storage, ContourApproxMethod method)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, 0.00000, 0, 0));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, 0.00000, 0, 0));
         }
 
         public static unsafe IntPtr ApproxChains(IntPtr src_seq, IntPtr storage, ContourApproxMethod method, Double parameter)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, 0, 0));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, 0, 0));
         }
 
         public static unsafe IntPtr ApproxChains(IntPtr src_seq, IntPtr storage, ContourApproxMethod method, Double parameter, Int32 minimal_perimeter)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, minimal_perimeter, 0));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, minimal_perimeter, 0));
         }
 
         /// <summary>
@@ -180,10 +162,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr ApproxChains(IntPtr src_seq, IntPtr storage, ContourApproxMethod method, Double parameter, Int32 minimal_perimeter, [MarshalAs(UnmanagedType.U1)] Boolean recursive)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, minimal_perimeter, recursive ? 1 : 0));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvApproxChains((CvSeq*)(src_seq.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, minimal_perimeter, recursive ? 1 : 0));
         }
 
         /// <summary>
@@ -201,9 +180,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe Int32 EstimateRigidTransform(IntPtr A, IntPtr B, IntPtr M, [MarshalAs(UnmanagedType.U1)] Boolean full_affine)
         {
-            Int32 returnValue;
-            returnValue = NativeMethods.cvEstimateRigidTransform(A.ToPointer(), B.ToPointer(), (CvMat*)(M.ToPointer()), full_affine ? 1 : 0);
-            return returnValue;
+            return NativeMethods.cvEstimateRigidTransform(A.ToPointer(), B.ToPointer(), (CvMat*)(M.ToPointer()), full_affine ? 1 : 0);
         }
 
         public static unsafe void UpdateMotionHistory(IntPtr silhouette, IntPtr mhi, Double timestamp, Double duration)
@@ -230,9 +207,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe Double CalcGlobalOrientation(IntPtr orientation, IntPtr mask, IntPtr mhi, Double timestamp, Double duration)
         {
-            Double returnValue;
-            returnValue = NativeMethods.cvCalcGlobalOrientation(orientation.ToPointer(), mask.ToPointer(), mhi.ToPointer(), timestamp, duration);
-            return returnValue;
+            return NativeMethods.cvCalcGlobalOrientation(orientation.ToPointer(), mask.ToPointer(), mhi.ToPointer(), timestamp, duration);
         }
 
         /// <summary>
@@ -240,10 +215,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr SegmentMotion(IntPtr mhi, IntPtr seg_mask, IntPtr storage, Double timestamp, Double seg_thresh)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvSegmentMotion(mhi.ToPointer(), seg_mask.ToPointer(), (CvMemStorage*)(storage.ToPointer()), timestamp, seg_thresh));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvSegmentMotion(mhi.ToPointer(), seg_mask.ToPointer(), (CvMemStorage*)(storage.ToPointer()), timestamp, seg_thresh));
         }
 
         /// <summary>
@@ -309,10 +281,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr CreateConDensation(Int32 dynam_params, Int32 measure_params, Int32 sample_count)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvCreateConDensation(dynam_params, measure_params, sample_count));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvCreateConDensation(dynam_params, measure_params, sample_count));
         }
 
         /// <summary>
@@ -342,18 +311,12 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr CreateKalman(Int32 dynam_params, Int32 measure_params)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvCreateKalman(dynam_params, measure_params, 0));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvCreateKalman(dynam_params, measure_params, 0));
         }
 
         public static unsafe IntPtr CreateKalman(Int32 dynam_params, Int32 measure_params, Int32 control_params)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvCreateKalman(dynam_params, measure_params, control_params));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvCreateKalman(dynam_params, measure_params, control_params));
         }
 
         /// <summary>
@@ -373,18 +336,12 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr KalmanPredict(IntPtr kalman)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvKalmanPredict((CvKalman*)(kalman.ToPointer()), null));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvKalmanPredict((CvKalman*)(kalman.ToPointer()), null));
         }
 
         public static unsafe IntPtr KalmanPredict(IntPtr kalman, IntPtr control)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvKalmanPredict((CvKalman*)(kalman.ToPointer()), (CvMat*)(control.ToPointer())));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvKalmanPredict((CvKalman*)(kalman.ToPointer()), (CvMat*)(control.ToPointer())));
         }
 
         /// <summary>
@@ -392,10 +349,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr KalmanCorrect(IntPtr kalman, IntPtr measurement)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvKalmanCorrect((CvKalman*)(kalman.ToPointer()), (CvMat*)(measurement.ToPointer())));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvKalmanCorrect((CvKalman*)(kalman.ToPointer()), (CvMat*)(measurement.ToPointer())));
         }
 
         /// <summary>
@@ -404,10 +358,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr CreateSubdiv2D(Int32 subdiv_type, Int32 header_size, Int32 vtx_size, Int32 quadedge_size, IntPtr storage)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvCreateSubdiv2D(subdiv_type, header_size, vtx_size, quadedge_size, (CvMemStorage*)(storage.ToPointer())));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvCreateSubdiv2D(subdiv_type, header_size, vtx_size, quadedge_size, (CvMemStorage*)(storage.ToPointer())));
         }
 
         public static unsafe void CalcSubdivVoronoi2D(IntPtr subdiv)
@@ -425,18 +376,12 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr ApproxPoly(IntPtr src_seq, Int32 header_size, IntPtr storage, PolyAproxMethod method, Double parameter)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvApproxPoly(src_seq.ToPointer(), header_size, (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, 0));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvApproxPoly(src_seq.ToPointer(), header_size, (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, 0));
         }
 
         public static unsafe IntPtr ApproxPoly(IntPtr src_seq, Int32 header_size, IntPtr storage, PolyAproxMethod method, Double parameter, Int32 parameter2)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvApproxPoly(src_seq.ToPointer(), header_size, (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, parameter2));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvApproxPoly(src_seq.ToPointer(), header_size, (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter, parameter2));
         }
 
         /// <summary>
@@ -445,50 +390,32 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr FindDominantPoints(IntPtr contour, IntPtr storage)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)FindDominantMethod.IPAN, 0.00000, 0.00000, 0.00000, 0.00000));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)FindDominantMethod.IPAN, 0.00000, 0.00000, 0.00000, 0.00000));
         }
 
         public static unsafe IntPtr FindDominantPoints(IntPtr contour, IntPtr storage, FindDominantMethod method)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, 0.00000, 0.00000, 0.00000, 0.00000));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, 0.00000, 0.00000, 0.00000, 0.00000));
         }
 
         public static unsafe IntPtr FindDominantPoints(IntPtr contour, IntPtr storage, FindDominantMethod method, Double parameter1)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter1, 0.00000, 0.00000, 0.00000));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter1, 0.00000, 0.00000, 0.00000));
         }
 
         public static unsafe IntPtr FindDominantPoints(IntPtr contour, IntPtr storage, FindDominantMethod method, Double parameter1, Double parameter2)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter1, parameter2, 0.00000, 0.00000));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter1, parameter2, 0.00000, 0.00000));
         }
 
         public static unsafe IntPtr FindDominantPoints(IntPtr contour, IntPtr storage, FindDominantMethod method, Double parameter1, Double parameter2, Double parameter3)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter1, parameter2, parameter3, 0.00000));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter1, parameter2, parameter3, 0.00000));
         }
 
         public static unsafe IntPtr FindDominantPoints(IntPtr contour, IntPtr storage, FindDominantMethod method, Double parameter1, Double parameter2, Double parameter3, Double parameter4)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter1, parameter2, parameter3, parameter4));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvFindDominantPoints((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), (Int32)method, parameter1, parameter2, parameter3, parameter4));
         }
 
         /// <summary>
@@ -533,9 +460,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe Int32 MinEnclosingCircle(IntPtr points, IntPtr center, IntPtr radius)
         {
-            Int32 returnValue;
-            returnValue = NativeMethods.cvMinEnclosingCircle(points.ToPointer(), (CvPoint2D32f*)(center.ToPointer()), (Single*)(radius.ToPointer()));
-            return returnValue;
+            return NativeMethods.cvMinEnclosingCircle(points.ToPointer(), (CvPoint2D32f*)(center.ToPointer()), (Single*)(radius.ToPointer()));
         }
 
         /// <summary>
@@ -543,24 +468,17 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe Double MatchShapes(IntPtr object1, IntPtr object2, ContourMatchMethod method)
         {
-            Double returnValue;
-            returnValue = NativeMethods.cvMatchShapes(object1.ToPointer(), object2.ToPointer(), (Int32)method, 0.00000);
-            return returnValue;
+            return NativeMethods.cvMatchShapes(object1.ToPointer(), object2.ToPointer(), (Int32)method, 0.00000);
         }
 
         public static unsafe Double MatchShapes(IntPtr object1, IntPtr object2, ContourMatchMethod method, Double parameter)
         {
-            Double returnValue;
-            returnValue = NativeMethods.cvMatchShapes(object1.ToPointer(), object2.ToPointer(), (Int32)method, parameter);
-            return returnValue;
+            return NativeMethods.cvMatchShapes(object1.ToPointer(), object2.ToPointer(), (Int32)method, parameter);
         }
 
         public static unsafe IntPtr CreateContourTree(IntPtr contour, IntPtr storage, Double threshold)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvCreateContourTree((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), threshold));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvCreateContourTree((CvSeq*)(contour.ToPointer()), (CvMemStorage*)(storage.ToPointer()), threshold));
         }
 
         /// <summary>
@@ -569,9 +487,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe Double MatchContourTrees(IntPtr tree1, IntPtr tree2, ContourTreeMatchMethod method, Double threshold)
         {
-            Double returnValue;
-            returnValue = NativeMethods.cvMatchContourTrees((CvContourTree*)(tree1.ToPointer()), (CvContourTree*)(tree2.ToPointer()), (Int32)method, threshold);
-            return returnValue;
+            return NativeMethods.cvMatchContourTrees((CvContourTree*)(tree1.ToPointer()), (CvContourTree*)(tree2.ToPointer()), (Int32)method, threshold);
         }
 
         public static unsafe void CalcPGH(IntPtr contour, IntPtr hist)
@@ -585,26 +501,17 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr ConvexHull2(IntPtr input)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvConvexHull2(input.ToPointer(), null, (Int32)OrientationType.Clockwise, 0));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvConvexHull2(input.ToPointer(), null, (Int32)OrientationType.Clockwise, 0));
         }
 
         public static unsafe IntPtr ConvexHull2(IntPtr input, IntPtr hull_storage)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvConvexHull2(input.ToPointer(), hull_storage.ToPointer(), (Int32)OrientationType.Clockwise, 0));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvConvexHull2(input.ToPointer(), hull_storage.ToPointer(), (Int32)OrientationType.Clockwise, 0));
         }
 
         public static unsafe IntPtr ConvexHull2(IntPtr input, IntPtr hull_storage, OrientationType orientation)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvConvexHull2(input.ToPointer(), hull_storage.ToPointer(), (Int32)orientation, 0));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvConvexHull2(input.ToPointer(), hull_storage.ToPointer(), (Int32)orientation, 0));
         }
 
         /// <summary>
@@ -612,17 +519,12 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr ConvexHull2(IntPtr input, IntPtr hull_storage, OrientationType orientation, [MarshalAs(UnmanagedType.U1)] Boolean return_points)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvConvexHull2(input.ToPointer(), hull_storage.ToPointer(), (Int32)orientation, return_points ? 1 : 0));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvConvexHull2(input.ToPointer(), hull_storage.ToPointer(), (Int32)orientation, return_points ? 1 : 0));
         }
 
         public static unsafe Int32 CheckContourConvexity(IntPtr contour)
         {
-            Int32 returnValue;
-            returnValue = NativeMethods.cvCheckContourConvexity(contour.ToPointer());
-            return returnValue;
+            return NativeMethods.cvCheckContourConvexity(contour.ToPointer());
         }
 
         /// <summary>
@@ -630,18 +532,12 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr ConvexityDefects(IntPtr contour, IntPtr convexhull)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvConvexityDefects(contour.ToPointer(), convexhull.ToPointer(), null));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvConvexityDefects(contour.ToPointer(), convexhull.ToPointer(), null));
         }
 
         public static unsafe IntPtr ConvexityDefects(IntPtr contour, IntPtr convexhull, IntPtr storage)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvConvexityDefects(contour.ToPointer(), convexhull.ToPointer(), (CvMemStorage*)(storage.ToPointer())));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvConvexityDefects(contour.ToPointer(), convexhull.ToPointer(), (CvMemStorage*)(storage.ToPointer())));
         }
 
         /// <summary>
@@ -651,10 +547,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr PointSeqFromMat(SeqFlag seq_kind, IntPtr mat, IntPtr contour_header, IntPtr block)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvPointSeqFromMat((Int32)seq_kind, mat.ToPointer(), (CvContour*)(contour_header.ToPointer()), (CvSeqBlock*)(block.ToPointer())));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvPointSeqFromMat((Int32)seq_kind, mat.ToPointer(), (CvContour*)(contour_header.ToPointer()), (CvSeqBlock*)(block.ToPointer())));
         }
 
         /// <summary>
@@ -663,18 +556,12 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr CreateHist(Int32 dims, IntPtr sizes, HistType type)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvCreateHist(dims, (Int32*)(sizes.ToPointer()), (Int32)type, null, 1));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvCreateHist(dims, (Int32*)(sizes.ToPointer()), (Int32)type, null, 1));
         }
 
         public static unsafe IntPtr CreateHist(Int32 dims, IntPtr sizes, HistType type, IntPtr ranges)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvCreateHist(dims, (Int32*)(sizes.ToPointer()), (Int32)type, (Single**)(ranges.ToPointer()), 1));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvCreateHist(dims, (Int32*)(sizes.ToPointer()), (Int32)type, (Single**)(ranges.ToPointer()), 1));
         }
 
         /// <summary>
@@ -682,10 +569,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr CreateHist(Int32 dims, IntPtr sizes, HistType type, IntPtr ranges, [MarshalAs(UnmanagedType.U1)] Boolean uniform)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvCreateHist(dims, (Int32*)(sizes.ToPointer()), (Int32)type, (Single**)(ranges.ToPointer()), uniform ? 1 : 0));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvCreateHist(dims, (Int32*)(sizes.ToPointer()), (Int32)type, (Single**)(ranges.ToPointer()), uniform ? 1 : 0));
         }
 
         /// <summary>
@@ -707,26 +591,17 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe IntPtr MakeHistHeaderForArray(Int32 dims, IntPtr sizes, IntPtr hist, IntPtr data)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvMakeHistHeaderForArray(dims, (Int32*)(sizes.ToPointer()), (CvHistogram*)(hist.ToPointer()), (Single*)(data.ToPointer()), null, 1));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvMakeHistHeaderForArray(dims, (Int32*)(sizes.ToPointer()), (CvHistogram*)(hist.ToPointer()), (Single*)(data.ToPointer()), null, 1));
         }
 
         public static unsafe IntPtr MakeHistHeaderForArray(Int32 dims, IntPtr sizes, IntPtr hist, IntPtr data, IntPtr ranges)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvMakeHistHeaderForArray(dims, (Int32*)(sizes.ToPointer()), (CvHistogram*)(hist.ToPointer()), (Single*)(data.ToPointer()), (Single**)(ranges.ToPointer()), 1));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvMakeHistHeaderForArray(dims, (Int32*)(sizes.ToPointer()), (CvHistogram*)(hist.ToPointer()), (Single*)(data.ToPointer()), (Single**)(ranges.ToPointer()), 1));
         }
 
         public static unsafe IntPtr MakeHistHeaderForArray(Int32 dims, IntPtr sizes, IntPtr hist, IntPtr data, IntPtr ranges, [MarshalAs(UnmanagedType.U1)] Boolean uniform)
         {
-            IntPtr returnValue;
-            IntPtr result = (IntPtr)((void*)NativeMethods.cvMakeHistHeaderForArray(dims, (Int32*)(sizes.ToPointer()), (CvHistogram*)(hist.ToPointer()), (Single*)(data.ToPointer()), (Single**)(ranges.ToPointer()), uniform ? 1 : 0));
-            returnValue = result;
-            return returnValue;
+            return (IntPtr)((void*)NativeMethods.cvMakeHistHeaderForArray(dims, (Int32*)(sizes.ToPointer()), (CvHistogram*)(hist.ToPointer()), (Single*)(data.ToPointer()), (Single**)(ranges.ToPointer()), uniform ? 1 : 0));
         }
 
         /// <summary>
@@ -777,9 +652,7 @@ namespace Zennotia.ManagedCv
 
         public static unsafe Double CompareHist(IntPtr hist1, IntPtr hist2, CompareHistMethod method)
         {
-            Double returnValue;
-            returnValue = NativeMethods.cvCompareHist((CvHistogram*)(hist1.ToPointer()), (CvHistogram*)(hist2.ToPointer()), (Int32)method);
-            return returnValue;
+            return NativeMethods.cvCompareHist((CvHistogram*)(hist1.ToPointer()), (CvHistogram*)(hist2.ToPointer()), (Int32)method);
         }
 
         /// <summary>
@@ -896,9 +769,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static unsafe Double Threshold(IntPtr src, IntPtr dst, Double threshold, Double max_value, ThreshTypeFlag threshold_type)
         {
-            Double returnValue;
-            returnValue = NativeMethods.cvThreshold(src.ToPointer(), dst.ToPointer(), threshold, max_value, (Int32)threshold_type);
-            return returnValue;
+            return NativeMethods.cvThreshold(src.ToPointer(), dst.ToPointer(), threshold, max_value, (Int32)threshold_type);
         }
 
         /// <summary>
