@@ -249,10 +249,10 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedMat InitMatHeader(ManagedMat mat, int rows, int cols, MatFlag type)
         {
-            // A null data pointer leaves the header without data. int.MaxValue is the library's
-            // auto-step value, so the step is computed from cols and type: 3 columns of 32-bit
+            // A null data pointer leaves the header without data. CV_AUTO_STEP has the step
+            // computed from cols and type: 3 columns of 32-bit
             // float single channel give 12 bytes.
-            return new ManagedMat(NativeMethods.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, null, int.MaxValue), false);
+            return new ManagedMat(NativeMethods.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, null, CV_AUTO_STEP), false);
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace Zennotia.ManagedCv
         /// </summary>
         public static ManagedMat InitMatHeader(ManagedMat mat, int rows, int cols, MatFlag type, ManagedArr data)
         {
-            return new ManagedMat(NativeMethods.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, data.ToRawDataPointer(), int.MaxValue), false);
+            return new ManagedMat(NativeMethods.cvInitMatHeader(mat.ToCvMatPointer(), rows, cols, (int)type, data.ToRawDataPointer(), CV_AUTO_STEP), false);
         }
 
         /// <summary>
