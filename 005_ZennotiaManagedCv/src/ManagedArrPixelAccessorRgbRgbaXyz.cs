@@ -15,7 +15,7 @@ namespace Zennotia.ManagedCv
             // The header's data pointer is taken as the address of the
             // first byte of row 0. Every later read and write is an offset from this address.
             m_pScan0 = ((CvMat*)mat.ToCvMatPointer())->data_ptr;
-            // The value stored 4 bytes into the header is taken as the row step in bytes. It can
+            // The header's step field is taken as the row step in bytes. It can
             // exceed width times pixel size when rows are padded, so rows must be stepped by this
             // value rather than by a computed width.
             m_nStride = ((CvMat*)mat.ToCvMatPointer())->step;
